@@ -1679,7 +1679,7 @@ namespace QTLPlot
                 }
             }
 
-            if (this.parLinkage.isQTL && this.dataLinkage.dataLOD != null)
+            if (this.parLinkage.isQTL && this.dataLinkage.dataQTL != null)
             {
                 for (int i = 0; i < this.parLinkage.isTrait.Count; i++)
                 {
