@@ -145,8 +145,7 @@ namespace ICIM
             this.Name = "FormBaseFile";
             this.TabPageContextMenuStrip = this.contextMenuTabPage;
             this.TabText = "";
-            this.Activated += new System.EventHandler(this.FormFileView_Activated);
-            this.Deactivate += new System.EventHandler(this.FormFileView_Deactivate);
+            this.VisibleChanged += new System.EventHandler(this.FormFileView_VisibleChanged);
             this.contextMenuTabPage.ResumeLayout(false);
             this.ResumeLayout(false);
 

@@ -200,6 +200,19 @@ namespace ICIM
             this.fileDeactivate(this, e);
         }
 
+        /// <summary>
+        /// Docked tabs raise no Activated or Deactivate under Mono, but only the selected tab is
+        /// visible. The tab switched to is shown before the one left is hidden, so its activation
+        /// is queued until that has happened.
+        /// </summary>
+        private void FormFileView_VisibleChanged(object sender, System.EventArgs e)
+        {
+            if (this.Visible)
+                this.BeginInvoke(new EventHandler(FormFileView_Activated), sender, e);
+            else
+                FormFileView_Deactivate(sender, e);
+        }
+
         private void inputFile_eventOut(ControlFileBase fileBase, EventArgs e)
         {
             eventOut(fileBase, e);

@@ -145,6 +145,16 @@ namespace ICIM
                 // created in Initialization.
                 this.dockPanel.LoadFromXml(configFile, mDeserializeDockContent);
             }
+            else
+            {
+                // Without a saved layout no pane is in the dock panel yet, and a pane's DockState
+                // can only be set once it has been shown there.
+                this.startPage.Show(this.dockPanel);
+                this.projectView.Show(this.dockPanel, WeifenLuo.WinFormsUI.Docking.DockState.DockLeft);
+                this.runMessage.Show(this.dockPanel, WeifenLuo.WinFormsUI.Docking.DockState.DockBottom);
+                this.runTaskList.Show(this.runMessage.Pane, null);
+                this.setParameters.Show(this.dockPanel, WeifenLuo.WinFormsUI.Docking.DockState.DockBottom);
+            }
 
             this.setParameters.DockState = WeifenLuo.WinFormsUI.Docking.DockState.DockBottom;
             this.projectView.DockState = WeifenLuo.WinFormsUI.Docking.DockState.DockLeft;
@@ -514,7 +524,10 @@ namespace ICIM
                 // Parameters are saved first so the engine reads the current settings.
                 setParameters.SaveData();
                 // Queued tasks take priority over the active document. The active one runs only
-                // when the queue is empty and it is an input file.
+                // when the queue is empty and it is an input file. While the engine runs, the queue
+                // is left as it is: its next task starts when the engine exits.
+                if (runningIcim != null && runningIcim.DosBox != null && runningIcim.DosBox.HasExited == false)
+                    return;
                 if ( runTaskList.PathList.Count > 0)
                 {
                     string path = runTaskList.remove_lisk();
@@ -1010,7 +1023,9 @@ namespace ICIM
                     FormBaseFile activeDocument;
                     try
                     {
-                        activeDocument = (FormBaseFile)dockPanel.ActiveDocument;
+                        // ActiveDocument lags behind tab switches under Mono; the document pane's
+                        // active content does not.
+                        activeDocument = (FormBaseFile)dockPanel.ActiveDocumentPane.ActiveContent;
                     }
                     catch
                     {
@@ -1184,11 +1199,12 @@ namespace ICIM
             }
         }
         /// <summary>
-        /// Each tick adds Step (set to 10 in StartTimer) to the bar, whose Maximum is 100.
+        /// Each tick adds Step (set to 10 in StartTimer) to the bar, whose Maximum is 100; a full
+        /// bar starts again from 0.
         /// </summary>
         private void Timer_Tick(Object sender, EventArgs e)
         {
-            toolStripProgressBar_MAP1.Value += toolStripProgressBar_MAP1.Step;
+            toolStripProgressBar_MAP1.Value = toolStripProgressBar_MAP1.Value >= toolStripProgressBar_MAP1.Maximum ? 0 : toolStripProgressBar_MAP1.Value + toolStripProgressBar_MAP1.Step;
             TimeSpan timeSpan = DateTime.Now - startTime;
             toolStripStatusLabel_MAP2.Text = "Time:" + timeSpan.ToString();
         }
@@ -1614,12 +1630,11 @@ namespace ICIM
                             this.Refresh();
                             if (FileSize(path))
                             {
-                                // The wait window runs its own modal loop on a separate thread so
-                                // it stays responsive while LoadData blocks the UI thread.
-                                formThread = new Thread(new ThreadStart(ShowformWait));
-                                formThread.Start();
+                                // The wait window is shown without a modal loop on the UI thread
+                                // while LoadData blocks it; a second thread's loop hangs Mono's.
+                                FormWait fwait = ShowformWait();
                                 reading.LoadData(path);
-                                formThread.Abort();
+                                fwait.Close();
                             }
                             else
                             {
@@ -1648,12 +1663,14 @@ namespace ICIM
                     formFileView.Show(dockPanel);
             }
         }
-        private void ShowformWait()
+        private FormWait ShowformWait()
         {
             FormWait fwait = new FormWait();
             fwait.label1.Text = "Openning file... Please wait! ";
             fwait.TopMost = true;
-            fwait.ShowDialog();
+            fwait.Show();
+            fwait.Refresh();
+            return fwait;
         }
         private bool FileSize(string path)
         {
@@ -2328,7 +2345,7 @@ namespace ICIM
                     // imported as "bip" becomes "BIP\pop1\pop1.bip" relative to the project,
                     // whatever the source extension.
                     String pathf_input = type.ToUpper() + "\\" + filenameNoExt + "\\" + filenameNoExt + "." + type;
-                    String pathf_source = projectView.ICIM_Project1.Project_path + "\\" + pathf_input;
+                    String pathf_source = (projectView.ICIM_Project1.Project_path + "\\" + pathf_input).Replace('\\', Path.DirectorySeparatorChar);
 
                     if (projectView.ICIM_Project1.Project_file_paths.Contains(pathf_input))
                     {
