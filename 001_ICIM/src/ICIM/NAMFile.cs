@@ -549,7 +549,7 @@ namespace ICIM
 
         public void GetDataOneLine(ref List<string> genotype, ref List<string> phenotype)
         {
-            int lineStart = 6 + this.familys.Count + this.chromosomes.Count + this.markers.Count + 1;
+            int lineStart = 7 + this.familys.Count + this.chromosomes.Count + this.markers.Count + 1;
 
             int lineNumGenotype = this.markers.Count;
 
