@@ -77,7 +77,7 @@ namespace ICIMKernelLib
                 StringBuilder pca = job.Result("pca", "TraitName", "Type", "Id", "X", "Y");
                 for (int t = 0; t < traits.Count && genotypes.Count > 1 && environments.Count > 1; t++)
                 {
-                    Biplots(pca, Name(t), traits[t], g, e, genotypes, environments);
+                    Biplots(pca, Name(t), traits[t], g, e, genotypes.Count, environments.Count);
                 }
             }
         }
@@ -95,11 +95,10 @@ namespace ICIMKernelLib
         /// <summary>
         /// GGE: environment-centred table, genotype and environment scores on the first two components
         /// (singular value split evenly). AMMI: double-centred table, X = genotype or environment mean,
-        /// Y = score on the first component.
+        /// Y = score on the first component. Ids G1.., E1.. number the genotypes and environments in file order.
         /// </summary>
-        private static void Biplots(StringBuilder pca, string trait, double[] y, int[] g, int[] e, List<string> genotypes, List<string> environments)
+        private static void Biplots(StringBuilder pca, string trait, double[] y, int[] g, int[] e, int ng, int ne)
         {
-            int ng = genotypes.Count, ne = environments.Count;
             double[] gm = Means(y, g, ng), em = Means(y, e, ne);
             double mean = y.Average();
             double[,] cell = new double[ng, ne], gge = new double[ng, ne], ammi = new double[ng, ne];
@@ -118,20 +117,20 @@ namespace ICIMKernelLib
             Stats.Svd(gge, 2, out u, out v, out s);
             for (int i = 0; i < ng; i++)
             {
-                Job.Row(pca, trait, "GGE", "G" + genotypes[i], u[0][i] * Math.Sqrt(s[0]), u[1][i] * Math.Sqrt(s[1]));
+                Job.Row(pca, trait, "GGE", "G" + (i + 1), u[0][i] * Math.Sqrt(s[0]), u[1][i] * Math.Sqrt(s[1]));
             }
             for (int j = 0; j < ne; j++)
             {
-                Job.Row(pca, trait, "GGE", "E" + environments[j], v[0][j] * Math.Sqrt(s[0]), v[1][j] * Math.Sqrt(s[1]));
+                Job.Row(pca, trait, "GGE", "E" + (j + 1), v[0][j] * Math.Sqrt(s[0]), v[1][j] * Math.Sqrt(s[1]));
             }
             Stats.Svd(ammi, 1, out u, out v, out s);
             for (int i = 0; i < ng; i++)
             {
-                Job.Row(pca, trait, "AMMI", "G" + genotypes[i], gm[i], u[0][i] * Math.Sqrt(s[0]));
+                Job.Row(pca, trait, "AMMI", "G" + (i + 1), gm[i], u[0][i] * Math.Sqrt(s[0]));
             }
             for (int j = 0; j < ne; j++)
             {
-                Job.Row(pca, trait, "AMMI", "E" + environments[j], em[j], v[0][j] * Math.Sqrt(s[0]));
+                Job.Row(pca, trait, "AMMI", "E" + (j + 1), em[j], v[0][j] * Math.Sqrt(s[0]));
             }
         }
     }
