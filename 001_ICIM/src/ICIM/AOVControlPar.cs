@@ -8,7 +8,7 @@ namespace ICIM
 	/// <summary>
 	/// Description of AOVControlPar.
 	/// </summary>
-	public class AOVControlPar : ControlParBase
+	public partial class AOVControlPar : ControlParBase
 	{
 		/// <summary>
 		/// InitializeComponent must run first, because it assigns Name and className copies it.

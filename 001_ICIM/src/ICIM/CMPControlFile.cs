@@ -489,7 +489,8 @@ namespace ICIM
                     {
                         for (int j = 0; j < linkageMap.chromosomes[i].MarkerId.Count; j++)
                         {
-                            sw.WriteLine((i+1).ToString().PadLeft(12) + linkageMap.chromosomes[i].MarkerId[j].ToString().PadLeft(12) + linkageMap.chromosomes[i].Dis[j].ToString().PadLeft(20));    
+                            // Grouped-only chromosomes keep no distances, so 0 is written for them.
+                            sw.WriteLine((i+1).ToString().PadLeft(12) + linkageMap.chromosomes[i].MarkerId[j].ToString().PadLeft(12) + (linkageMap.chromosomes[i].Stepnum <= 1 ? 0 : linkageMap.chromosomes[i].Dis[j]).ToString().PadLeft(20));    
                         }
                     }
                     for (int i = 0; i < linkageMap.unlinkedMarkers.Count; i++)
@@ -1147,6 +1148,9 @@ namespace ICIM
 
         private void orderToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            outEventType = 4;
+            this.outEventMessage = string.Empty;
+            this.EventOut(this, new EventArgs());
             int id = treeView1.Nodes.IndexOf(treeView1.SelectedNode);
             Ordering(id);
             isChangeGroup = true;
@@ -1788,8 +1792,8 @@ namespace ICIM
 
             int groupid1 = id;
             int groupid = groupid2 + 1;
-            // Uses step 3, the same as the Move End to menu.
-            int markerstep = 3;
+            // Step 4 is the Try move.
+            int markerstep = 4;
             linkageMap.GroupMarkerMove(groupid1, groupid, markerstep);
 
             showChromosomeOne(groupid2, ref linkageMap.chromosomes, ref treeView1, true);
@@ -1873,7 +1877,7 @@ namespace ICIM
 
             int groupid1 = id;
             int groupid = groupid2 + 1;
-            int markerstep = 3;
+            int markerstep = 4;
             linkageMap.GroupMarkerMove(groupid1, groupid, markerstep);
 
             showChromosomeOne(groupid2, ref linkageMap.chromosomes, ref treeView1, true);

@@ -483,8 +483,10 @@ namespace ICIM
             mapFile.MAPGROUPMARKERMOVE(idx, targetGroup, moveOption, groupNum, markerNumber, ref markerNumber_Ana,
             ref unMarkerNumber, ref delMarkerNumber, gn, gs, gp, mp, mi);
             // GetList regroups the returned mp by the returned gp. chromosomes is indexed by group
-            // number, so the returned group count must not exceed chromosomes.Count.
+            // number, so the returned group count must not exceed chromosomes.Count. Trailing
+            // groups left without markers still get an empty list, so no chromosome keeps its old IDs.
             List<List<int>> gList = GetList(gp, mp);
+            while (gList.Count < chromosomes.Count) { gList.Add(new List<int>()); }
             int preChrMarker = 0;
             for (int i = 0; i < gList.Count; i++)
             {

@@ -1573,6 +1573,9 @@ namespace ICIM
         //单连锁群排序
         private void orderToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            outEventType = 4;
+            outEventMessage = string.Empty;
+            EventOut(this, new EventArgs());
             int istart = treeView1.Nodes.IndexOf(treeView1.SelectedNode);
             Ordering(istart);
             isChangeGroup = true;
@@ -2138,7 +2141,7 @@ namespace ICIM
             int gro = tryToolStripMenuItem.DropDownItems.IndexOf(e.ClickedItem);
             int moveID = localMarkerID;
             int targeID = gro + 1;
-            int state = 3;
+            int state = 4;
             linkageMap.GroupMarkerMove(moveID, targeID, state);
             showChromosomeOne(gro, ref linkageMap.chromosomes, ref treeView1, true);
             showUnlinkedMarkers(linkageMap.mapFile.markerNames, linkageMap.unlinkedMarkers, ref treeView2);
@@ -2213,7 +2216,7 @@ namespace ICIM
             int gro = toolStripMenuItem3.DropDownItems.IndexOf(e.ClickedItem);
             int moveID = localMarkerID;
             int targeID = gro + 1;
-            int state = 3;
+            int state = 4;
             linkageMap.GroupMarkerMove(moveID, targeID, state);
             showChromosomeOne(gro, ref linkageMap.chromosomes, ref treeView1, true);
             showDelMarkers(linkageMap.mapFile.markerNames, linkageMap.delMarkers, ref treeView2);

@@ -768,7 +768,8 @@ namespace ICIM
 			//
 			// imageList1
 			//
-			this.imageList1.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList1.ImageStream")));
+			// Two blank 16x16 images built here: the buttons act only on image 0 (enabled), 1 is disabled.
+			this.imageList1.Images.AddStrip(new System.Drawing.Bitmap(32, 16));
 			this.imageList1.TransparentColor = System.Drawing.Color.Transparent;
 			this.imageList1.Images.SetKeyName(0, "Eshift_r_edit.gif");
 			this.imageList1.Images.SetKeyName(1, "shift_r_edit.gif");

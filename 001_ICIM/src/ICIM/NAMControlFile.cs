@@ -1,0 +1,9 @@
+namespace ICIM
+{
+    /// <summary>
+    /// View of a NAM input file: its text, as the engine reads it.
+    /// </summary>
+    public class NAMControlFile : ControlFileText
+    {
+    }
+}
