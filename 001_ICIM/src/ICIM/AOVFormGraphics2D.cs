@@ -451,6 +451,19 @@ namespace ICIM
         }
 
         /// <summary>
+        /// Labels of the text X axis of the frequency bars: the mid-group values.
+        /// </summary>
+        private string[] GetXText(PointPairList list)
+        {
+            string[] text = new string[list.Count];
+            for (int i = 0; i < list.Count; i++)
+            {
+                text[i] = list[i].X.ToString("0.##");
+            }
+            return text;
+        }
+
+        /// <summary>
         /// The default is GGE when neither flag is set. AMMI wins if both are set.
         /// </summary>
         private PointPairList GetPointData(List<AOVPoint> data, string type)

@@ -4498,7 +4498,7 @@ namespace ICIM
             Fill fill = null;
             if (type == "Bar")
             {
-                fill = new Fill(Color.Red, Color.Yellow, Color.Green, Color.Blue, Color.Purple);
+                fill = new Fill(new Color[] { Color.Red, Color.Yellow, Color.Green, Color.Blue, Color.Purple });
                 fill.Type = FillType.Brush;
                 fill.RangeMin = 0;
                 fill.RangeMax = 4;

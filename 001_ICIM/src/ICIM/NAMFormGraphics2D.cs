@@ -831,7 +831,7 @@ namespace ICIM
 			zgc.Location = this.ClientRectangle.Location;
 			zgc.Size = new Size(this.ClientRectangle.Width, this.ClientRectangle.Height);
 
-			zgc.BorderStyle = BorderStyle.None;
+			zgc.BorderStyle = System.Windows.Forms.BorderStyle.None;
 			if (zgc.GraphPane != null) 
 			{
 				zgc.GraphPane.Border.IsVisible = false;
