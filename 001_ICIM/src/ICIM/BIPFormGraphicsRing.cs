@@ -11,11 +11,11 @@ namespace ICIM
         /// </summary>
         private void FormGraphicsRing_Load(object sender, EventArgs e)
         {
-            if (figuresRing.methodName == "IMEPI")
+            if (figuresRing.methodName == "IMEPIQ")
             {
                 this.Text = "[Graph] Digenic epistasis from IM - " + figuresRing.inputfilePathAbs;
             }
-            if (figuresRing.methodName == "ICIMEPI")
+            if (figuresRing.methodName == "ICIMEPIQ")
             {
                 this.Text = "[Graph] Digenic epistasis from ICIM - " + figuresRing.inputfilePathAbs;
             }

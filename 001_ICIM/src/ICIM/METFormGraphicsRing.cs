@@ -156,11 +156,11 @@ namespace ICIM
         private void FormGraphicsRing_Load(object sender, EventArgs e)
         {
             // Any other method name keeps the default title "Figures".
-            if (this.figuresRing.methodName == "IMEPI")
+            if (this.figuresRing.methodName == "IMEPIQ")
             {
                 this.Text = "[Graph] Digenic epistasis from IM - " + this.figuresRing.inputfilePathAbs;
             }
-            else if (this.figuresRing.methodName == "ICIMEPI")
+            else if (this.figuresRing.methodName == "ICIMEPIQ")
             {
                 this.Text = "[Graph] Digenic epistasis from ICIM - " + this.figuresRing.inputfilePathAbs;
             }

@@ -4140,8 +4140,8 @@ namespace ICIM
 		private PointPairList GetData_Q(int methodData, int TId, int CId, string dataType, ref string TName)
 		{
 			PointPairList List = new PointPairList();
-			// These are the QTL rows for interval mapping: ICIM reads dataQ and IM reads dataR.
-			// The trait name comes from column 1 for mapping and column 2 for simulation. With any
+			// These are the QTL rows (dataQ) for interval mapping, ICIM and IM alike.
+			// The trait name comes from the TraitName column (1) for mapping and simulation. With any
 			// other value, TName is left unchanged.
 			if (methodData == 3)
 			{
@@ -4159,7 +4159,7 @@ namespace ICIM
 				}
 				else if (figures2D.mappingOrSimulation == 2) //simulation
 				{
-					TName = datatRow1[0].ItemArray[2].ToString();
+					TName = datatRow1[0].ItemArray[1].ToString();
 				}
 				System.Data.DataTable datatable1 = this.figures2D.dataQ.Clone();
 				for (int i = 0; i < datatRow1.Length; i++)
@@ -4217,7 +4217,7 @@ namespace ICIM
 			else if (methodData == 2)
 			{
 				string select = "TraitID = " + System.Convert.ToString(TId);
-				System.Data.DataRow[] datatRow1 = this.figures2D.dataR.Select(select);
+				System.Data.DataRow[] datatRow1 = this.figures2D.dataQ.Select(select);
 				if (datatRow1.Length == 0)
 				{
 					return List;
@@ -4229,10 +4229,10 @@ namespace ICIM
 				}
 				else if (figures2D.mappingOrSimulation == 2) //simulation
 				{
-					TName = datatRow1[0].ItemArray[2].ToString();
+					TName = datatRow1[0].ItemArray[1].ToString();
 				}
 
-                System.Data.DataTable datatable1 = this.figures2D.dataR.Clone();
+                System.Data.DataTable datatable1 = this.figures2D.dataQ.Clone();
 				for (int i = 0; i < datatRow1.Length; i++)
 				{
 					datatable1.Rows.Add(datatRow1[i].ItemArray);

@@ -4028,15 +4028,14 @@ namespace ICIM
                     // A trait with no rows gives an empty list, not null.
                     return list;
                 }
-                // The trait name's column depends on mappingOrSimulation: column 1 when it is 1,
-                // otherwise column 2.
+                // The trait name is the TraitName column (1) in mapping and simulation alike.
                 if (figures2D.mappingOrSimulation == 1)
                 {
                     TName = result[0].ItemArray[1].ToString();
                 }
                 else
                 {
-                    TName = result[0].ItemArray[2].ToString();
+                    TName = result[0].ItemArray[1].ToString();
                 }
                 DataTable dt = figures2D.dataQ.Clone();
                 for (int i = 0; i < result.Length; i++)
@@ -4111,7 +4110,7 @@ namespace ICIM
                 }
                 else
                 {
-                    TName = result[0].ItemArray[2].ToString();
+                    TName = result[0].ItemArray[1].ToString();
                 }
                 DataTable dt = figures2D.dataQ.Clone();
                 for (int i = 0; i < result.Length; i++)
