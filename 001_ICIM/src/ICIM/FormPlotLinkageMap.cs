@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Drawing.Imaging;
-using System.Drawing.Printing;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -151,42 +149,12 @@ namespace ICIM
 
         private void SaveToolStripButton_Click(object sender, EventArgs e)
         {
-            using (SaveFileDialog dialog = new SaveFileDialog())
-            {
-                dialog.Filter = "PNG (*.png)|*.png|Bitmap (*.bmp)|*.bmp|JPEG (*.jpg)|*.jpg";
-                dialog.FileName = this.Text;
-                if (dialog.ShowDialog() == DialogResult.OK)
-                {
-                    ImageFormat[] formats = { ImageFormat.Png, ImageFormat.Bmp, ImageFormat.Jpeg };
-                    pictureBoxPlot.Image.Save(dialog.FileName, formats[dialog.FilterIndex - 1]);
-                }
-            }
+            MLDraw.MLDrawControl.SaveImage(pictureBoxPlot.Image, this.Text);
         }
 
         private void PrinttoolStripButton_Click(object sender, EventArgs e)
         {
-            try
-            {
-                using (PrintDocument document = new PrintDocument())
-                using (PrintDialog dialog = new PrintDialog())
-                {
-                    document.PrintPage += delegate (object s, PrintPageEventArgs p)
-                    {
-                        Image image = pictureBoxPlot.Image;
-                        float scale = Math.Min(1f, Math.Min((float)p.MarginBounds.Width / image.Width, (float)p.MarginBounds.Height / image.Height));
-                        p.Graphics.DrawImage(image, p.MarginBounds.X, p.MarginBounds.Y, image.Width * scale, image.Height * scale);
-                    };
-                    dialog.Document = document;
-                    if (dialog.ShowDialog() == DialogResult.OK)
-                    {
-                        document.Print();
-                    }
-                }
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.Message, "Print");
-            }
+            MLDraw.MLDrawControl.PrintImage(pictureBoxPlot.Image);
         }
 
         private void InitializeComponent()

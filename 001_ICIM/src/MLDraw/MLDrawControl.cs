@@ -250,37 +250,55 @@ namespace MLDraw
         /// </summary>
         public void SaveImage()
         {
+            using (Bitmap bmp = GetImage())
+            {
+                SaveImage(bmp, "Ring");
+            }
+        }
+
+        /// <summary>
+        /// Prints the chart fitted into the page margins.
+        /// </summary>
+        public void PrintImage()
+        {
+            using (Bitmap bmp = GetImage())
+            {
+                PrintImage(bmp);
+            }
+        }
+
+        /// <summary>
+        /// Asks for a file name (starting with name) and saves image as a PNG, BMP or JPEG file.
+        /// </summary>
+        public static void SaveImage(Image image, string name)
+        {
             using (SaveFileDialog dialog = new SaveFileDialog())
             {
                 dialog.Filter = "PNG (*.png)|*.png|Bitmap (*.bmp)|*.bmp|JPEG (*.jpg)|*.jpg";
-                dialog.FileName = "Ring";
+                dialog.FileName = name;
                 if (dialog.ShowDialog() == DialogResult.OK)
                 {
                     ImageFormat[] formats = { ImageFormat.Png, ImageFormat.Bmp, ImageFormat.Jpeg };
-                    using (Bitmap bmp = GetImage())
-                    {
-                        bmp.Save(dialog.FileName, formats[dialog.FilterIndex - 1]);
-                    }
+                    image.Save(dialog.FileName, formats[dialog.FilterIndex - 1]);
                 }
             }
         }
 
         /// <summary>
-        /// Prints the chart fitted into the page margins; a failure (no printer) is reported.
+        /// Prints image fitted into the page margins; a failure (no printer) is reported.
         /// </summary>
-        public void PrintImage()
+        public static void PrintImage(Image image)
         {
             try
             {
-                using (Bitmap bmp = GetImage())
                 using (PrintDocument document = new PrintDocument())
                 using (PrintDialog dialog = new PrintDialog())
                 {
                     document.PrintPage += delegate (object sender, PrintPageEventArgs e)
                     {
                         Rectangle r = e.MarginBounds;
-                        float scale = Math.Min((float)r.Width / bmp.Width, (float)r.Height / bmp.Height);
-                        e.Graphics.DrawImage(bmp, r.X, r.Y, bmp.Width * scale, bmp.Height * scale);
+                        float scale = Math.Min((float)r.Width / image.Width, (float)r.Height / image.Height);
+                        e.Graphics.DrawImage(image, r.X, r.Y, image.Width * scale, image.Height * scale);
                     };
                     dialog.Document = document;
                     if (dialog.ShowDialog() == DialogResult.OK)
