@@ -1076,10 +1076,8 @@ namespace ICIM
             // 
             this.imageList1.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList1.ImageStream")));
             this.imageList1.TransparentColor = System.Drawing.Color.Transparent;
-            this.imageList1.Images.SetKeyName(0, "add_exc.gif");
-            this.imageList1.Images.SetKeyName(1, "occ_match.gif");
-            this.imageList1.Images.SetKeyName(2, "occ_read.gif");
-            this.imageList1.Images.SetKeyName(3, "occ_write.gif");
+            // The list's four images (add_exc, occ_match, occ_read, occ_write) are not part of the
+            // source, so it holds none to name; nothing uses the list.
             // 
             // FormMain
             // 

@@ -151,8 +151,8 @@ namespace ICIM
                 // can only be set once it has been shown there.
                 this.startPage.Show(this.dockPanel);
                 this.projectView.Show(this.dockPanel, WeifenLuo.WinFormsUI.Docking.DockState.DockLeft);
-                this.runMessage.Show(this.dockPanel, WeifenLuo.WinFormsUI.Docking.DockState.DockBottom);
-                this.runTaskList.Show(this.runMessage.Pane, null);
+                this.runTaskList.Show(this.dockPanel, WeifenLuo.WinFormsUI.Docking.DockState.DockBottom);
+                this.runMessage.Show(this.runTaskList.Pane, null);
                 this.setParameters.Show(this.dockPanel, WeifenLuo.WinFormsUI.Docking.DockState.DockBottom);
             }
 
