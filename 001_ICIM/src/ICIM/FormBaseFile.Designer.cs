@@ -146,6 +146,7 @@ namespace ICIM
             this.TabPageContextMenuStrip = this.contextMenuTabPage;
             this.TabText = "";
             this.VisibleChanged += new System.EventHandler(this.FormFileView_VisibleChanged);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormFileView_FormClosing);
             this.contextMenuTabPage.ResumeLayout(false);
             this.ResumeLayout(false);
 

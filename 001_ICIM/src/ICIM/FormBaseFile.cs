@@ -208,8 +208,23 @@ namespace ICIM
         private void FormFileView_VisibleChanged(object sender, System.EventArgs e)
         {
             if (this.Visible)
-                this.BeginInvoke(new EventHandler(FormFileView_Activated), sender, e);
+                this.BeginInvoke(new EventHandler(FormFileView_Shown), sender, e);
             else
+                FormFileView_Deactivate(sender, e);
+        }
+
+        private void FormFileView_Shown(object sender, System.EventArgs e)
+        {
+            if (this.Visible)
+                FormFileView_Activated(sender, e);
+        }
+
+        /// <summary>
+        /// A tab closed under Mono is not hidden first, so closing the visible tab deactivates it.
+        /// </summary>
+        private void FormFileView_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            if (this.Visible)
                 FormFileView_Deactivate(sender, e);
         }
 
