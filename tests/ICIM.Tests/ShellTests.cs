@@ -32,17 +32,6 @@ namespace ICIM.Tests
             o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
         }
 
-        private static string Example(string type)
-        {
-            for (DirectoryInfo d = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); d != null; d = d.Parent)
-            {
-                string examples = Path.Combine(d.FullName, "Examples", type.ToUpper());
-                if (Directory.Exists(examples))
-                    return Directory.GetFiles(examples, "*." + type).First();
-            }
-            throw new FileNotFoundException("example of " + type);
-        }
-
         [Fact]
         public void ProjectFileRoundTripsAndNamesTheSameProjectFromABackslashPath()
         {
@@ -95,7 +84,7 @@ namespace ICIM.Tests
 
             FileBase fileBase = new BIPFile();
             fileBase.Initialization(1, view.ICIM_Project1.Project_path, "bip");
-            fileBase.OpenFile(Example("bip"));
+            fileBase.OpenFile(Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Examples", "BIP"))[0]);
             Assert.True(fileBase.errorNum < 100, fileBase.message);
             view.addInputFile(fileBase.filePath, fileBase.fileName, "bip");
             view.setParameters(fileBase.inputFilePath, "bip");
