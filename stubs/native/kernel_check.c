@@ -56,7 +56,9 @@ static int open_input(int len, const char *s, int *err, const char *module)
     char path[4096], logName[4200];
     strcpy(path, cpath(len, s));
     errp = err; *err = 0;
-    file_name(path, ".log", logName);
+    strcpy(logName, path); /* the log's stem ends at the first '.' of the file name, as FileBase.logName */
+    char *base = strrchr(logName, '/'), *dot = strchr(base ? base : logName, '.');
+    strcpy(dot ? dot : logName + strlen(logName), ".log");
     if (logFile) fclose(logFile);
     logFile = fopen(logName, "w");
     if (logFile) fprintf(logFile, "%s input check: %s\n", module, path);

@@ -36,6 +36,21 @@ namespace ICIM.Tests
         }
 
         [Fact]
+        public void EveryExampleLoadsThroughItsCheck()
+        {
+            string project = Path.GetDirectoryName(Input("x", ""));
+            foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Examples"), "*.*", SearchOption.AllDirectories))
+            {
+                string type = Path.GetExtension(file).Substring(1);
+                FileBase input = (FileBase)Activator.CreateInstance(Type.GetType("ICIM." + type.ToUpper() + "File, ICIM"));
+                input.Initialization(1, project, type);
+                input.OpenFile(file);
+                Assert.True(input.errorNum == 0, file + ": " + input.message);
+                Assert.Contains("No error", input.message);
+            }
+        }
+
+        [Fact]
         public void TwoPointRecombinationOfBackcrossCounts()
         {
             DllFortran dll = Bind();
