@@ -73,7 +73,9 @@ static int open_input(int len, const char *s, int *err, const char *module)
     int lines = 1;
     for (char *c = t.buf; *c; c++) if (*c == '\n') lines++;
     t.ntok = calloc(lines, sizeof(int)); t.tok = calloc(lines, sizeof(char **));
-    char *save, *line = strtok_r(t.buf, "\n", &save);
+    /* text the program writes with Encoding.Default starts with a UTF-8 byte order mark under Mono */
+    char *text = strncmp(t.buf, "\xEF\xBB\xBF", 3) == 0 ? t.buf + 3 : t.buf;
+    char *save, *line = strtok_r(text, "\n", &save);
     for (; line; line = strtok_r(NULL, "\n", &save)) {
         int k = 0, cap = 8; char **tok = malloc(cap * sizeof(char *)), *s2;
         for (char *w = strtok_r(line, " \t\r", &s2); w; w = strtok_r(NULL, " \t\r", &s2)) {

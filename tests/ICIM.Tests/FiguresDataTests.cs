@@ -36,6 +36,16 @@ namespace ICIM.Tests
             return file;
         }
 
+        /// <summary>
+        /// ICIM epistasis is off by default; the parameter pane switches it on.
+        /// </summary>
+        private static void EpistasisOn(FileBase file)
+        {
+            BIPParMapping par = (BIPParMapping)file.GetParClass();
+            par.ICIMEPIIndicator = true;
+            par.Save();
+        }
+
         [Fact]
         public void Figures2DReadsBipIcimScanAndQtl()
         {
@@ -68,6 +78,7 @@ namespace ICIM.Tests
                 + "1 yield 1 0 m1 m2 2 0 m6 m7 6.0 9 -0.8 0 0 0 0\n1 yield 1 10 m2 m3 2 0 m6 m7 1.0 2 0.1 0 0 0 0\n"
                 + "2 height 1 0 m1 m2 2 0 m6 m7 3.0 4 0.4 0 0 0 0\n";
             FileBase file = Input("bip", "rice", rice);
+            EpistasisOn(file);
             Assert.True(file.GetFiguresClass().figuresICIMEPI);
 
             Figures3D figures = (Figures3D)file.GetFiguresDataClass("ICIMEPI");
@@ -91,6 +102,7 @@ namespace ICIM.Tests
             string qice = "TraitID TraitName Chr1 Pos1 L1 R1 Chr2 Pos2 L2 R2 LOD PVE AA\n"
                 + "1 yield 1 0 m1 m2 2 0 m6 m7 6.0 9 -0.8\n1 yield 1 10 m2 m3 2 20 m7 m8 3.2 4 0.5\n";
             FileBase file = Input("bip", "rice", "head\n", "qice", qice);
+            EpistasisOn(file);
             Assert.True(file.GetFiguresClass().figuresICIMEPI);
 
             FiguresRing figures = (FiguresRing)file.GetFiguresDataClass("ICIMEPIQ");
