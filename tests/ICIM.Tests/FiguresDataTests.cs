@@ -11,18 +11,8 @@ namespace ICIM.Tests
     /// result files in its Results folder, then GetFiguresClass (menu flags) and
     /// GetFiguresDataClass(method).
     /// </summary>
-    public class FiguresDataTests : IDisposable
+    public class FiguresDataTests : TempFolder
     {
-        private readonly string root = Path.Combine(Path.GetTempPath(), "icim-figures-" + Guid.NewGuid().ToString("N"));
-
-        public void Dispose()
-        {
-            Directory.SetCurrentDirectory(Path.GetTempPath());
-            if (Directory.Exists(root))
-            {
-                Directory.Delete(root, true);
-            }
-        }
 
         private FileBase Input(string type, params string[] results)
         {

@@ -12,13 +12,11 @@ using Xunit;
 namespace ICIM.Tests
 {
     /// <summary>
-    /// Input files as the main window handles them: Initialization(1, project, type) and
-    /// OpenFile(source) import a file into a project folder, WriteExcel is what Save As .xls/.xlsx
-    /// writes, and the parameter pane saves and reads the parameter file.
+    /// A fresh folder per test for the projects it imports into, deleted afterwards.
     /// </summary>
-    public class FileTests : IDisposable
+    public abstract class TempFolder : IDisposable
     {
-        private readonly string root = Path.Combine(Path.GetTempPath(), "icim-files-" + Guid.NewGuid().ToString("N"));
+        protected readonly string root = Path.Combine(Path.GetTempPath(), "icim-" + Guid.NewGuid().ToString("N"));
 
         public void Dispose()
         {
@@ -28,6 +26,15 @@ namespace ICIM.Tests
                 Directory.Delete(root, true);
             }
         }
+    }
+
+    /// <summary>
+    /// Input files as the main window handles them: Initialization(1, project, type) and
+    /// OpenFile(source) import a file into a project folder, WriteExcel is what Save As .xls/.xlsx
+    /// writes, and the parameter pane saves and reads the parameter file.
+    /// </summary>
+    public class FileTests : TempFolder
+    {
 
         internal static string Example(string type)
         {
@@ -49,9 +56,19 @@ namespace ICIM.Tests
             return value is ICollection ? ((ICollection)value).Count : (int)value;
         }
 
-        private static string Write(FileBase file, IWorkbook workbook, string path)
+        /// <summary>
+        /// What Save As .xls/.xlsx does after its dialog.
+        /// </summary>
+        private string Write(FileBase file, IWorkbook workbook, string name)
         {
             file.WriteExcel(ref workbook);
+            return Save(workbook, name);
+        }
+
+        private string Save(IWorkbook workbook, string name)
+        {
+            Directory.CreateDirectory(root);
+            string path = Path.Combine(root, name);
             using (FileStream fs = new FileStream(path, FileMode.Create, FileAccess.Write))
             {
                 workbook.Write(fs);
@@ -98,12 +115,12 @@ namespace ICIM.Tests
             Assert.Equal(count1, Count(text, member1));
             Assert.Equal(count2, Count(text, member2));
 
-            string xlsx = Write(text, new XSSFWorkbook(), Path.Combine(root, stem + ".xlsx"));
+            string xlsx = Write(text, new XSSFWorkbook(), stem + ".xlsx");
             FileBase excel = Import(Path.Combine(root, "p2"), type, xlsx);
             Assert.True(excel.errorNum < 100, excel.message);
             Assert.Equal(count1, Count(excel, member1));
             Assert.Equal(count2, Count(excel, member2));
-            string again = Write(excel, new XSSFWorkbook(), Path.Combine(root, stem + "2.xlsx"));
+            string again = Write(excel, new XSSFWorkbook(), stem + "2.xlsx");
             Assert.Equal(Dump(xlsx), Dump(again));
         }
 
@@ -121,13 +138,28 @@ namespace ICIM.Tests
             BIPFile text = (BIPFile)Import(Path.Combine(root, "p1"), "bip", source);
             Assert.True(text.errorNum < 100, text.message);
 
-            string xls = Write(text, new HSSFWorkbook(), Path.Combine(root, "wide.xls"));
+            string xls = Write(text, new HSSFWorkbook(), "wide.xls");
             BIPFile excel = (BIPFile)Import(Path.Combine(root, "p2"), "bip", xls);
             Assert.True(excel.errorNum < 100, excel.message);
             System.Collections.Generic.List<string> g = null, p = null;
             excel.GetDataOneLine(ref g, ref p);
             Assert.Equal("m2 " + string.Join(" ", genotypes), g[1]);
             Assert.Equal("yield " + string.Join(" ", phenotypes), p[0]);
+        }
+
+        [Fact]
+        public void SavesBipMappingDataAsCartographerFile()
+        {
+            BIPFile file = (BIPFile)Import(Path.Combine(root, "p1"), "bip", Example("bip"));
+            string mcd = Path.Combine(root, "F2Example.mcd");
+            file.WriteCartographer(mcd);
+            string[] lines = File.ReadAllLines(mcd);
+            Assert.Contains("-Cross   SF2", lines);
+            Assert.StartsWith("m6 ", lines[Array.IndexOf(lines, "-Chromosome   chr2") + 1]);
+            int markers = Array.IndexOf(lines, "-start markers"), traits = Array.IndexOf(lines, "-start traits");
+            Assert.Equal(9, Array.IndexOf(lines, "-stop markers") - markers - 1);
+            Assert.StartsWith("m1 ", lines[markers + 1]);
+            Assert.Equal(new[] { "yield", "height" }, lines.Skip(traits + 1).Take(2).Select(l => l.Split(' ')[0]));
         }
 
         [Fact]
@@ -148,13 +180,7 @@ namespace ICIM.Tests
         {
             XSSFWorkbook workbook = new XSSFWorkbook();
             workbook.CreateSheet(Properties.Settings.Default.Data_nameGeneralInfo).CreateRow(0).CreateCell(0).SetCellValue("1");
-            Directory.CreateDirectory(root);
-            string source = Path.Combine(root, "part.xlsx");
-            using (FileStream fs = new FileStream(source, FileMode.Create, FileAccess.Write))
-            {
-                workbook.Write(fs);
-            }
-            FileBase file = Import(Path.Combine(root, "p1"), "sdl", source);
+            FileBase file = Import(Path.Combine(root, "p1"), "sdl", Save(workbook, "part.xlsx"));
             Assert.Equal(ErrType.ReadingSheet, file.errorNum);
             Assert.Contains("empty", file.message);
         }
@@ -168,13 +194,7 @@ namespace ICIM.Tests
             info.CreateRow(1).CreateCell(0).SetCellValue("F2");
             workbook.CreateSheet(Properties.Settings.Default.Data_nameChromosome);
             workbook.CreateSheet(Properties.Settings.Default.Data_nameLinkageMap);
-            Directory.CreateDirectory(root);
-            string source = Path.Combine(root, "info.xlsx");
-            using (FileStream fs = new FileStream(source, FileMode.Create, FileAccess.Write))
-            {
-                workbook.Write(fs);
-            }
-            FileBase file = Import(Path.Combine(root, "p1"), "bip", source);
+            FileBase file = Import(Path.Combine(root, "p1"), "bip", Save(workbook, "info.xlsx"));
             Assert.Equal(ErrType.ReadingData, file.errorNum);
             Assert.Contains("row 2, column A", file.message);
         }
