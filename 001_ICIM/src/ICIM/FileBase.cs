@@ -160,6 +160,7 @@ namespace ICIM
             if (dll != null)
             {
                 dll.Close();
+                // Close has freed the library; its finalizer would free it a second time.
                 GC.SuppressFinalize(dll);
                 dll = null;
             }
