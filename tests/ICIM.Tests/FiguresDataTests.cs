@@ -127,5 +127,19 @@ namespace ICIM.Tests
             Assert.All(points, p => Assert.Equal("AMMI", p.type));
             Assert.Equal(11, figures.GetSize(points).xMiddle);
         }
+
+        [Fact]
+        public void LinkageMapOfAMapInputComesFromItsSummary()
+        {
+            string sum = "! Linkage map\nGroup G1 2\n4 mk4 0.000\n1 mk1 12.500\nGroup G2 1\n3 mk3 0.000\n! Unlinked 2 mk2\n";
+            FileBase file = Input("map", "sum", sum);
+            Assert.True(file.GetFiguresClass().figuresLinkageMap);
+
+            List<ChrData> map = file.GetChromosomes();
+            Assert.Equal(new[] { "G1", "G2" }, map.Select(c => c.ChrName));
+            Assert.Equal(new List<int> { 4, 1 }, map[0].MarkerId);
+            Assert.Equal(new List<string> { "mk4", "mk1" }, map[0].MarkerNames);
+            Assert.Equal(12.5, map[0].GetLength());
+        }
     }
 }

@@ -9,6 +9,10 @@ using NPOI.SS.UserModel;
 using NPOI.XSSF.UserModel;
 using Xunit;
 
+// The native library keeps its state in globals and DoFortran changes the process's working
+// folder, as in the program, which calls them from one thread: test classes run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace ICIM.Tests
 {
     /// <summary>
