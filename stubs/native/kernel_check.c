@@ -345,11 +345,12 @@ static int cmp_read(int *h, int *nDistinct, Data *d)
         char **w = t.tok[i];
         int k = 0, map = atoi(w[1]) - 1;
         while (k < n && strcmp(seen[k], w[0])) k++;
-        if (k == n) seen[n++] = w[0];
+        int added = k == n;
+        if (added) seen[n++] = w[0];
         if (d) {
             double pos = atof(w[2]);
             if (h[0] == 1) pos = acc[map] += pos; /* intervals: positions along the map */
-            if (k == n - 1) { snprintf(d->names[k], 64, "%s", w[0]); for (int j = 0; j < h[2]; j++) d->mapPos[k * h[2] + j] = NAN; }
+            if (added) { snprintf(d->names[k], 64, "%s", w[0]); for (int j = 0; j < h[2]; j++) d->mapPos[k * h[2] + j] = NAN; }
             d->mapPos[k * h[2] + map] = pos;
         }
     }

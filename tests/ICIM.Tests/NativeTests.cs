@@ -140,6 +140,29 @@ namespace ICIM.Tests
             Assert.Equal(0, pos[0]);
         }
 
+        [Fact]
+        public void CmpExampleBuildsTheConsensusMapAndItsSummary()
+        {
+            string project = Path.GetDirectoryName(Input("x", ""));
+            CMPLinkage link = new CMPLinkage();
+            link.mapFile.Initialization(1, project, "cmp");
+            link.mapFile.OpenFile(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Examples", "CMP", "CMPExample.cmp"));
+            link.GetData();
+            link.Group();
+            link.OrderAll();
+            link.RipplingAll();
+            link.Output();
+            // The view moves the summary into Results, where GetChr reads it.
+            string sum = Path.Combine(link.mapFile.folderFile, "CMPExample.sum");
+            Directory.CreateDirectory(link.mapFile.inputFileResultsPathAbs);
+            File.Move(sum, link.mapFile.GetResultPath("sum"));
+            System.Collections.Generic.List<ChrData> chrs = link.mapFile.GetChr("sum", link.mapFile.markerSpaceType);
+            Assert.Single(chrs);
+            Assert.Equal(new[] { "m1", "m2", "m3", "m4", "m5", "m6" }, chrs[0].MarkerNames);
+            // mapA gives m1..m5, mapB m5-m6; m2-m3 is the mean of both maps (11.5 and 12.8).
+            Assert.Equal(new[] { 0, 10.5, 22.65, 35.85, 48.65, 62.15 }, chrs[0].Dis.ToArray(), new Tolerance());
+        }
+
         private class Tolerance : System.Collections.Generic.IEqualityComparer<double>
         {
             public bool Equals(double x, double y) { return Math.Abs(x - y) < 0.01; }
