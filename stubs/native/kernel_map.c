@@ -239,13 +239,13 @@ static int by_key(const void *a, const void *b)
 }
 
 /* Orders one group: 1/2 nearest-neighbour paths from several starts (or the previous order, InitialOption 2)
- * improved by 2-opt; 3 by anchor number; 4 input order. */
+ * improved by 2-opt; 3 by anchor number (CMP 2: by the mean position over the maps); 4 input order. */
 static void order_group(int method, int initial, int numInitials, int n, int *o, const int *anchorById, float *pos)
 {
     if (n <= 0) return;
     if (method == 4) qsort(o, n, sizeof(int), by_id);
-    else if (method == 3 && anchorById && cur->software == 104) { sortKey = anchorById; qsort(o, n, sizeof(int), by_key); }
-    else if (method == 3 || (method == 2 && cur->software == 105)) {
+    else if (method == 3 && cur->software == 104) { sortKey = anchorById ? anchorById : cur->anchor; qsort(o, n, sizeof(int), by_key); }
+    else if (cur->software == 105 && (method == 2 || method == 3)) {
         int *mean = malloc(sizeof(int) * cur->n); /* CMP: by the mean position over the maps */
         for (int i = 0; i < n; i++) {
             double s = 0; int k = 0;

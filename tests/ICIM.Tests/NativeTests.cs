@@ -140,8 +140,7 @@ namespace ICIM.Tests
             Assert.Equal(0, pos[0]);
         }
 
-        [Fact]
-        public void CmpExampleBuildsTheConsensusMapAndItsSummary()
+        private static CMPLinkage OrderedCmpExample()
         {
             string project = Path.GetDirectoryName(Input("x", ""));
             CMPLinkage link = new CMPLinkage();
@@ -150,6 +149,13 @@ namespace ICIM.Tests
             link.GetData();
             link.Group();
             link.OrderAll();
+            return link;
+        }
+
+        [Fact]
+        public void CmpExampleBuildsTheConsensusMapAndItsSummary()
+        {
+            CMPLinkage link = OrderedCmpExample();
             link.RipplingAll();
             link.Output();
             // The view moves the summary into Results, where GetChr reads it.
@@ -161,6 +167,21 @@ namespace ICIM.Tests
             Assert.Equal(new[] { "m1", "m2", "m3", "m4", "m5", "m6" }, chrs[0].MarkerNames);
             // mapA gives m1..m5, mapB m5-m6; m2-m3 is the mean of both maps (11.5 and 12.8).
             Assert.Equal(new[] { 0, 10.5, 22.65, 35.85, 48.65, 62.15 }, chrs[0].Dis.ToArray(), new Tolerance());
+        }
+
+        [Fact]
+        public void MarkerMovedOutAndTriedBackReturnsToItsPlace()
+        {
+            CMPLinkage link = OrderedCmpExample();
+            link.GroupMarkerMove(4, 2, 3); // m4 to the end of Unlinked (group count + 1)
+            Assert.Equal(new[] { 4 }, link.unlinkedMarkers);
+            Assert.Equal(new[] { 1, 2, 3, 5, 6 }, link.chromosomes[0].MarkerId);
+            // positions follow the new order: m3-m5 is the mean of both maps (26.0, 24.7)
+            Assert.Equal(22.65 + 25.35, link.chromosomes[0].Dis[3], 2);
+
+            link.GroupMarkerMove(4, 1, 4); // Try: the best place in group 1
+            Assert.Empty(link.unlinkedMarkers);
+            Assert.Equal(new[] { 1, 2, 3, 4, 5, 6 }, link.chromosomes[0].MarkerId);
         }
 
         private class Tolerance : System.Collections.Generic.IEqualityComparer<double>
