@@ -244,7 +244,7 @@ static void order_group(int method, int initial, int numInitials, int n, int *o,
 {
     if (n <= 0) return;
     if (method == 4) qsort(o, n, sizeof(int), by_id);
-    else if (method == 3 && cur->software == 104) { sortKey = anchorById ? anchorById : cur->anchor; qsort(o, n, sizeof(int), by_key); }
+    else if (method == 3 && cur->software == 104) { sortKey = anchorById; qsort(o, n, sizeof(int), by_key); }
     else if (cur->software == 105 && (method == 2 || method == 3)) {
         int *mean = malloc(sizeof(int) * cur->n); /* CMP: by the mean position over the maps */
         for (int i = 0; i < n; i++) {
@@ -343,7 +343,10 @@ void MAPOrdering(int software, int method, int by, int initial, int numInitials,
 {
     *err = 0;
     if (!use_latest(software, by)) { *err = 100; return; }
-    order_group(method, initial, numInitials, n, order, NULL, pos);
+    int *byId = calloc(cur->n, sizeof(int)); /* AnchorPerGroup follows the group's order */
+    for (int i = 0; i < n; i++) byId[order[i] - 1] = anchor[i];
+    order_group(method, initial, numInitials, n, order, byId, pos);
+    free(byId);
 }
 
 void MAPRipplingAll(int software, int by, int w, int n, int ng, int *gn, int *gs, int *genome, int *group,
@@ -591,14 +594,15 @@ void MAPOutput(int len, const char *s, int n, int *anchor, int *group, int mappe
 
 /* ---- two-point tool ---- */
 
-/* N: 3 x 3 counts, row-major; rows the first marker's class, columns the second's, classes in the order
- * 2, 1, 0. Codom 1: both markers codominant; 12: both dominant (class 2 holds 12 = 2 or 1);
- * 10: both recessive (class 0 holds 10 = 1 or 0). Distances in cM. */
+/* N: 3 x 3 counts, row-major; rows marker A's class, columns marker B's, classes in the order 2, 1, 0.
+ * Codom 1..9: marker A's type by marker B's (codominant, dominant, recessive); a dominant marker's
+ * 12 counts stand under 2, a recessive marker's 10 under 0. Distances in cM. */
 void ToolTwoPointREC(int pop, int codom, float *N, float *rec, float *std, float *lod, float *pv, float *haldane, float *kosambi)
 {
     double cnt[6][6] = { {0} }, r, s, l;
-    int cls[3] = { codom == 12 ? 3 : 0, 1, codom == 10 ? 4 : 2 };
-    for (int a = 0; a < 3; a++) for (int b = 0; b < 3; b++) cnt[cls[a]][cls[b]] += N[a * 3 + b];
+    int typeA = (codom - 1) / 3 % 3, typeB = (codom - 1) % 3;
+    int clsA[3] = { typeA == 1 ? 3 : 0, 1, typeA == 2 ? 4 : 2 }, clsB[3] = { typeB == 1 ? 3 : 0, 1, typeB == 2 ? 4 : 2 };
+    for (int a = 0; a < 3; a++) for (int b = 0; b < 3; b++) cnt[clsA[a]][clsB[b]] += N[a * 3 + b];
     two_point(pop, cnt, &r, &s, &l);
     *rec = (float)r; *std = (float)s; *lod = (float)l;
     *pv = (float)erfc(sqrt(l * log(10))); /* likelihood-ratio chi-square 2 ln(10) LOD, one df */
