@@ -14,11 +14,16 @@
 #define MAXDATA 16
 static Data *loaded[MAXDATA];
 static int nLoaded;
+static Data *current[2], *last; /* per kind (MAP, CMP) and of any kind, the data last loaded or named by a marker count */
+
+static Data *touch(Data *d) { return last = current[d->software == 105] = d; }
 
 Data *data_new(int software, int len, const char *path, int n)
 {
     if (nLoaded == MAXDATA) { /* drop the oldest */
         Data *o = loaded[0];
+        if (current[o->software == 105] == o) current[o->software == 105] = NULL;
+        if (last == o) last = NULL;
         free(o->names); free(o->geno); free(o->anchor); free(o->chi); free(o->p); free(o->mapPos);
         free(o->rec); free(o->lod); free(o->dis); free(o);
         memmove(loaded, loaded + 1, sizeof(Data *) * --nLoaded);
@@ -28,13 +33,14 @@ Data *data_new(int software, int len, const char *path, int n)
     strcpy(d->path, cpath(len, path));
     d->names = calloc(n + 1, 64); d->anchor = calloc(n + 1, sizeof(int));
     d->chi = calloc(n + 1, sizeof(float)); d->p = calloc(n + 1, sizeof(float));
-    return loaded[nLoaded++] = d;
+    return touch(loaded[nLoaded++] = d);
 }
 
 Data *data_find(int software, int n)
 {
     for (int i = nLoaded - 1; i >= 0; i--)
-        if ((!software || loaded[i]->software == software) && loaded[i]->n == n) return loaded[i];
+        if ((!software || loaded[i]->software == software) && loaded[i]->n == n)
+            return touch(loaded[i]);
     return NULL;
 }
 
@@ -329,11 +335,10 @@ void MAPOrderingAll(int software, int method, int by, int initial, int numInitia
     *genome = 2;
 }
 
-/* the calls on one group carry no marker count: the latest data of that kind */
+/* the calls on one group carry no marker count: the data of that kind last loaded or named by a count */
 static int use_latest(int software, int by)
 {
-    cur = NULL; curBy = by;
-    for (int i = nLoaded - 1; i >= 0 && !cur; i--) if (loaded[i]->software == software) cur = loaded[i];
+    cur = current[software == 105]; curBy = by;
     if (cur) pairs_fill(cur);
     return cur != NULL;
 }
@@ -453,7 +458,7 @@ void MAPGroupMove(int groupID, int option, int ng, int n, int *gn, int *gs, int 
 
 void MAPGroupReverse(int n, int *order, float *pos)
 {
-    int intervals = nLoaded && loaded[nLoaded - 1]->spaceType == 1;
+    int intervals = last && last->spaceType == 1;
     float *p = malloc(sizeof(float) * (n + 1));
     for (int i = 0; i < n; i++) p[i] = intervals ? (i ? pos[n - i] : 0) : pos[n - 1] - pos[n - 1 - i];
     for (int i = 0; i < n / 2; i++) { int x = order[i]; order[i] = order[n - 1 - i]; order[n - 1 - i] = x; }
