@@ -56,6 +56,14 @@ namespace ICIM.Tests
             return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
         }
 
+        private static T Open<T>(FileBase reading) where T : ControlFileBase, new()
+        {
+            T view = new T();
+            view.EventOut += (f, e) => { };
+            view.Setdata(reading);
+            return view;
+        }
+
         private static ControlParBase Pane(ControlFileBase view, FileBase data)
         {
             string name = "ICIM." + data.fileType.ToUpper() + "ControlPar";
@@ -152,9 +160,7 @@ namespace ICIM.Tests
         public void MapPaneRunsEveryStepAndOutputs()
         {
             FileBase reading = Import("map");
-            MAPControlFile view = new MAPControlFile();
-            view.EventOut += (f, e) => { };
-            view.Setdata(reading);
+            MAPControlFile view = Open<MAPControlFile>(reading);
             MAPControlPar pane = (MAPControlPar)Pane(view, reading);
             // Before grouping only Grouping is offered; a click on Ordering does nothing.
             Assert.Equal(0, pane.buttonGroup.ImageIndex);
@@ -172,9 +178,7 @@ namespace ICIM.Tests
 
             // The view's state is saved on deactivate and read back when the file is opened again.
             view.SaveState();
-            MAPControlFile again = new MAPControlFile();
-            again.EventOut += (f, e) => { };
-            again.Setdata(reading);
+            MAPControlFile again = Open<MAPControlFile>(reading);
             Assert.Equal(view.linkageMap.chromosomes.Select(c => string.Join(",", c.MarkerId)),
                 again.linkageMap.chromosomes.Select(c => string.Join(",", c.MarkerId)));
         }
@@ -183,9 +187,7 @@ namespace ICIM.Tests
         public void MapPaneParametersReachTheParameterFile()
         {
             FileBase reading = Import("map");
-            MAPControlFile view = new MAPControlFile();
-            view.EventOut += (f, e) => { };
-            view.Setdata(reading);
+            MAPControlFile view = Open<MAPControlFile>(reading);
             ControlParBase pane = Pane(view, reading);
             ((NumericUpDown)Field(pane, "numericUpDown4")).Value = 7;
             pane.SaveData();
@@ -196,9 +198,7 @@ namespace ICIM.Tests
         public void CmpPaneRunsEveryStepAndKeepsGroupsAfterGrouping()
         {
             FileBase reading = Import("cmp");
-            CMPControlFile view = new CMPControlFile();
-            view.EventOut += (f, e) => { };
-            view.Setdata(reading);
+            CMPControlFile view = Open<CMPControlFile>(reading);
             CMPControlPar pane = (CMPControlPar)Pane(view, reading);
             Assert.False(pane.buttonOrder.Enabled);
             pane.buttonGroup.PerformClick();
@@ -207,9 +207,7 @@ namespace ICIM.Tests
 
             // A grouped-only map is saved and read back.
             view.SaveState();
-            CMPControlFile again = new CMPControlFile();
-            again.EventOut += (f, e) => { };
-            again.Setdata(reading);
+            CMPControlFile again = Open<CMPControlFile>(reading);
             Assert.Equal(view.linkageMap.chromosomes.Select(c => c.MarkerId.Count), again.linkageMap.chromosomes.Select(c => c.MarkerId.Count));
 
             pane.buttonOrder.PerformClick();
@@ -223,9 +221,7 @@ namespace ICIM.Tests
         public void UnlinkingTheLastMarkerOfTheLastGroupEmptiesIt()
         {
             FileBase reading = Import("cmp");
-            CMPControlFile view = new CMPControlFile();
-            view.EventOut += (f, e) => { };
-            view.Setdata(reading);
+            CMPControlFile view = Open<CMPControlFile>(reading);
             view.RunningData("Group");
             CMPLinkage map = view.linkageMap;
             ChrData last = map.chromosomes.Last();
