@@ -5,6 +5,10 @@ using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
+// The native library holds one map at a time and the views run on one UI thread, as in the
+// program, so test classes must not run side by side.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace ICIM.Tests
 {
     /// <summary>
