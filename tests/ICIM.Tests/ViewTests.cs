@@ -237,5 +237,34 @@ namespace ICIM.Tests
             int[] all = map.chromosomes.SelectMany(c => c.MarkerId).Concat(map.unlinkedMarkers).Concat(map.delMarkers).OrderBy(i => i).ToArray();
             Assert.Equal(Enumerable.Range(1, map.mapFile.numberOfMarkers), all);
         }
+
+        private static void Menu(object view, string handler, params object[] args)
+        {
+            view.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, args);
+        }
+
+        [Fact]
+        public void TryPutsAnUnlinkedMarkerBackInItsPlace()
+        {
+            FileBase reading = Import("map");
+            MAPControlFile view = Open<MAPControlFile>(reading);
+            MAPControlPar pane = (MAPControlPar)Pane(view, reading);
+            pane.buttonGroup.PerformClick();
+            pane.buttonOrder.PerformClick();
+            ChrData chr = view.linkageMap.chromosomes[0];
+            string order = string.Join(",", chr.MarkerId);
+            int inner = chr.MarkerId[2];
+
+            // Unlink the third marker of the first chromosome, then Try it on that chromosome.
+            TreeView tree1 = (TreeView)Field(view, "treeView1"), tree2 = (TreeView)Field(view, "treeView2");
+            tree1.SelectedNode = tree1.Nodes[0].Nodes[2];
+            Menu(view, "unlinkToolStripMenuItem_Click", null, EventArgs.Empty);
+            Assert.Contains(inner, view.linkageMap.unlinkedMarkers);
+            tree2.SelectedNode = tree2.Nodes[0].Nodes[inner.ToString()];
+            Menu(view, "tryToolStripMenuItem_MouseEnter", null, EventArgs.Empty);
+            ToolStripMenuItem tryMenu = (ToolStripMenuItem)Field(view, "tryToolStripMenuItem");
+            Menu(view, "tryToolStripMenuItem_DropDownItemClicked", null, new ToolStripItemClickedEventArgs(tryMenu.DropDownItems[0]));
+            Assert.Equal(order, string.Join(",", view.linkageMap.chromosomes[0].MarkerId));
+        }
     }
 }
