@@ -205,8 +205,10 @@ namespace ICIM.Tests
             CMPControlFile view = Open<CMPControlFile>(reading);
             CMPControlPar pane = (CMPControlPar)Pane(view, reading);
             Assert.False(pane.buttonOrder.Enabled);
+            ((NumericUpDown)Field(pane, "numericUpDown4")).Value = 6;
             pane.buttonGroup.PerformClick();
             Assert.Equal(1, view.genomeStatus);
+            Assert.Equal(6, ((CMPPar)reading.GetParClass()).windowSize);
             Assert.True(pane.buttonOrder.Enabled);
 
             // A grouped-only map is saved and read back.
