@@ -15,37 +15,11 @@ namespace ICIM.Tests
     /// The file views and parameter panes, created by name as FormBaseFile and FormSetParameters
     /// create them, on the module examples imported into a fresh project.
     /// </summary>
-    public class ViewTests : IDisposable
+    public class ViewTests : TempFolder
     {
-        private readonly string project = Path.Combine(Path.GetTempPath(), "ICIMViewTests" + Guid.NewGuid().ToString("N"));
-
-        public void Dispose()
-        {
-            try { Directory.Delete(project, true); } catch (IOException) { }
-        }
-
-        private static string Example(string type)
-        {
-            for (DirectoryInfo d = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); d != null; d = d.Parent)
-            {
-                string folder = Path.Combine(d.FullName, "Examples", type.ToUpper());
-                if (Directory.Exists(folder))
-                {
-                    return Directory.GetFiles(folder, "*." + type).First();
-                }
-            }
-            throw new FileNotFoundException("example of " + type);
-        }
-
-        /// <summary>
-        /// Imports the module's example into the project as FormMain does.
-        /// </summary>
         private FileBase Import(string type)
         {
-            string name = "ICIM." + type.ToUpper() + "File";
-            FileBase reading = (FileBase)Assembly.GetAssembly(Type.GetType(name + ", ICIM")).CreateInstance(name);
-            reading.Initialization(1, project, type);
-            reading.OpenFile(Example(type));
+            FileBase reading = FileTests.Import(root, type, FileTests.Example(type));
             Assert.True(reading.errorNum < 100, reading.message);
             return reading;
         }
@@ -60,39 +34,38 @@ namespace ICIM.Tests
             return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
         }
 
-        private static T Open<T>(FileBase reading) where T : ControlFileBase, new()
+        /// <summary>
+        /// Opens the file in a document tab the way the main window does.
+        /// </summary>
+        private static ControlFileBase Tab(FileBase reading)
         {
-            T view = new T();
-            view.EventOut += (f, e) => { };
-            view.Setdata(reading);
-            return view;
+            FormBaseFile form = new FormBaseFile();
+            form.eventOut += (f, e) => { };
+            form.Setdata(1, reading.fileType, reading.filePath, reading);
+            return form.inputFile;
         }
 
-        private static ControlParBase Pane(ControlFileBase view, FileBase data)
+        /// <summary>
+        /// The view's pane in the Parameters window, with the main window's part: a run request
+        /// saves the pane and runs the step on the view, a change refreshes the pane's buttons.
+        /// </summary>
+        private static ControlParBase Pane(ControlFileBase view)
         {
-            string name = "ICIM." + data.fileType.ToUpper() + "ControlPar";
-            ControlParBase pane = (ControlParBase)Assembly.GetAssembly(Type.GetType(name + ", ICIM")).CreateInstance(name);
-            // The main window's part: a run request saves the pane and runs the step on the view,
-            // a change refreshes the pane's buttons from the view.
-            pane.EventOut += (p, e) =>
+            FormSetParameters parameters = new FormSetParameters();
+            parameters.eventOut += (p, e) =>
             {
-                if (p.outEventType == 1) { p.SaveData(); view.SetPar(p.GetPar()); view.RunningData(p.methodName); }
-                else if (p.outEventType == 2) { p.GetControlFile(view); }
+                if (p.outEventType == 1) { parameters.SaveData(); view.SetPar(p.GetPar()); view.RunningData(p.methodName); }
+                else if (p.outEventType == 2) { parameters.GetControlFile(view); }
             };
             view.EventOut += (f, e) =>
             {
-                if (f.outEventType == 2) { pane.GetControlFile(f); }
-                else if (f.outEventType == 4) { f.SetPar(pane.GetPar()); }
+                if (f.outEventType == 2) { parameters.GetControlFile(f); }
+                else if (f.outEventType == 4) { f.SetPar(parameters.controlParBase.GetPar()); }
             };
-            pane.SetData(data);
-            pane.RefreshInterface();
-            view.outEventType = 2;
-            pane.GetControlFile(view);
+            parameters.SetData(view);
             // Buttons click only when shown.
-            Form host = new Form();
-            host.Controls.Add(pane);
-            host.Show();
-            return pane;
+            parameters.Show();
+            return parameters.controlParBase;
         }
 
         [Theory]
@@ -100,27 +73,24 @@ namespace ICIM.Tests
         public void InputFileOpensInItsView(string type)
         {
             FileBase reading = Import(type);
-            using (FormBaseFile form = new FormBaseFile())
+            ControlFileBase view = Tab(reading);
+            Assert.Equal("ICIM." + type.ToUpper() + "ControlFile", view.GetType().FullName);
+            Assert.Same(reading, view.Getdata());
+            if (type == "map" || type == "cmp")
             {
-                form.Setdata(1, type, reading.filePath, reading);
-                Assert.Same(reading, form.inputFile.Getdata());
-                RichTextBox text = Find<RichTextBox>(form.inputFile);
-                if (type == "map" || type == "cmp")
-                {
-                    Assert.True(Find<DataGridView>(form.inputFile).Rows.Count > 1);
-                }
-                else
-                {
-                    Assert.Equal(File.ReadAllText(reading.filePath).Replace("\r", ""), text.Text.Replace("\r", ""));
-                }
+                Assert.True(Find<DataGridView>(view).Rows.Count > 1);
+            }
+            else
+            {
+                Assert.Equal(File.ReadAllText(reading.filePath).Replace("\r", ""), Find<RichTextBox>(view).Text.Replace("\r", ""));
             }
         }
 
         [Fact]
         public void ResultFileOpensAsText()
         {
-            Directory.CreateDirectory(project);
-            string path = Path.Combine(project, "pop.sum");
+            Directory.CreateDirectory(root);
+            string path = Path.Combine(root, "pop.sum");
             File.WriteAllText(path, "first\n");
             using (FormBaseFile form = new FormBaseFile())
             {
@@ -139,7 +109,7 @@ namespace ICIM.Tests
         public void EnginePaneSavesAnEditedField(string type)
         {
             FileBase reading = Import(type);
-            ControlParBase pane = Pane(new ControlFileText(), reading);
+            ControlParBase pane = Pane(Tab(reading));
             DataGridView grid = Find<DataGridView>(pane);
             // The first double field is changed in the grid as a user would type it.
             DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().First(r => ((FieldInfo)r.Tag).FieldType == typeof(double));
@@ -153,7 +123,7 @@ namespace ICIM.Tests
         public void AovPaneSavesEachClick()
         {
             FileBase reading = Import("aov");
-            ControlParBase pane = Pane(new AOVControlFile(), reading);
+            ControlParBase pane = Pane(Tab(reading));
             CheckBox box = (CheckBox)Field(pane, "checkBox2");
             box.Checked = !box.Checked;
             pane.GetType().GetMethod("CheckBox2_MouseClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(pane, new object[] { box, null });
@@ -164,8 +134,8 @@ namespace ICIM.Tests
         public void MapPaneRunsEveryStepAndOutputs()
         {
             FileBase reading = Import("map");
-            MAPControlFile view = Open<MAPControlFile>(reading);
-            MAPControlPar pane = (MAPControlPar)Pane(view, reading);
+            MAPControlFile view = (MAPControlFile)Tab(reading);
+            MAPControlPar pane = (MAPControlPar)Pane(view);
             // Before grouping only Grouping is offered; a click on Ordering does nothing.
             Assert.Equal(0, pane.buttonGroup.ImageIndex);
             pane.buttonOrder.PerformClick();
@@ -182,7 +152,7 @@ namespace ICIM.Tests
 
             // The view's state is saved on deactivate and read back when the file is opened again.
             view.SaveState();
-            MAPControlFile again = Open<MAPControlFile>(reading);
+            MAPControlFile again = (MAPControlFile)Tab(reading);
             Assert.Equal(view.linkageMap.chromosomes.Select(c => string.Join(",", c.MarkerId)),
                 again.linkageMap.chromosomes.Select(c => string.Join(",", c.MarkerId)));
         }
@@ -191,8 +161,8 @@ namespace ICIM.Tests
         public void MapPaneParametersReachTheParameterFile()
         {
             FileBase reading = Import("map");
-            MAPControlFile view = Open<MAPControlFile>(reading);
-            ControlParBase pane = Pane(view, reading);
+            MAPControlFile view = (MAPControlFile)Tab(reading);
+            ControlParBase pane = Pane(view);
             ((NumericUpDown)Field(pane, "numericUpDown4")).Value = 7;
             pane.SaveData();
             Assert.Equal(7, ((MAPPar)reading.GetParClass()).windowSize);
@@ -202,8 +172,8 @@ namespace ICIM.Tests
         public void CmpPaneRunsEveryStepAndKeepsGroupsAfterGrouping()
         {
             FileBase reading = Import("cmp");
-            CMPControlFile view = Open<CMPControlFile>(reading);
-            CMPControlPar pane = (CMPControlPar)Pane(view, reading);
+            CMPControlFile view = (CMPControlFile)Tab(reading);
+            CMPControlPar pane = (CMPControlPar)Pane(view);
             Assert.False(pane.buttonOrder.Enabled);
             ((NumericUpDown)Field(pane, "numericUpDown4")).Value = 6;
             pane.buttonGroup.PerformClick();
@@ -213,7 +183,7 @@ namespace ICIM.Tests
 
             // A grouped-only map is saved and read back.
             view.SaveState();
-            CMPControlFile again = Open<CMPControlFile>(reading);
+            CMPControlFile again = (CMPControlFile)Tab(reading);
             Assert.Equal(view.linkageMap.chromosomes.Select(c => c.MarkerId.Count), again.linkageMap.chromosomes.Select(c => c.MarkerId.Count));
 
             pane.buttonOrder.PerformClick();
@@ -227,7 +197,7 @@ namespace ICIM.Tests
         public void UnlinkingTheLastMarkerOfTheLastGroupEmptiesIt()
         {
             FileBase reading = Import("cmp");
-            CMPControlFile view = Open<CMPControlFile>(reading);
+            CMPControlFile view = (CMPControlFile)Tab(reading);
             view.RunningData("Group");
             CMPLinkage map = view.linkageMap;
             ChrData last = map.chromosomes.Last();
@@ -249,8 +219,8 @@ namespace ICIM.Tests
         public void TryPutsAnUnlinkedMarkerBackInItsPlace()
         {
             FileBase reading = Import("map");
-            MAPControlFile view = Open<MAPControlFile>(reading);
-            MAPControlPar pane = (MAPControlPar)Pane(view, reading);
+            MAPControlFile view = (MAPControlFile)Tab(reading);
+            MAPControlPar pane = (MAPControlPar)Pane(view);
             pane.buttonGroup.PerformClick();
             pane.buttonOrder.PerformClick();
             ChrData chr = view.linkageMap.chromosomes[0];
