@@ -1,0 +1,242 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+// The native library holds one map at a time and the views run on one UI thread, as in the
+// program, so test classes must not run side by side.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace ICIM.Tests
+{
+    /// <summary>
+    /// The file views and parameter panes, created by name as FormBaseFile and FormSetParameters
+    /// create them, on the module examples imported into a fresh project.
+    /// </summary>
+    public class ViewTests : TempFolder
+    {
+        private FileBase Import(string type)
+        {
+            FileBase reading = FileTests.Import(root, type, FileTests.Example(type));
+            Assert.True(reading.errorNum < 100, reading.message);
+            return reading;
+        }
+
+        private static T Find<T>(Control c) where T : Control
+        {
+            return c as T ?? c.Controls.Cast<Control>().Select(Find<T>).FirstOrDefault(x => x != null);
+        }
+
+        private static object Field(object o, string name)
+        {
+            return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+        }
+
+        /// <summary>
+        /// Opens the file in a document tab the way the main window does.
+        /// </summary>
+        private static ControlFileBase Tab(FileBase reading)
+        {
+            FormBaseFile form = new FormBaseFile();
+            form.eventOut += (f, e) => { };
+            form.Setdata(1, reading.fileType, reading.filePath, reading);
+            return form.inputFile;
+        }
+
+        /// <summary>
+        /// The view's pane in the Parameters window, with the main window's part: a run request
+        /// saves the pane and runs the step on the view, a change refreshes the pane's buttons.
+        /// </summary>
+        private static ControlParBase Pane(ControlFileBase view)
+        {
+            FormSetParameters parameters = new FormSetParameters();
+            parameters.eventOut += (p, e) =>
+            {
+                if (p.outEventType == 1) { parameters.SaveData(); view.SetPar(p.GetPar()); view.RunningData(p.methodName); }
+                else if (p.outEventType == 2) { parameters.GetControlFile(view); }
+            };
+            view.EventOut += (f, e) =>
+            {
+                if (f.outEventType == 2) { parameters.GetControlFile(f); }
+                else if (f.outEventType == 4) { f.SetPar(parameters.controlParBase.GetPar()); }
+            };
+            parameters.SetData(view);
+            // Buttons click only when shown.
+            parameters.Show();
+            return parameters.controlParBase;
+        }
+
+        [Theory]
+        [InlineData("aov"), InlineData("bip"), InlineData("csl"), InlineData("met"), InlineData("nam"), InlineData("sdl"), InlineData("map"), InlineData("cmp")]
+        public void InputFileOpensInItsView(string type)
+        {
+            FileBase reading = Import(type);
+            ControlFileBase view = Tab(reading);
+            Assert.Equal("ICIM." + type.ToUpper() + "ControlFile", view.GetType().FullName);
+            Assert.Same(reading, view.Getdata());
+            if (type == "map" || type == "cmp")
+            {
+                Assert.True(Find<DataGridView>(view).Rows.Count > 1);
+            }
+            else
+            {
+                Assert.Equal(File.ReadAllText(reading.filePath).Replace("\r", ""), Find<RichTextBox>(view).Text.Replace("\r", ""));
+            }
+        }
+
+        [Fact]
+        public void ResultFileOpensAsText()
+        {
+            Directory.CreateDirectory(root);
+            string path = Path.Combine(root, "pop.sum");
+            File.WriteAllText(path, "first\n");
+            using (FormBaseFile form = new FormBaseFile())
+            {
+                form.Setdata(2, "sum", path, null);
+                RichTextBox text = Find<RichTextBox>(form.outputFile);
+                Assert.Equal("first\n", text.Text);
+                Assert.True(text.ReadOnly);
+                File.WriteAllText(path, "second\n");
+                form.RefreshData();
+                Assert.Equal("second\n", text.Text);
+            }
+        }
+
+        [Theory]
+        [InlineData("bip"), InlineData("csl"), InlineData("met"), InlineData("nam"), InlineData("sdl")]
+        public void EnginePaneSavesAnEditedField(string type)
+        {
+            FileBase reading = Import(type);
+            ControlParBase pane = Pane(Tab(reading));
+            DataGridView grid = Find<DataGridView>(pane);
+            // The first double field is changed in the grid as a user would type it.
+            DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().First(r => ((FieldInfo)r.Tag).FieldType == typeof(double));
+            FieldInfo field = (FieldInfo)row.Tag;
+            double value = (double)field.GetValue(pane.GetPar()) + 1.5;
+            row.Cells[1].Value = value;
+            Assert.Equal(value, (double)field.GetValue(reading.GetParClass()));
+        }
+
+        [Fact]
+        public void AovPaneSavesEachClick()
+        {
+            FileBase reading = Import("aov");
+            ControlParBase pane = Pane(Tab(reading));
+            CheckBox box = (CheckBox)Field(pane, "checkBox2");
+            box.Checked = !box.Checked;
+            pane.GetType().GetMethod("CheckBox2_MouseClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(pane, new object[] { box, null });
+            Assert.Equal(box.Checked ? 1 : 0, ((AOVPar)reading.GetParClass()).isFRQ);
+        }
+
+        [Fact]
+        public void MapPaneRunsEveryStepAndOutputs()
+        {
+            FileBase reading = Import("map");
+            MAPControlFile view = (MAPControlFile)Tab(reading);
+            MAPControlPar pane = (MAPControlPar)Pane(view);
+            // Before grouping only Grouping is offered; a click on Ordering does nothing.
+            Assert.Equal(0, pane.buttonGroup.ImageIndex);
+            pane.buttonOrder.PerformClick();
+            Assert.Equal(0, view.genomeStatus);
+
+            pane.buttonGroup.PerformClick();
+            Assert.Equal(1, view.genomeStatus);
+            Assert.NotEmpty(view.linkageMap.chromosomes);
+            pane.buttonOrder.PerformClick();
+            Assert.True(view.isOrdered());
+            pane.buttonRipple.PerformClick();
+            pane.buttonOutput.PerformClick();
+            Assert.True(File.Exists(reading.GetResultPath("sum")));
+
+            // The view's state is saved on deactivate and read back when the file is opened again.
+            view.SaveState();
+            MAPControlFile again = (MAPControlFile)Tab(reading);
+            Assert.Equal(view.linkageMap.chromosomes.Select(c => string.Join(",", c.MarkerId)),
+                again.linkageMap.chromosomes.Select(c => string.Join(",", c.MarkerId)));
+        }
+
+        [Fact]
+        public void MapPaneParametersReachTheParameterFile()
+        {
+            FileBase reading = Import("map");
+            MAPControlFile view = (MAPControlFile)Tab(reading);
+            ControlParBase pane = Pane(view);
+            ((NumericUpDown)Field(pane, "numericUpDown4")).Value = 7;
+            pane.SaveData();
+            Assert.Equal(7, ((MAPPar)reading.GetParClass()).windowSize);
+        }
+
+        [Fact]
+        public void CmpPaneRunsEveryStepAndKeepsGroupsAfterGrouping()
+        {
+            FileBase reading = Import("cmp");
+            CMPControlFile view = (CMPControlFile)Tab(reading);
+            CMPControlPar pane = (CMPControlPar)Pane(view);
+            Assert.False(pane.buttonOrder.Enabled);
+            ((NumericUpDown)Field(pane, "numericUpDown4")).Value = 6;
+            pane.buttonGroup.PerformClick();
+            Assert.Equal(1, view.genomeStatus);
+            Assert.Equal(6, ((CMPPar)reading.GetParClass()).windowSize);
+            Assert.True(pane.buttonOrder.Enabled);
+
+            // A grouped-only map is saved and read back.
+            view.SaveState();
+            CMPControlFile again = (CMPControlFile)Tab(reading);
+            Assert.Equal(view.linkageMap.chromosomes.Select(c => c.MarkerId.Count), again.linkageMap.chromosomes.Select(c => c.MarkerId.Count));
+
+            pane.buttonOrder.PerformClick();
+            Assert.True(pane.buttonOutput.Enabled);
+            pane.buttonRipple.PerformClick();
+            pane.buttonOutput.PerformClick();
+            Assert.True(File.Exists(reading.GetResultPath("sum")));
+        }
+
+        [Fact]
+        public void UnlinkingTheLastMarkerOfTheLastGroupEmptiesIt()
+        {
+            FileBase reading = Import("cmp");
+            CMPControlFile view = (CMPControlFile)Tab(reading);
+            view.RunningData("Group");
+            CMPLinkage map = view.linkageMap;
+            ChrData last = map.chromosomes.Last();
+            while (last.MarkerId.Count > 0)
+            {
+                map.GroupMarkerMove(last.MarkerId[0], map.chromosomes.Count + 1, 3);
+                last = map.chromosomes.Last();
+            }
+            int[] all = map.chromosomes.SelectMany(c => c.MarkerId).Concat(map.unlinkedMarkers).Concat(map.delMarkers).OrderBy(i => i).ToArray();
+            Assert.Equal(Enumerable.Range(1, map.mapFile.numberOfMarkers), all);
+        }
+
+        private static void Menu(object view, string handler, params object[] args)
+        {
+            view.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, args);
+        }
+
+        [Fact]
+        public void TryPutsAnUnlinkedMarkerBackInItsPlace()
+        {
+            FileBase reading = Import("map");
+            MAPControlFile view = (MAPControlFile)Tab(reading);
+            MAPControlPar pane = (MAPControlPar)Pane(view);
+            pane.buttonGroup.PerformClick();
+            pane.buttonOrder.PerformClick();
+            ChrData chr = view.linkageMap.chromosomes[0];
+            string order = string.Join(",", chr.MarkerId);
+            int inner = chr.MarkerId[2];
+
+            // Unlink the third marker of the first chromosome, then Try it on that chromosome.
+            TreeView tree1 = (TreeView)Field(view, "treeView1"), tree2 = (TreeView)Field(view, "treeView2");
+            tree1.SelectedNode = tree1.Nodes[0].Nodes[2];
+            Menu(view, "unlinkToolStripMenuItem_Click", null, EventArgs.Empty);
+            Assert.Contains(inner, view.linkageMap.unlinkedMarkers);
+            tree2.SelectedNode = tree2.Nodes[0].Nodes[inner.ToString()];
+            Menu(view, "tryToolStripMenuItem_MouseEnter", null, EventArgs.Empty);
+            ToolStripMenuItem tryMenu = (ToolStripMenuItem)Field(view, "tryToolStripMenuItem");
+            Menu(view, "tryToolStripMenuItem_DropDownItemClicked", null, new ToolStripItemClickedEventArgs(tryMenu.DropDownItems[0]));
+            Assert.Equal(order, string.Join(",", view.linkageMap.chromosomes[0].MarkerId));
+        }
+    }
+}
