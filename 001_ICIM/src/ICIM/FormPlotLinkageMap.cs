@@ -127,7 +127,7 @@ namespace ICIM
         private void FiletoolStripComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
             string relative = FiletoolStripComboBox.SelectedItem.ToString();
-            string path = Path.Combine(project.Project_path, relative.Replace('\\', Path.DirectorySeparatorChar));
+            string path = project.GetPathAbs(relative);
             string type = Path.GetExtension(path).TrimStart('.').ToLower();
             string nameSpaceClass = this.GetType().Namespace + "." + type.ToUpper() + "File";
             Type fileClass = Assembly.GetExecutingAssembly().GetType(nameSpaceClass);
