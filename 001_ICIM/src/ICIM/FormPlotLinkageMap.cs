@@ -92,6 +92,13 @@ namespace ICIM
                     PhysicalAxis xAxis = new PhysicalAxis(plot.SuggestXAxis(), new Point(left, margin + h), new Point(left + w, margin + h));
                     PhysicalAxis yAxis = new PhysicalAxis(plot.SuggestYAxis(), new Point(left, margin + h), new Point(left, margin));
                     plot.Draw(g, xAxis, yAxis);
+                    // The plot leaves a line above the bar for the chromosome name.
+                    FormPlot name = plot.Par.GetFormPlot(PlotFormType.ChromosomeName);
+                    using (Brush brush = new SolidBrush(name.cFont))
+                    using (StringFormat format = new StringFormat { Alignment = StringAlignment.Center })
+                    {
+                        g.DrawString(plot.Data.dataLinkageName, name.font, brush, left + w / 2f, margin, format);
+                    }
                     left += w + margin;
                 }
             }
