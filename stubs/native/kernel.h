@@ -19,9 +19,5 @@ typedef struct {
 } Data;
 
 Data *data_new(int software, int len, const char *path, int n);
-Data *data_find(int software, int n); /* latest data of that kind (software 0: any) with n markers */
-void pairs_fill(Data *d);
-void two_point(int popType, const double cnt[6][6], double *r, double *std, double *lod);
-double map_distance(int mapFunc, double r);
 const char *cpath(int len, const char *s);
 void file_name(const char *path, const char *suffix, char *out);

@@ -36,7 +36,8 @@ Data *data_new(int software, int len, const char *path, int n)
     return touch(loaded[nLoaded++] = d);
 }
 
-Data *data_find(int software, int n)
+/* the latest data of that kind (software 0: any) with n markers */
+static Data *data_find(int software, int n)
 {
     for (int i = nLoaded - 1; i >= 0; i--)
         if ((!software || loaded[i]->software == software) && loaded[i]->n == n)
@@ -44,7 +45,7 @@ Data *data_find(int software, int n)
     return NULL;
 }
 
-double map_distance(int mapFunc, double r)
+static double map_distance(int mapFunc, double r)
 {
     if (r > 0.499) r = 0.499;
     if (mapFunc == 2) return -50 * log(1 - 2 * r);
@@ -84,7 +85,7 @@ static double loglik(int pop, const double cnt[6][6], double r)
     return l;
 }
 
-void two_point(int pop, const double cnt[6][6], double *r, double *std, double *lod)
+static void two_point(int pop, const double cnt[6][6], double *r, double *std, double *lod)
 {
     double lo = 0, hi = 0.5, k = (sqrt(5) - 1) / 2;
     while (hi - lo > 1e-7) { /* golden section for the maximum over [0, 0.5] */
@@ -108,7 +109,7 @@ static double cmp_direct(Data *d, int i, int j)
     return k ? s / k : INFINITY;
 }
 
-void pairs_fill(Data *d)
+static void pairs_fill(Data *d)
 {
     if (d->dis) return;
     int n = d->n;

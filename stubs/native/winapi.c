@@ -3,7 +3,8 @@
  * kernel32 loads libraries with dlopen; the window and metafile calls have no Linux counterpart and
  * report failure, as Windows does when it cannot do them. There is no system clipboard for a
  * metafile handle here, so the clipboard calls also report failure. A library stays mapped after
- * FreeLibrary (RTLD_NODELETE): DllInvoke frees a handle again in its finalizer after Close. */
+ * FreeLibrary (RTLD_NODELETE): a handle freed twice (DllInvoke.Close, then its finalizer) does no
+ * harm, and the computation library keeps the maps it has read while a view reopens it. */
 #define _GNU_SOURCE
 #include <dlfcn.h>
 #include <stddef.h>
