@@ -16,7 +16,7 @@ namespace ICIMKernelLib
         private static readonly string[] headEPI = { "TraitID", "TraitName", "Chromosome1", "Position1", "LeftMarker1", "RightMarker1",
             "Chromosome2", "Position2", "LeftMarker2", "RightMarker2", "LOD", "PVE(%)", "AA", "AD", "DA", "DD", "LODae" };
 
-        /// <summary>Header values of a map-based input: counts after the map section, in the file's order.</summary>
+        /// <summary>The header lines of an input: one integer each, in the order named.</summary>
         private static int[] Header(InputText input, params string[] names)
         {
             return names.Select(name => input.Int(name)).ToArray();
@@ -46,26 +46,27 @@ namespace ICIMKernelLib
             List<Point> markers = Point.Markers(map);
             if (par.On(1))
             {
-                Scan1D(job, "SMA", "rsm", "qsm", "tsm", headSMA, designs, population.TraitNames, markers, par[1, 1], par, 7,
+                Scan1D(job, "SMA", "rsm", "qsm", "tsm", headSMA, designs, population.TraitNames, markers, par[1, 1], par, 7, par.On(7),
                     d => markers.Select(p => d.Scan(p, null)).ToArray(),
                     (p, e) => new object[] { p.Chr + 1, p.Pos, map.Names[p.Left], e.Lod, e.Pve, e[0], e[1] });
             }
             if (par.On(2))
             {
                 List<Point> grid = Point.Grid(map, Step(par[2, 2], h[3]));
-                Scan1D(job, "IM-ADD", "rim", "qim", "tim", headIM, designs, population.TraitNames, grid, par[2, 1], par, 8,
+                Scan1D(job, "IM-ADD", "rim", "qim", "tim", headIM, designs, population.TraitNames, grid, par[2, 1], par, 8, par.On(8),
                     d => grid.Select(p => d.Scan(p, null)).ToArray(), (p, e) => IntervalFields(map, p, e, e[1]));
             }
             if (par.On(3))
             {
                 List<Point> grid = Point.Grid(map, Step(par[3, 2], h[3]));
-                Scan1D(job, "ICIM-ADD", "ric", "qic", "tic", headIM, designs, population.TraitNames, grid, par[3, 1], par, 9,
+                Scan1D(job, "ICIM-ADD", "ric", "qic", "tic", headIM, designs, population.TraitNames, grid, par[3, 1], par, 9, par.On(9),
                     d => InclusiveScan(d, grid, par[3, 3]), (p, e) => IntervalFields(map, p, e, e[1]));
             }
+            // The SGM switches are numbers: any value but 0 is on, as BIPFile and IsThreshold read them.
             if (par[4, 0] != 0)
             {
                 Scan1D(job, "SGM", "rsg", "qsg", "tsg", new[] { "TraitID", "TraitName", "Chromosome", "Position", "Marker", "LOD", "FreqDiff" },
-                    designs, population.TraitNames, markers, par[4, 1], par, 10,
+                    designs, population.TraitNames, markers, par[4, 1], par, 10, par[10, 0] != 0,
                     d => markers.Select(p => d.Sgm(p.Left, par[4, 2], par[4, 3])).ToArray(),
                     (p, e) => new object[] { p.Chr + 1, p.Pos, map.Names[p.Left], e.Lod, e[0] });
             }
@@ -106,7 +107,7 @@ namespace ICIMKernelLib
                     bool icim = line == 1;
                     List<Point> grid = Point.Grid(map, Step(par[line, 2], h[3]));
                     Scan1D(job, icim ? "ICIM-ADD" : "IM-ADD", icim ? "ric" : "rim", icim ? "qic" : "qim", icim ? "tic" : "tim", head, designs,
-                        population.TraitNames, grid, par[line, 1], par, line + 2,
+                        population.TraitNames, grid, par[line, 1], par, line + 2, par.On(line + 2),
                         d => icim ? InclusiveScan(d, grid, par[1, 3]) : grid.Select(p => d.Scan(p, null)).ToArray(),
                         (p, e) => IntervalFields(map, p, e, null));
                 }
@@ -246,15 +247,15 @@ namespace ICIMKernelLib
 
         /// <summary>
         /// One single-locus method over every trait (rows prefixed by TraitID and TraitName). When the
-        /// permutation test of par line ptLine is on, its threshold replaces the LOD threshold and is
-        /// written to the threshold file.
+        /// permutation test (par line ptLine: on, count, alpha) is on, its threshold replaces the LOD
+        /// threshold and is written to the threshold file.
         /// </summary>
         private static void Scan1D(Job job, string name, string extR, string extQ, string extT, string[] head, List<Design> designs, List<string> traitNames,
-            List<Point> points, double lod, ParFile par, int ptLine, Func<Design, Effect[]> scan, Func<Point, Effect, object[]> fields)
+            List<Point> points, double lod, ParFile par, int ptLine, bool permutation, Func<Design, Effect[]> scan, Func<Point, Effect, object[]> fields)
         {
             job.Progress(name + ": " + designs.Count + " trait(s), " + points.Count + " positions");
             StringBuilder r = job.Result(extR, head), q = job.Result(extQ, head);
-            StringBuilder t = par.On(ptLine) ? job.Result(extT, "Threshold", "TraitID", "Permutations", "Alpha", "LOD") : null;
+            StringBuilder t = permutation ? job.Result(extT, "Threshold", "TraitID", "Permutations", "Alpha", "LOD") : null;
             for (int k = 0; k < designs.Count; k++)
             {
                 Effect[] e = scan(designs[k]);
