@@ -41,12 +41,8 @@ namespace ICIMKernelLib
                 output.WriteLine("Run complete.");
                 return 0;
             }
-            catch (Exception e)
+            catch (Exception e) when (e is EngineException || e is IOException || e is UnauthorizedAccessException)
             {
-                if (!(e is EngineException || e is IOException || e is UnauthorizedAccessException))
-                {
-                    throw;
-                }
                 error.WriteLine("Error: " + e.Message);
                 return 1;
             }
