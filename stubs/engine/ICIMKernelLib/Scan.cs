@@ -250,7 +250,7 @@ namespace ICIMKernelLib
         }
 
         /// <summary>Forward stepwise regression on the markers: adds the best marker while its
-        /// likelihood-ratio P value is below pin (at most 10 markers).</summary>
+        /// likelihood-ratio P value is below pin (at most 10 markers, and a quarter of the individuals).</summary>
         public Cofactors Select(double pin)
         {
             Cofactors cofactors = new Cofactors();
