@@ -7,7 +7,6 @@ using Xunit;
 
 // The native library holds one map at a time and the views run on one UI thread, as in the
 // program, so test classes must not run side by side.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace ICIM.Tests
 {
