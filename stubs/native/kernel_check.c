@@ -56,7 +56,9 @@ static int open_input(int len, const char *s, int *err, const char *module)
     char path[4096], logName[4200];
     strcpy(path, cpath(len, s));
     errp = err; *err = 0;
-    file_name(path, ".log", logName);
+    strcpy(logName, path); /* the log's stem ends at the first '.' of the file name, as FileBase.logName */
+    char *base = strrchr(logName, '/'), *dot = strchr(base ? base : logName, '.');
+    strcpy(dot ? dot : logName + strlen(logName), ".log");
     if (logFile) fclose(logFile);
     logFile = fopen(logName, "w");
     if (logFile) fprintf(logFile, "%s input check: %s\n", module, path);
@@ -71,7 +73,9 @@ static int open_input(int len, const char *s, int *err, const char *module)
     int lines = 1;
     for (char *c = t.buf; *c; c++) if (*c == '\n') lines++;
     t.ntok = calloc(lines, sizeof(int)); t.tok = calloc(lines, sizeof(char **));
-    char *save, *line = strtok_r(t.buf, "\n", &save);
+    /* text the program writes with Encoding.Default starts with a UTF-8 byte order mark under Mono */
+    char *text = strncmp(t.buf, "\xEF\xBB\xBF", 3) == 0 ? t.buf + 3 : t.buf;
+    char *save, *line = strtok_r(text, "\n", &save);
     for (; line; line = strtok_r(NULL, "\n", &save)) {
         int k = 0, cap = 8; char **tok = malloc(cap * sizeof(char *)), *s2;
         for (char *w = strtok_r(line, " \t\r", &s2); w; w = strtok_r(NULL, " \t\r", &s2)) {
@@ -343,11 +347,12 @@ static int cmp_read(int *h, int *nDistinct, Data *d)
         char **w = t.tok[i];
         int k = 0, map = atoi(w[1]) - 1;
         while (k < n && strcmp(seen[k], w[0])) k++;
-        if (k == n) seen[n++] = w[0];
+        int added = k == n;
+        if (added) seen[n++] = w[0];
         if (d) {
             double pos = atof(w[2]);
             if (h[0] == 1) pos = acc[map] += pos; /* intervals: positions along the map */
-            if (k == n - 1) { snprintf(d->names[k], 64, "%s", w[0]); for (int j = 0; j < h[2]; j++) d->mapPos[k * h[2] + j] = NAN; }
+            if (added) { snprintf(d->names[k], 64, "%s", w[0]); for (int j = 0; j < h[2]; j++) d->mapPos[k * h[2] + j] = NAN; }
             d->mapPos[k * h[2] + map] = pos;
         }
     }

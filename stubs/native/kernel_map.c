@@ -14,11 +14,16 @@
 #define MAXDATA 16
 static Data *loaded[MAXDATA];
 static int nLoaded;
+static Data *current[2], *last; /* per kind (MAP, CMP) and of any kind, the data last loaded or named by a marker count */
+
+static Data *touch(Data *d) { return last = current[d->software == 105] = d; }
 
 Data *data_new(int software, int len, const char *path, int n)
 {
     if (nLoaded == MAXDATA) { /* drop the oldest */
         Data *o = loaded[0];
+        if (current[o->software == 105] == o) current[o->software == 105] = NULL;
+        if (last == o) last = NULL;
         free(o->names); free(o->geno); free(o->anchor); free(o->chi); free(o->p); free(o->mapPos);
         free(o->rec); free(o->lod); free(o->dis); free(o);
         memmove(loaded, loaded + 1, sizeof(Data *) * --nLoaded);
@@ -28,17 +33,19 @@ Data *data_new(int software, int len, const char *path, int n)
     strcpy(d->path, cpath(len, path));
     d->names = calloc(n + 1, 64); d->anchor = calloc(n + 1, sizeof(int));
     d->chi = calloc(n + 1, sizeof(float)); d->p = calloc(n + 1, sizeof(float));
-    return loaded[nLoaded++] = d;
+    return touch(loaded[nLoaded++] = d);
 }
 
-Data *data_find(int software, int n)
+/* the latest data of that kind (software 0: any) with n markers */
+static Data *data_find(int software, int n)
 {
     for (int i = nLoaded - 1; i >= 0; i--)
-        if ((!software || loaded[i]->software == software) && loaded[i]->n == n) return loaded[i];
+        if ((!software || loaded[i]->software == software) && loaded[i]->n == n)
+            return touch(loaded[i]);
     return NULL;
 }
 
-double map_distance(int mapFunc, double r)
+static double map_distance(int mapFunc, double r)
 {
     if (r > 0.499) r = 0.499;
     if (mapFunc == 2) return -50 * log(1 - 2 * r);
@@ -78,7 +85,7 @@ static double loglik(int pop, const double cnt[6][6], double r)
     return l;
 }
 
-void two_point(int pop, const double cnt[6][6], double *r, double *std, double *lod)
+static void two_point(int pop, const double cnt[6][6], double *r, double *std, double *lod)
 {
     double lo = 0, hi = 0.5, k = (sqrt(5) - 1) / 2;
     while (hi - lo > 1e-7) { /* golden section for the maximum over [0, 0.5] */
@@ -102,7 +109,7 @@ static double cmp_direct(Data *d, int i, int j)
     return k ? s / k : INFINITY;
 }
 
-void pairs_fill(Data *d)
+static void pairs_fill(Data *d)
 {
     if (d->dis) return;
     int n = d->n;
@@ -239,13 +246,13 @@ static int by_key(const void *a, const void *b)
 }
 
 /* Orders one group: 1/2 nearest-neighbour paths from several starts (or the previous order, InitialOption 2)
- * improved by 2-opt; 3 by anchor number; 4 input order. */
+ * improved by 2-opt; 3 by anchor number (CMP 2: by the mean position over the maps); 4 input order. */
 static void order_group(int method, int initial, int numInitials, int n, int *o, const int *anchorById, float *pos)
 {
     if (n <= 0) return;
     if (method == 4) qsort(o, n, sizeof(int), by_id);
-    else if (method == 3 && anchorById && cur->software == 104) { sortKey = anchorById; qsort(o, n, sizeof(int), by_key); }
-    else if (method == 3 || (method == 2 && cur->software == 105)) {
+    else if (method == 3 && cur->software == 104) { sortKey = anchorById; qsort(o, n, sizeof(int), by_key); }
+    else if (cur->software == 105 && (method == 2 || method == 3)) {
         int *mean = malloc(sizeof(int) * cur->n); /* CMP: by the mean position over the maps */
         for (int i = 0; i < n; i++) {
             double s = 0; int k = 0;
@@ -329,11 +336,10 @@ void MAPOrderingAll(int software, int method, int by, int initial, int numInitia
     *genome = 2;
 }
 
-/* the calls on one group carry no marker count: the latest data of that kind */
+/* the calls on one group carry no marker count: the data of that kind last loaded or named by a count */
 static int use_latest(int software, int by)
 {
-    cur = NULL; curBy = by;
-    for (int i = nLoaded - 1; i >= 0 && !cur; i--) if (loaded[i]->software == software) cur = loaded[i];
+    cur = current[software == 105]; curBy = by;
     if (cur) pairs_fill(cur);
     return cur != NULL;
 }
@@ -343,7 +349,10 @@ void MAPOrdering(int software, int method, int by, int initial, int numInitials,
 {
     *err = 0;
     if (!use_latest(software, by)) { *err = 100; return; }
-    order_group(method, initial, numInitials, n, order, NULL, pos);
+    int *byId = calloc(cur->n, sizeof(int)); /* AnchorPerGroup follows the group's order */
+    for (int i = 0; i < n; i++) byId[order[i] - 1] = anchor[i];
+    order_group(method, initial, numInitials, n, order, byId, pos);
+    free(byId);
 }
 
 void MAPRipplingAll(int software, int by, int w, int n, int ng, int *gn, int *gs, int *genome, int *group,
@@ -450,7 +459,7 @@ void MAPGroupMove(int groupID, int option, int ng, int n, int *gn, int *gs, int 
 
 void MAPGroupReverse(int n, int *order, float *pos)
 {
-    int intervals = nLoaded && loaded[nLoaded - 1]->spaceType == 1;
+    int intervals = last && last->spaceType == 1;
     float *p = malloc(sizeof(float) * (n + 1));
     for (int i = 0; i < n; i++) p[i] = intervals ? (i ? pos[n - i] : 0) : pos[n - 1] - pos[n - 1 - i];
     for (int i = 0; i < n / 2; i++) { int x = order[i]; order[i] = order[n - 1 - i]; order[n - 1 - i] = x; }
@@ -591,14 +600,15 @@ void MAPOutput(int len, const char *s, int n, int *anchor, int *group, int mappe
 
 /* ---- two-point tool ---- */
 
-/* N: 3 x 3 counts, row-major; rows the first marker's class, columns the second's, classes in the order
- * 2, 1, 0. Codom 1: both markers codominant; 12: both dominant (class 2 holds 12 = 2 or 1);
- * 10: both recessive (class 0 holds 10 = 1 or 0). Distances in cM. */
+/* N: 3 x 3 counts, row-major; rows marker A's class, columns marker B's, classes in the order 2, 1, 0.
+ * Codom 1..9: marker A's type by marker B's (codominant, dominant, recessive); a dominant marker's
+ * 12 counts stand under 2, a recessive marker's 10 under 0. Distances in cM. */
 void ToolTwoPointREC(int pop, int codom, float *N, float *rec, float *std, float *lod, float *pv, float *haldane, float *kosambi)
 {
     double cnt[6][6] = { {0} }, r, s, l;
-    int cls[3] = { codom == 12 ? 3 : 0, 1, codom == 10 ? 4 : 2 };
-    for (int a = 0; a < 3; a++) for (int b = 0; b < 3; b++) cnt[cls[a]][cls[b]] += N[a * 3 + b];
+    int typeA = (codom - 1) / 3 % 3, typeB = (codom - 1) % 3;
+    int clsA[3] = { typeA == 1 ? 3 : 0, 1, typeA == 2 ? 4 : 2 }, clsB[3] = { typeB == 1 ? 3 : 0, 1, typeB == 2 ? 4 : 2 };
+    for (int a = 0; a < 3; a++) for (int b = 0; b < 3; b++) cnt[clsA[a]][clsB[b]] += N[a * 3 + b];
     two_point(pop, cnt, &r, &s, &l);
     *rec = (float)r; *std = (float)s; *lod = (float)l;
     *pv = (float)erfc(sqrt(l * log(10))); /* likelihood-ratio chi-square 2 ln(10) LOD, one df */

@@ -5,43 +5,20 @@ using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
+// The native library holds one map at a time and the views run on one UI thread, as in the
+// program, so test classes must not run side by side.
+
 namespace ICIM.Tests
 {
     /// <summary>
     /// The file views and parameter panes, created by name as FormBaseFile and FormSetParameters
     /// create them, on the module examples imported into a fresh project.
     /// </summary>
-    public class ViewTests : IDisposable
+    public class ViewTests : TempFolder
     {
-        private readonly string project = Path.Combine(Path.GetTempPath(), "ICIMViewTests" + Guid.NewGuid().ToString("N"));
-
-        public void Dispose()
-        {
-            try { Directory.Delete(project, true); } catch (IOException) { }
-        }
-
-        private static string Example(string type)
-        {
-            for (DirectoryInfo d = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); d != null; d = d.Parent)
-            {
-                string folder = Path.Combine(d.FullName, "Examples", type.ToUpper());
-                if (Directory.Exists(folder))
-                {
-                    return Directory.GetFiles(folder, "*." + type).First();
-                }
-            }
-            throw new FileNotFoundException("example of " + type);
-        }
-
-        /// <summary>
-        /// Imports the module's example into the project as FormMain does.
-        /// </summary>
         private FileBase Import(string type)
         {
-            string name = "ICIM." + type.ToUpper() + "File";
-            FileBase reading = (FileBase)Assembly.GetAssembly(Type.GetType(name + ", ICIM")).CreateInstance(name);
-            reading.Initialization(1, project, type);
-            reading.OpenFile(Example(type));
+            FileBase reading = FileTests.Import(root, type, FileTests.Example(type));
             Assert.True(reading.errorNum < 100, reading.message);
             return reading;
         }
@@ -56,31 +33,38 @@ namespace ICIM.Tests
             return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
         }
 
-        private static ControlParBase Pane(ControlFileBase view, FileBase data)
+        /// <summary>
+        /// Opens the file in a document tab the way the main window does.
+        /// </summary>
+        private static ControlFileBase Tab(FileBase reading)
         {
-            string name = "ICIM." + data.fileType.ToUpper() + "ControlPar";
-            ControlParBase pane = (ControlParBase)Assembly.GetAssembly(Type.GetType(name + ", ICIM")).CreateInstance(name);
-            // The main window's part: a run request saves the pane and runs the step on the view,
-            // a change refreshes the pane's buttons from the view.
-            pane.EventOut += (p, e) =>
+            FormBaseFile form = new FormBaseFile();
+            form.eventOut += (f, e) => { };
+            form.Setdata(1, reading.fileType, reading.filePath, reading);
+            return form.inputFile;
+        }
+
+        /// <summary>
+        /// The view's pane in the Parameters window, with the main window's part: a run request
+        /// saves the pane and runs the step on the view, a change refreshes the pane's buttons.
+        /// </summary>
+        private static ControlParBase Pane(ControlFileBase view)
+        {
+            FormSetParameters parameters = new FormSetParameters();
+            parameters.eventOut += (p, e) =>
             {
-                if (p.outEventType == 1) { p.SaveData(); view.SetPar(p.GetPar()); view.RunningData(p.methodName); }
-                else if (p.outEventType == 2) { p.GetControlFile(view); }
+                if (p.outEventType == 1) { parameters.SaveData(); view.SetPar(p.GetPar()); view.RunningData(p.methodName); }
+                else if (p.outEventType == 2) { parameters.GetControlFile(view); }
             };
             view.EventOut += (f, e) =>
             {
-                if (f.outEventType == 2) { pane.GetControlFile(f); }
-                else if (f.outEventType == 4) { f.SetPar(pane.GetPar()); }
+                if (f.outEventType == 2) { parameters.GetControlFile(f); }
+                else if (f.outEventType == 4) { f.SetPar(parameters.controlParBase.GetPar()); }
             };
-            pane.SetData(data);
-            pane.RefreshInterface();
-            view.outEventType = 2;
-            pane.GetControlFile(view);
+            parameters.SetData(view);
             // Buttons click only when shown.
-            Form host = new Form();
-            host.Controls.Add(pane);
-            host.Show();
-            return pane;
+            parameters.Show();
+            return parameters.controlParBase;
         }
 
         [Theory]
@@ -88,27 +72,24 @@ namespace ICIM.Tests
         public void InputFileOpensInItsView(string type)
         {
             FileBase reading = Import(type);
-            using (FormBaseFile form = new FormBaseFile())
+            ControlFileBase view = Tab(reading);
+            Assert.Equal("ICIM." + type.ToUpper() + "ControlFile", view.GetType().FullName);
+            Assert.Same(reading, view.Getdata());
+            if (type == "map" || type == "cmp")
             {
-                form.Setdata(1, type, reading.filePath, reading);
-                Assert.Same(reading, form.inputFile.Getdata());
-                RichTextBox text = Find<RichTextBox>(form.inputFile);
-                if (type == "map" || type == "cmp")
-                {
-                    Assert.True(Find<DataGridView>(form.inputFile).Rows.Count > 1);
-                }
-                else
-                {
-                    Assert.Equal(File.ReadAllText(reading.filePath).Replace("\r", ""), text.Text.Replace("\r", ""));
-                }
+                Assert.True(Find<DataGridView>(view).Rows.Count > 1);
+            }
+            else
+            {
+                Assert.Equal(File.ReadAllText(reading.filePath).Replace("\r", ""), Find<RichTextBox>(view).Text.Replace("\r", ""));
             }
         }
 
         [Fact]
         public void ResultFileOpensAsText()
         {
-            Directory.CreateDirectory(project);
-            string path = Path.Combine(project, "pop.sum");
+            Directory.CreateDirectory(root);
+            string path = Path.Combine(root, "pop.sum");
             File.WriteAllText(path, "first\n");
             using (FormBaseFile form = new FormBaseFile())
             {
@@ -127,7 +108,7 @@ namespace ICIM.Tests
         public void EnginePaneSavesAnEditedField(string type)
         {
             FileBase reading = Import(type);
-            ControlParBase pane = Pane(new ControlFileText(), reading);
+            ControlParBase pane = Pane(Tab(reading));
             DataGridView grid = Find<DataGridView>(pane);
             // The first double field is changed in the grid as a user would type it.
             DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().First(r => ((FieldInfo)r.Tag).FieldType == typeof(double));
@@ -141,7 +122,7 @@ namespace ICIM.Tests
         public void AovPaneSavesEachClick()
         {
             FileBase reading = Import("aov");
-            ControlParBase pane = Pane(new AOVControlFile(), reading);
+            ControlParBase pane = Pane(Tab(reading));
             CheckBox box = (CheckBox)Field(pane, "checkBox2");
             box.Checked = !box.Checked;
             pane.GetType().GetMethod("CheckBox2_MouseClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(pane, new object[] { box, null });
@@ -152,10 +133,8 @@ namespace ICIM.Tests
         public void MapPaneRunsEveryStepAndOutputs()
         {
             FileBase reading = Import("map");
-            MAPControlFile view = new MAPControlFile();
-            view.EventOut += (f, e) => { };
-            view.Setdata(reading);
-            MAPControlPar pane = (MAPControlPar)Pane(view, reading);
+            MAPControlFile view = (MAPControlFile)Tab(reading);
+            MAPControlPar pane = (MAPControlPar)Pane(view);
             // Before grouping only Grouping is offered; a click on Ordering does nothing.
             Assert.Equal(0, pane.buttonGroup.ImageIndex);
             pane.buttonOrder.PerformClick();
@@ -172,9 +151,7 @@ namespace ICIM.Tests
 
             // The view's state is saved on deactivate and read back when the file is opened again.
             view.SaveState();
-            MAPControlFile again = new MAPControlFile();
-            again.EventOut += (f, e) => { };
-            again.Setdata(reading);
+            MAPControlFile again = (MAPControlFile)Tab(reading);
             Assert.Equal(view.linkageMap.chromosomes.Select(c => string.Join(",", c.MarkerId)),
                 again.linkageMap.chromosomes.Select(c => string.Join(",", c.MarkerId)));
         }
@@ -183,10 +160,8 @@ namespace ICIM.Tests
         public void MapPaneParametersReachTheParameterFile()
         {
             FileBase reading = Import("map");
-            MAPControlFile view = new MAPControlFile();
-            view.EventOut += (f, e) => { };
-            view.Setdata(reading);
-            ControlParBase pane = Pane(view, reading);
+            MAPControlFile view = (MAPControlFile)Tab(reading);
+            ControlParBase pane = Pane(view);
             ((NumericUpDown)Field(pane, "numericUpDown4")).Value = 7;
             pane.SaveData();
             Assert.Equal(7, ((MAPPar)reading.GetParClass()).windowSize);
@@ -196,20 +171,18 @@ namespace ICIM.Tests
         public void CmpPaneRunsEveryStepAndKeepsGroupsAfterGrouping()
         {
             FileBase reading = Import("cmp");
-            CMPControlFile view = new CMPControlFile();
-            view.EventOut += (f, e) => { };
-            view.Setdata(reading);
-            CMPControlPar pane = (CMPControlPar)Pane(view, reading);
+            CMPControlFile view = (CMPControlFile)Tab(reading);
+            CMPControlPar pane = (CMPControlPar)Pane(view);
             Assert.False(pane.buttonOrder.Enabled);
+            ((NumericUpDown)Field(pane, "numericUpDown4")).Value = 6;
             pane.buttonGroup.PerformClick();
             Assert.Equal(1, view.genomeStatus);
+            Assert.Equal(6, ((CMPPar)reading.GetParClass()).windowSize);
             Assert.True(pane.buttonOrder.Enabled);
 
             // A grouped-only map is saved and read back.
             view.SaveState();
-            CMPControlFile again = new CMPControlFile();
-            again.EventOut += (f, e) => { };
-            again.Setdata(reading);
+            CMPControlFile again = (CMPControlFile)Tab(reading);
             Assert.Equal(view.linkageMap.chromosomes.Select(c => c.MarkerId.Count), again.linkageMap.chromosomes.Select(c => c.MarkerId.Count));
 
             pane.buttonOrder.PerformClick();
@@ -223,9 +196,7 @@ namespace ICIM.Tests
         public void UnlinkingTheLastMarkerOfTheLastGroupEmptiesIt()
         {
             FileBase reading = Import("cmp");
-            CMPControlFile view = new CMPControlFile();
-            view.EventOut += (f, e) => { };
-            view.Setdata(reading);
+            CMPControlFile view = (CMPControlFile)Tab(reading);
             view.RunningData("Group");
             CMPLinkage map = view.linkageMap;
             ChrData last = map.chromosomes.Last();
@@ -236,6 +207,35 @@ namespace ICIM.Tests
             }
             int[] all = map.chromosomes.SelectMany(c => c.MarkerId).Concat(map.unlinkedMarkers).Concat(map.delMarkers).OrderBy(i => i).ToArray();
             Assert.Equal(Enumerable.Range(1, map.mapFile.numberOfMarkers), all);
+        }
+
+        private static void Menu(object view, string handler, params object[] args)
+        {
+            view.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, args);
+        }
+
+        [Fact]
+        public void TryPutsAnUnlinkedMarkerBackInItsPlace()
+        {
+            FileBase reading = Import("map");
+            MAPControlFile view = (MAPControlFile)Tab(reading);
+            MAPControlPar pane = (MAPControlPar)Pane(view);
+            pane.buttonGroup.PerformClick();
+            pane.buttonOrder.PerformClick();
+            ChrData chr = view.linkageMap.chromosomes[0];
+            string order = string.Join(",", chr.MarkerId);
+            int inner = chr.MarkerId[2];
+
+            // Unlink the third marker of the first chromosome, then Try it on that chromosome.
+            TreeView tree1 = (TreeView)Field(view, "treeView1"), tree2 = (TreeView)Field(view, "treeView2");
+            tree1.SelectedNode = tree1.Nodes[0].Nodes[2];
+            Menu(view, "unlinkToolStripMenuItem_Click", null, EventArgs.Empty);
+            Assert.Contains(inner, view.linkageMap.unlinkedMarkers);
+            tree2.SelectedNode = tree2.Nodes[0].Nodes[inner.ToString()];
+            Menu(view, "tryToolStripMenuItem_MouseEnter", null, EventArgs.Empty);
+            ToolStripMenuItem tryMenu = (ToolStripMenuItem)Field(view, "tryToolStripMenuItem");
+            Menu(view, "tryToolStripMenuItem_DropDownItemClicked", null, new ToolStripItemClickedEventArgs(tryMenu.DropDownItems[0]));
+            Assert.Equal(order, string.Join(",", view.linkageMap.chromosomes[0].MarkerId));
         }
     }
 }
