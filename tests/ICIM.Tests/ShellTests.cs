@@ -13,15 +13,8 @@ namespace ICIM.Tests
     /// The main window's own classes: the project file, the project pane, the task list, the engine
     /// runner (against a tiny engine of this test's own) and FormMain's run progress bar.
     /// </summary>
-    public class ShellTests : IDisposable
+    public class ShellTests : TempFolder
     {
-        private readonly string folder = Path.Combine(Path.GetTempPath(), "ICIMShellTests" + Guid.NewGuid().ToString("N"));
-
-        public void Dispose()
-        {
-            try { Directory.Delete(folder, true); } catch (IOException) { }
-        }
-
         private static object Field(object o, string name)
         {
             return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
@@ -35,20 +28,20 @@ namespace ICIM.Tests
         [Fact]
         public void ProjectFileRoundTripsAndNamesTheSameProjectFromABackslashPath()
         {
-            Project project = new Project(folder, "P1");
+            Project project = new Project(root, "P1");
             project.project_event("new_project");
             project.Project_folder_paths.Add("BIP");
             project.Project_file_paths.Add("BIP\\pop1\\pop1.bip");
             project.project_event("save_project");
 
-            // The recent-projects list holds "<folder>\<name>.icim", which the main window splits
+            // The recent-projects list holds "<root>\<name>.icim", which the main window splits
             // with Path.GetDirectoryName and GetFileNameWithoutExtension.
-            string recent = folder + "\\P1.icim";
+            string recent = root + "\\P1.icim";
             Project reopened = new Project(Path.GetDirectoryName(recent), Path.GetFileNameWithoutExtension(recent));
             reopened.project_event("open_project");
 
             Assert.True(reopened.isOpenningProject);
-            Assert.Equal(folder, reopened.Project_path);
+            Assert.Equal(root, reopened.Project_path);
             Assert.Equal(new[] { "BIP" }, reopened.Project_folder_paths);
             Assert.Equal(new[] { "BIP\\pop1\\pop1.bip" }, reopened.Project_file_paths);
         }
@@ -56,9 +49,9 @@ namespace ICIM.Tests
         [Fact]
         public void ProjectFileOfAnotherVersionIsNotOpened()
         {
-            Directory.CreateDirectory(folder);
-            File.WriteAllText(Path.Combine(folder, "P1.icim"), "ICIMProject\nVersion=0\n[Files]\nBIP\\pop1\\pop1.bip\n");
-            Project project = new Project(folder, "P1");
+            Directory.CreateDirectory(root);
+            File.WriteAllText(Path.Combine(root, "P1.icim"), "ICIMProject\nVersion=0\n[Files]\nBIP\\pop1\\pop1.bip\n");
+            Project project = new Project(root, "P1");
             project.project_event("open_project");
             Assert.False(project.isOpenningProject);
             Assert.Empty(project.Project_file_paths);
@@ -77,14 +70,12 @@ namespace ICIM.Tests
             List<ProjectTreeviewOpenFileEventArgs> opened = new List<ProjectTreeviewOpenFileEventArgs>();
             view.event_project_treeview_change += (s, e) => changes.Add(e.Project_Change_bool1);
             view.event_open_file += (s, e) => opened.Add(e);
-            view.ICIM_Project1 = new Project(folder, "P1");
+            view.ICIM_Project1 = new Project(root, "P1");
             view.ICIM_Project_bool1 = true;
             view.ICIM_Project1.project_event("new_project");
             view.refresh_ICIM_view();
 
-            FileBase fileBase = new BIPFile();
-            fileBase.Initialization(1, view.ICIM_Project1.Project_path, "bip");
-            fileBase.OpenFile(Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Examples", "BIP"))[0]);
+            FileBase fileBase = FileTests.Import(view.ICIM_Project1.Project_path, "bip", FileTests.Example("bip"));
             Assert.True(fileBase.errorNum < 100, fileBase.message);
             view.addInputFile(fileBase.filePath, fileBase.fileName, "bip");
             view.setParameters(fileBase.inputFilePath, "bip");
@@ -116,7 +107,7 @@ namespace ICIM.Tests
         public void TaskListRunsInTheOrderQueued()
         {
             FormRunTaskList list = new FormRunTaskList();
-            Project project = new Project(folder, "P1");
+            Project project = new Project(root, "P1");
             list.add_lisk(project, "BIP\\a\\a.bip");
             list.add_lisk(project, "MET\\b\\b.met");
             Assert.Equal("BIP\\a\\a.bip", list.remove_lisk());
@@ -138,9 +129,9 @@ namespace ICIM.Tests
 
         private Running NewRunning(string engine)
         {
-            Project project = new Project(folder, "P1");
-            Directory.CreateDirectory(Path.Combine(folder, "BIP", "pop1"));
-            File.WriteAllText(Path.Combine(folder, "BIP", "pop1", "pop1.bip"), "input\n");
+            Project project = new Project(root, "P1");
+            Directory.CreateDirectory(Path.Combine(root, "BIP", "pop1"));
+            File.WriteAllText(Path.Combine(root, "BIP", "pop1", "pop1.bip"), "input\n");
             Running running = new Running(TypeSoftware.SoftwareICIM, project, "BIP\\pop1\\pop1.bip");
             running.fileNameEXE = engine;
             return running;
@@ -159,7 +150,7 @@ namespace ICIM.Tests
             running.Start_running();
             Assert.True(exited.WaitOne(20000));
 
-            string input = Path.Combine(folder, "BIP", "pop1");
+            string input = Path.Combine(root, "BIP", "pop1");
             Assert.Equal(input, running.folderFile);
             Assert.Equal(Path.Combine(input, "pop1.bip"), running.filePath);
             Assert.Equal("pop1.par", running.fileNamePar);
