@@ -34,7 +34,7 @@ namespace ICIM.Tests
             project.Project_file_paths.Add("BIP\\pop1\\pop1.bip");
             project.project_event("save_project");
 
-            // The recent-projects list holds "<root>\<name>.icim", which the main window splits
+            // The recent-projects list holds "<folder>\<name>.icim", which the main window splits
             // with Path.GetDirectoryName and GetFileNameWithoutExtension.
             string recent = root + "\\P1.icim";
             Project reopened = new Project(Path.GetDirectoryName(recent), Path.GetFileNameWithoutExtension(recent));
