@@ -237,15 +237,21 @@ namespace QTLPlot
             }
         }
 
-        public class Horizontal
+        /// <summary>Base of the two-colour brushes.</summary>
+        public abstract class TwoColors
         {
-            private readonly Color c1, c2;
+            protected readonly Color c1, c2;
 
-            public Horizontal(Color c1, Color c2)
+            protected TwoColors(Color c1, Color c2)
             {
                 this.c1 = c1;
                 this.c2 = c2;
             }
+        }
+
+        public class Horizontal : TwoColors
+        {
+            public Horizontal(Color c1, Color c2) : base(c1, c2) { }
 
             public Brush Get(Rectangle r)
             {
@@ -253,15 +259,9 @@ namespace QTLPlot
             }
         }
 
-        public class Vertical
+        public class Vertical : TwoColors
         {
-            private readonly Color c1, c2;
-
-            public Vertical(Color c1, Color c2)
-            {
-                this.c1 = c1;
-                this.c2 = c2;
-            }
+            public Vertical(Color c1, Color c2) : base(c1, c2) { }
 
             public Brush Get(Rectangle r)
             {
@@ -270,15 +270,9 @@ namespace QTLPlot
         }
 
         /// <summary>c1 at both edges, c2 at the centre.</summary>
-        public class HorizontalCenterFade
+        public class HorizontalCenterFade : TwoColors
         {
-            private readonly Color c1, c2;
-
-            public HorizontalCenterFade(Color c1, Color c2)
-            {
-                this.c1 = c1;
-                this.c2 = c2;
-            }
+            public HorizontalCenterFade(Color c1, Color c2) : base(c1, c2) { }
 
             public Brush Get(Rectangle r)
             {
@@ -287,15 +281,9 @@ namespace QTLPlot
         }
 
         /// <summary>c1 at both edges, c2 at the centre.</summary>
-        public class VerticalCenterFade
+        public class VerticalCenterFade : TwoColors
         {
-            private readonly Color c1, c2;
-
-            public VerticalCenterFade(Color c1, Color c2)
-            {
-                this.c1 = c1;
-                this.c2 = c2;
-            }
+            public VerticalCenterFade(Color c1, Color c2) : base(c1, c2) { }
 
             public Brush Get(Rectangle r)
             {

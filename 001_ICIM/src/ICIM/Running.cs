@@ -17,7 +17,7 @@ namespace ICIM
     /// Runs the engine on one input file of a project. The engine and its library are copied from
     /// the Kernel folder into the input's folder, the control file is written there, and the engine
     /// runs as a process with that folder as its working folder. Every event is raised on the thread
-    /// that called Start_running.
+    /// that called Start_running when it has a message loop.
     /// </summary>
     public class Running
     {
@@ -65,7 +65,7 @@ namespace ICIM
 
         public void Start_running()
         {
-            context = SynchronizationContext.Current ?? new SynchronizationContext();
+            context = SynchronizationContext.Current;
             string kernel = ICIMGlobalSetting.GetKernelPath();
             File.Copy(Path.Combine(kernel, fileNameEXE), Path.Combine(folderFile, fileNameEXE), true);
             File.Copy(Path.Combine(kernel, fileNameLib), Path.Combine(folderFile, fileNameLib), true);
@@ -145,17 +145,29 @@ namespace ICIM
         private void DosBox_Exited(object sender, EventArgs e)
         {
             ((Process)sender).WaitForExit();
-            context.Post(state =>
+            Send(state =>
             {
                 StopTimer();
                 Raise(eventRunningExite, "Exit running: " + filePath);
-            }, null);
+            });
         }
 
         private void Post(RunningMessageEventHandler handler, string message, bool isError)
         {
             if (message != null)
-                context.Post(state => Raise(handler, message, isError), null);
+                Send(state => Raise(handler, message, isError));
+        }
+
+        /// <summary>
+        /// Posts to the starting thread's context, in order; with no context (no message loop) the
+        /// event is raised on the process thread at once.
+        /// </summary>
+        private void Send(SendOrPostCallback callback)
+        {
+            if (context != null)
+                context.Post(callback, null);
+            else
+                callback(null);
         }
 
         private void Raise(RunningMessageEventHandler handler, string message, bool isError = false)
