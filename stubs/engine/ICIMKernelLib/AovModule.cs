@@ -1,3 +1,4 @@
+// Part of the engine stand-in (see Engine.cs): analysis of variance results (frequencies, Q-Q, biplot).
 namespace ICIMKernelLib
 {
     using System;

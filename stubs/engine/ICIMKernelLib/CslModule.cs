@@ -1,3 +1,4 @@
+// Part of the engine stand-in (see Engine.cs): chromosome segment line scans and thresholds.
 namespace ICIMKernelLib
 {
     using System;

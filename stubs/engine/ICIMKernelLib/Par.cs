@@ -1,3 +1,4 @@
+// Part of the engine stand-in (see Engine.cs): readers of the parameter files.
 namespace ICIMKernelLib
 {
     using System;

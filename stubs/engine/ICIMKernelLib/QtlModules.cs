@@ -1,3 +1,4 @@
+// Part of the engine stand-in (see Engine.cs): BIP, MET, NAM and SDL scans and result files.
 namespace ICIMKernelLib
 {
     using System;

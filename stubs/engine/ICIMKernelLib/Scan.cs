@@ -1,3 +1,4 @@
+// Part of the engine stand-in (see Engine.cs): interval scans, cofactors, QTL peaks.
 namespace ICIMKernelLib
 {
     using System;

@@ -1,3 +1,4 @@
+// Part of the engine stand-in (see Engine.cs): the statistics the scans use.
 namespace ICIMKernelLib
 {
     using System;
