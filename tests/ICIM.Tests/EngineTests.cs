@@ -1,7 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Diagnostics;
+using System.Text;
+using System.Threading;
 using System.IO;
 using System.Linq;
 using Xunit;
@@ -9,8 +10,8 @@ using Xunit;
 namespace ICIM.Tests
 {
     /// <summary>
-    /// The engine stand-in run as Running starts it (Kernel/ICIMEngine.exe copied beside the input, control
-    /// file ICIM.mio, the input's folder as working directory) on inputs written here and parameter files
+    /// The engine stand-in run by the program's Running (Kernel/ICIMEngine.exe copied beside the input,
+    /// control file ICIM.mio, the input's folder as working directory) on the example inputs and parameter files
     /// saved by the program's own Par classes; its results read back by the program's figure readers.
     /// </summary>
     public class EngineTests : IDisposable
@@ -46,29 +47,22 @@ namespace ICIM.Tests
             return par;
         }
 
-        /// <summary>Starts the engine as Running does; returns its exit code.</summary>
-        private static int Run(string dir, string fileName, out string error)
+        /// <summary>Runs the engine through the program's Running on the input in dir; returns its exit code.</summary>
+        private int Run(string dir, string fileName, out string error)
         {
-            string stem = fileName.Remove(fileName.IndexOf('.'));
-            foreach (string name in new[] { "ICIMEngine.exe", "ICIMKernelLib.dll" })
-            {
-                File.Copy(Path.Combine(bin, "Kernel", name), Path.Combine(dir, name), true);
-            }
-            File.WriteAllLines(Path.Combine(dir, "ICIM.mio"), new[] { "software=10", "module=" + Path.GetExtension(fileName).Substring(1),
-                "input=" + fileName, "par=" + stem + ".par", "log=" + stem + ".log", "resultsStem=" + stem });
-            Process engine = new Process();
-            engine.StartInfo = new ProcessStartInfo(Path.Combine(dir, "ICIMEngine.exe"), "ICIM.mio")
-            {
-                WorkingDirectory = dir, UseShellExecute = false, CreateNoWindow = true, RedirectStandardOutput = true, RedirectStandardError = true
-            };
-            engine.Start();
-            engine.StandardOutput.ReadToEnd();
-            error = engine.StandardError.ReadToEnd();
-            engine.WaitForExit();
-            return engine.ExitCode;
+            string rel = Path.GetFileName(Path.GetDirectoryName(dir)) + "\\" + Path.GetFileName(dir) + "\\" + fileName;
+            Running running = new Running(TypeSoftware.SoftwareICIM, new Project(folder, "P"), rel);
+            StringBuilder errors = new StringBuilder();
+            ManualResetEvent exited = new ManualResetEvent(false);
+            running.eventRunningErrorMessage += (r, e) => { lock (errors) errors.AppendLine(e.Message); };
+            running.eventRunningExite += (r, e) => exited.Set();
+            running.Start_running();
+            Assert.True(exited.WaitOne(120000));
+            error = errors.ToString();
+            return running.DosBox.ExitCode;
         }
 
-        private static void RunOk(string dir, string fileName)
+        private void RunOk(string dir, string fileName)
         {
             string error;
             Assert.True(Run(dir, fileName, out error) == 0, error);
