@@ -340,5 +340,21 @@ namespace ICIM.Tests
                 Assert.True(r[5] < r[4] && r[4] > 0, "Kosambi " + r[5] + ", Haldane " + r[4]);
             }
         }
+
+        /// <summary>
+        /// Save of a chart in its first format, EMF, as ZedGraph's SaveAs does it: no exception.
+        /// </summary>
+        [Fact]
+        public void ChartSavesAsEmf()
+        {
+            FileBase file = Load("bip");
+            WriteModuleResults("bip", file);
+            using (Form form = Open(typeof(BIPFormGraphics2D), file, "ICIMADD"))
+            {
+                ZedGraph.ZedGraphControl chart = form.Controls.Find("zed1", true).OfType<ZedGraph.ZedGraphControl>().Single();
+                typeof(ZedGraph.ZedGraphControl).GetMethod("SaveEmfFile", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(chart, new object[] { Path.Combine(root, "chart.emf") });
+            }
+        }
     }
 }
