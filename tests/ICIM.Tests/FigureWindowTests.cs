@@ -338,6 +338,13 @@ namespace ICIM.Tests
                 Assert.InRange(r[0], 0.005, 0.06);
                 Assert.True(r[2] > 10, "LOD " + r[2]);
                 Assert.True(r[5] < r[4] && r[4] > 0, "Kosambi " + r[5] + ", Haldane " + r[4]);
+                // A count typed in, calculated, then typed back: the first result again.
+                string first = form.Controls.OfType<TextBox>().First().Text;
+                n[1].Text = "9";
+                form.Controls.OfType<Button>().Single(b => b.Text == "Calculate").PerformClick();
+                n[1].Text = "1";
+                form.Controls.OfType<Button>().Single(b => b.Text == "Calculate").PerformClick();
+                Assert.Equal(first, form.Controls.OfType<TextBox>().First().Text);
             }
         }
 

@@ -50,7 +50,8 @@ namespace ICIM
             float[] N = new float[numericN.Length];
             for (int i = 0; i < N.Length; i++)
             {
-                N[i] = (float)numericN[i].Value;
+                // The count as shown: under Mono a NumericUpDown's Value misses every other edit typed in.
+                float.TryParse(numericN[i].Text, out N[i]);
             }
             float recomFreq = 0, std = 0, lod = 0, pvalue = 0, haldane = 0, kosambi = 0;
             DllFortran fortran = new DllFortran();
