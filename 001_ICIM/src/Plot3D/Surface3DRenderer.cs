@@ -468,7 +468,7 @@ namespace Plot3D
                     for (int i = 0; i <= segmentationNum; i++)
                     {
                         graphics.DrawLine(p1, Project(xLen, 0, unitZVal * zHigh * i / 4), Project(xLen + xLen / 50, 0, unitZVal * zHigh * i / 4));
-                        double segmentationlen = zLen / zHigh * 4;
+                        double segmentationlen = unitZVal * 8; // tick i: height unitZVal * zHigh * i / 4, value 2 * unitZVal * i
                         string scenter_i = (segmentationlen * i / 4).ToString();
                         if (segmentationlen * i / 4 != 0)
                         {
@@ -486,7 +486,7 @@ namespace Plot3D
                         graphics.DrawLine(p1, Project(xLen, 0, unitZVal * zHigh * i / 4), Project(xLen + xLen / 50, 0, unitZVal * zHigh * i / 4));
                         graphics.DrawLine(p1, Project(xLen, 0, -unitZVal * zHigh * i / 4), Project(xLen + xLen / 50, 0, -unitZVal * zHigh * i / 4));
                         {
-                            double segmentationlen = zLen / zHigh * 4;
+                            double segmentationlen = unitZVal * 8; // tick i: height unitZVal * zHigh * i / 4, value 2 * unitZVal * i
                             string scenter_i = (segmentationlen * i / 4).ToString();
                             string scenter_i2 = (-segmentationlen * i / 4).ToString();
                             if (segmentationlen * i != 0 )
