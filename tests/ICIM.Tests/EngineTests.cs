@@ -33,7 +33,7 @@ namespace ICIM.Tests
         /// <summary>Copies the module's example input into TYPE/stem/ as the program imports it; returns that folder.</summary>
         private string Example(string type, out string fileName)
         {
-            string source = Directory.GetFiles(Path.Combine(bin, "Examples", type.ToUpper()))[0];
+            string source = FileTests.Example(type);
             fileName = Path.GetFileName(source);
             string dir = Path.Combine(folder, type.ToUpper(), fileName.Remove(fileName.IndexOf('.')));
             Directory.CreateDirectory(dir);

@@ -42,7 +42,7 @@ namespace ICIM.Tests
 
         internal static string Example(string type)
         {
-            return Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Examples", type.ToUpper()))[0];
+            return Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Examples", type.ToUpper())).OrderBy(f => f).First();
         }
 
         internal static FileBase Import(string project, string type, string source)

@@ -4015,7 +4015,7 @@ namespace ICIM
         {
             // Returns QTL points of one trait on one chromosome from dataQ. CId 0, a missing trait
             // and a missing column all give an empty list, never null. The trait name comes from
-            // the TraitName column (1) when mappingOrSimulation is 1 or 2; otherwise TName is
+            // column 1 when mappingOrSimulation is 1 and column 2 when it is 2; otherwise TName is
             // left as passed.
             PointPairList pointList = new PointPairList();
             //DCIM
@@ -4033,7 +4033,7 @@ namespace ICIM
                 }
                 else if (figures2D.mappingOrSimulation == 2)
                 {
-                    TName = tDrs[0].ItemArray[1].ToString();
+                    TName = tDrs[0].ItemArray[2].ToString();
                 }
                 DataTable tDt = figures2D.dataQ.Clone();
                 for (int r = 0; r < tDrs.Length; r++)
@@ -4105,7 +4105,7 @@ namespace ICIM
                 }
                 else if (figures2D.mappingOrSimulation == 2)
                 {
-                    TName = tDrs[0].ItemArray[1].ToString();
+                    TName = tDrs[0].ItemArray[2].ToString();
                 }
                 DataTable tDt = figures2D.dataQ.Clone();
                 for (int r = 0; r < tDrs.Length; r++)

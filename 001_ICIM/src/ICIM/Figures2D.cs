@@ -30,6 +30,11 @@ namespace ICIM
             GetDataTable(ref dataR);
             GetDataTable(ref dataQ);
         }
+
+        protected override void SetSimulationColumn()
+        {
+            dataQ.Columns["Simulation"].SetOrdinal(mappingOrSimulation == 2 ? 0 : dataQ.Columns.Count - 1);
+        }
         //这里有一些比较啰嗦的代码，主要是由于结果文件中表头名字不一样无法使用作图代码。
         public override void Read()
         {

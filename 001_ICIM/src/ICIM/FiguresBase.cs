@@ -23,9 +23,16 @@ namespace ICIM
         public string inputFileResultsPathAbs;
         public string methodName;
         /// <summary>
-        /// 1 mapping, 2 simulation.
+        /// 1 mapping, 2 simulation. A simulation's Q rows start with the simulation number, so
+        /// then the Q table puts its Simulation column first (then TraitID, TraitName), where the
+        /// forms read a Q row's trait name from column 2.
         /// </summary>
-        public int mappingOrSimulation;
+        public int mappingOrSimulation
+        {
+            get { return simulation; }
+            set { simulation = value; SetSimulationColumn(); }
+        }
+        private int simulation;
         public int mappingPopulationType;
         public bool isDominance;
         public List<ChrData> linkage;
@@ -58,6 +65,10 @@ namespace ICIM
         }
 
         public abstract void Read();
+
+        protected virtual void SetSimulationColumn()
+        {
+        }
 
         /// <summary>
         /// Same path as FileBase.GetResultPath: the input's name up to its first '.', then ext.

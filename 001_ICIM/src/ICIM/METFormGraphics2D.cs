@@ -1748,8 +1748,8 @@ namespace ICIM
             return myPointList;
         }
         /// <summary>
-        /// Reads dataQ. The trait name is the TraitName column (1) when mappingOrSimulation is 1
-        /// or 2, and any other value leaves TName unchanged. Only single-chromosome
+        /// Reads dataQ. The trait-name column depends on mappingOrSimulation: 1 uses column 1, 2
+        /// uses column 2, and any other value leaves TName unchanged. Only single-chromosome
         /// requests produce points, and x is the raw position, not shifted by the chromosome start.
         /// </summary>
         private PointPairList GetData_Q(int methodData, int TId, int CId, string dataType, ref string TName)
@@ -1770,7 +1770,7 @@ namespace ICIM
                 }
                 else if (figures2D.mappingOrSimulation == 2)
                 {
-                    TName = rows[0].ItemArray[1].ToString();
+                    TName = rows[0].ItemArray[2].ToString();
                 }
 
 
@@ -1844,7 +1844,7 @@ namespace ICIM
                 }
                 else if (figures2D.mappingOrSimulation == 2)
                 {
-                    TName = rows[0].ItemArray[1].ToString();
+                    TName = rows[0].ItemArray[2].ToString();
                 }
 
 

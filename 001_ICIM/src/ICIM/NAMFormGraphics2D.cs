@@ -4141,7 +4141,7 @@ namespace ICIM
 		{
 			PointPairList List = new PointPairList();
 			// These are the QTL rows (dataQ) for interval mapping, ICIM and IM alike.
-			// The trait name comes from the TraitName column (1) for mapping and simulation. With any
+			// The trait name comes from column 1 for mapping and column 2 for simulation. With any
 			// other value, TName is left unchanged.
 			if (methodData == 3)
 			{
@@ -4159,7 +4159,7 @@ namespace ICIM
 				}
 				else if (figures2D.mappingOrSimulation == 2) //simulation
 				{
-					TName = datatRow1[0].ItemArray[1].ToString();
+					TName = datatRow1[0].ItemArray[2].ToString();
 				}
 				System.Data.DataTable datatable1 = this.figures2D.dataQ.Clone();
 				for (int i = 0; i < datatRow1.Length; i++)
@@ -4229,7 +4229,7 @@ namespace ICIM
 				}
 				else if (figures2D.mappingOrSimulation == 2) //simulation
 				{
-					TName = datatRow1[0].ItemArray[1].ToString();
+					TName = datatRow1[0].ItemArray[2].ToString();
 				}
 
                 System.Data.DataTable datatable1 = this.figures2D.dataQ.Clone();

@@ -4028,14 +4028,15 @@ namespace ICIM
                     // A trait with no rows gives an empty list, not null.
                     return list;
                 }
-                // The trait name is the TraitName column (1) in mapping and simulation alike.
+                // The trait name's column depends on mappingOrSimulation: column 1 when it is 1,
+                // otherwise column 2.
                 if (figures2D.mappingOrSimulation == 1)
                 {
                     TName = result[0].ItemArray[1].ToString();
                 }
                 else
                 {
-                    TName = result[0].ItemArray[1].ToString();
+                    TName = result[0].ItemArray[2].ToString();
                 }
                 DataTable dt = figures2D.dataQ.Clone();
                 for (int i = 0; i < result.Length; i++)
@@ -4110,7 +4111,7 @@ namespace ICIM
                 }
                 else
                 {
-                    TName = result[0].ItemArray[1].ToString();
+                    TName = result[0].ItemArray[2].ToString();
                 }
                 DataTable dt = figures2D.dataQ.Clone();
                 for (int i = 0; i < result.Length; i++)

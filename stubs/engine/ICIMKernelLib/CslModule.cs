@@ -15,17 +15,28 @@ namespace ICIMKernelLib
         public static void Run(Job job)
         {
             InputText input = new InputText(job.Input);
-            if (input.Int("purpose") != 1)
+            int purpose = input.Int("purpose");
+            int segments = input.Int("number of segments"), lines = input.Int("number of lines");
+            if (purpose != 1)
             {
-                throw input.Fail("only mapping inputs (purpose 1) are computed by this engine; simulation is not");
+                Simulation.RunCSL(job, input, segments, lines);
+                return;
             }
-            int segments = input.Int("number of segments"), lines = input.Int("number of lines"), traits = input.Int("number of traits");
+            int traits = input.Int("number of traits");
             int environments = input.Int("number of environments"), replications = input.Int("number of replications");
             Population population = new Population(input, segments, lines);
             population.ReadTraits(input, traits * environments * replications, lines);
             input.End();
-            ParFile par = new ParFile(job.Par, 1, 2, 3, 3, 3, 3, 3);
-            List<Point> points = Enumerable.Range(0, segments).Select(s => new Point { Left = s, Right = s }).ToList();
+            Methods(job, new ParFile(job.Par, 1, 2, 3, 3, 3, 3, 3), population, environments, replications);
+        }
+
+        /// <summary>
+        /// SMA and RSTEP-LRT-ADD when par lines 1 and 2 switch them on, with their permutation tests on lines
+        /// 4 and 5 (which a simulation's parameter file has not).
+        /// </summary>
+        public static void Methods(Job job, ParFile par, Population population, int environments, int replications)
+        {
+            List<Point> points = Enumerable.Range(0, population.Codes.Length).Select(s => new Point { Left = s, Right = s }).ToList();
             string[] head = { "TraitID", "TraitName", "Environment", "MarkerID", "Marker", "LOD", "PVE(%)", "Add" };
             if (par.On(1))
             {
@@ -56,7 +67,7 @@ namespace ICIMKernelLib
             int traits = population.Traits.Count / (environments * replications);
             job.Progress(name + ": " + traits + " trait(s) in " + environments + " environment(s), " + points.Count + " segments");
             StringBuilder r = job.Result(extR, head), q = job.Result(extQ, head);
-            StringBuilder th = par.On(ptLine) ? job.Result(extT, "Threshold", "TraitID", "Permutations", "Alpha", "LOD") : null;
+            StringBuilder th = par.Lines > ptLine && par.On(ptLine) ? job.Result(extT, "Threshold", "TraitID", "Permutations", "Alpha", "LOD") : null;
             Func<Design, Effect[]> scan = d =>
             {
                 Cofactors c = cofactors(d);

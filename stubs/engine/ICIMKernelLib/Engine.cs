@@ -59,6 +59,10 @@ namespace ICIMKernelLib
         public readonly string Module, Input, Par, Stem;
         private readonly TextWriter output;
         private readonly List<KeyValuePair<string, StringBuilder>> results = new List<KeyValuePair<string, StringBuilder>>();
+        private readonly List<KeyValuePair<string, StringBuilder>> run = new List<KeyValuePair<string, StringBuilder>>();
+
+        /// <summary>Number of runs of a simulation input (0 for a mapping input): results then gather run by run.</summary>
+        public int Runs;
 
         public Job(string controlPath, TextWriter output)
         {
@@ -98,13 +102,42 @@ namespace ICIMKernelLib
             output.Flush();
         }
 
-        /// <summary>Starts the result file <stem>.<ext> with its header line.</summary>
+        /// <summary>Starts the result file <stem>.<ext> (ext "_...": <stem>_...) with its header line.</summary>
         public StringBuilder Result(string ext, params string[] header)
         {
             StringBuilder text = new StringBuilder();
             text.Append(string.Join("\t", header)).Append("\r\n");
-            results.Add(new KeyValuePair<string, StringBuilder>(ext, text));
+            (Runs > 0 && ext[0] != '_' ? run : results).Add(new KeyValuePair<string, StringBuilder>(ext, text));
             return text;
+        }
+
+        /// <summary>
+        /// Ends simulation run number: a Q file (QTL found, extension q...) keeps every run's rows with the
+        /// run's number as their first field; any other file keeps the first run's rows, and its heading
+        /// line says so.
+        /// </summary>
+        public void EndRun(int number)
+        {
+            foreach (KeyValuePair<string, StringBuilder> result in run)
+            {
+                bool q = result.Key[0] == 'q';
+                if (number > 1 && !q)
+                {
+                    continue;
+                }
+                string[] lines = result.Value.ToString().Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+                if (number == 1)
+                {
+                    string head = q ? "Simulation\t" + lines[0] : lines[0] + "\t! simulation 1 of " + Runs;
+                    results.Add(new KeyValuePair<string, StringBuilder>(result.Key, new StringBuilder(head + "\r\n")));
+                }
+                StringBuilder text = results.Find(r => r.Key == result.Key).Value;
+                for (int i = 1; i < lines.Length; i++)
+                {
+                    text.Append(q ? number + "\t" : "").Append(lines[i]).Append("\r\n");
+                }
+            }
+            run.Clear();
         }
 
         public static void Row(StringBuilder text, params object[] fields)
@@ -121,7 +154,7 @@ namespace ICIMKernelLib
         {
             foreach (KeyValuePair<string, StringBuilder> result in results)
             {
-                string name = Stem + "." + result.Key;
+                string name = Stem + (result.Key[0] == '_' ? "" : ".") + result.Key;
                 File.WriteAllText(name, result.Value.ToString(), Encoding.ASCII);
                 Progress("Wrote " + name);
             }

@@ -111,6 +111,18 @@ namespace ICIMKernelLib
             return records;
         }
 
+        /// <summary>Takes the last count lines off the file (a CSL simulation's QTL information).</summary>
+        public List<string[]> Tail(int count)
+        {
+            if (lines.Count - next < count)
+            {
+                throw Fail("the file ends early");
+            }
+            List<string[]> tail = lines.GetRange(lines.Count - count, count);
+            lines.RemoveRange(lines.Count - count, count);
+            return tail;
+        }
+
         public void End()
         {
             if (next < lines.Count)
@@ -193,6 +205,13 @@ namespace ICIMKernelLib
                     Codes[m][i] = input.Int(records[m], i + 1, "genotype of " + records[m][0]);
                 }
             }
+        }
+
+        /// <summary>A simulated population: codes[marker][individual].</summary>
+        public Population(int[][] codes, List<string> names)
+        {
+            Codes = codes;
+            Names.AddRange(names);
         }
 
         /// <summary>Trait records; a value that is not a number is a missing phenotype (NaN).</summary>

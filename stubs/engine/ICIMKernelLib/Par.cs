@@ -51,6 +51,12 @@ namespace ICIMKernelLib
             get { return rows[line][value]; }
         }
 
+        /// <summary>Number of data lines (a simulation's parameter file has no permutation lines).</summary>
+        public int Lines
+        {
+            get { return rows.Count; }
+        }
+
         /// <summary>A method or permutation flag: only 1 is on, as ParBase.intBool reads it.</summary>
         public bool On(int line)
         {

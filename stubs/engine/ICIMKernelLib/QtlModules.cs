@@ -32,42 +32,53 @@ namespace ICIMKernelLib
         public static void RunBIP(Job job)
         {
             InputText input = new InputText(job.Input);
-            if (input.Int("indicator") != 1)
-            {
-                throw input.Fail("only mapping inputs (indicator 1) are computed by this engine; simulation is not");
-            }
+            int indicator = input.Int("indicator");
             int[] h = Header(input, "population type", "mapping function", "marker space type", "unit", "number of chromosomes", "population size", "number of traits");
             Map map = new Map(input, h[4], h[2]);
+            if (indicator != 1)
+            {
+                Simulation.RunBIP(job, input, map, h);
+                return;
+            }
             Population population = new Population(input, map.Count, h[5]);
             population.ReadTraits(input, h[6], h[5]);
             input.End();
-            ParFile par = new ParFile(job.Par, 1, 2, 3, 4, 4, 3, 4, 3, 3, 3, 3, 3, 3);
+            BIPMethods(job, new ParFile(job.Par, 1, 2, 3, 4, 4, 3, 4, 3, 3, 3, 3, 3, 3), map, h[3], population);
+        }
+
+        /// <summary>
+        /// The methods switched on in par lines 1 to 6 (with their permutation tests on lines 7 to 12, which a
+        /// simulation's parameter file has not) over every trait of the population.
+        /// </summary>
+        public static void BIPMethods(Job job, ParFile par, Map map, int unit, Population population)
+        {
+            bool pt = par.Lines > 7;
             bool dom = population.HasDominance();
             List<Design> designs = population.Traits.Select(trait => new Design(population, trait, dom)).ToList();
             List<Point> markers = Point.Markers(map);
             if (par.On(1))
             {
-                Scan1D(job, "SMA", "rsm", "qsm", "tsm", headSMA, designs, population.TraitNames, markers, par[1, 1], par, 7, par.On(7),
+                Scan1D(job, "SMA", "rsm", "qsm", "tsm", headSMA, designs, population.TraitNames, markers, par[1, 1], par, 7, pt && par.On(7),
                     d => markers.Select(p => d.Scan(p, null)).ToArray(),
                     (p, e) => new object[] { p.Chr + 1, p.Pos, map.Names[p.Left], e.Lod, e.Pve, e[0], e[1] });
             }
             if (par.On(2))
             {
-                List<Point> grid = Point.Grid(map, Step(par[2, 2], h[3]));
-                Scan1D(job, "IM-ADD", "rim", "qim", "tim", headIM, designs, population.TraitNames, grid, par[2, 1], par, 8, par.On(8),
+                List<Point> grid = Point.Grid(map, Step(par[2, 2], unit));
+                Scan1D(job, "IM-ADD", "rim", "qim", "tim", headIM, designs, population.TraitNames, grid, par[2, 1], par, 8, pt && par.On(8),
                     d => grid.Select(p => d.Scan(p, null)).ToArray(), (p, e) => IntervalFields(map, p, e, e[1]));
             }
             if (par.On(3))
             {
-                List<Point> grid = Point.Grid(map, Step(par[3, 2], h[3]));
-                Scan1D(job, "ICIM-ADD", "ric", "qic", "tic", headIM, designs, population.TraitNames, grid, par[3, 1], par, 9, par.On(9),
+                List<Point> grid = Point.Grid(map, Step(par[3, 2], unit));
+                Scan1D(job, "ICIM-ADD", "ric", "qic", "tic", headIM, designs, population.TraitNames, grid, par[3, 1], par, 9, pt && par.On(9),
                     d => InclusiveScan(d, grid, par[3, 3]), (p, e) => IntervalFields(map, p, e, e[1]));
             }
             // The SGM switches are numbers: any value but 0 is on, as BIPFile and IsThreshold read them.
             if (par[4, 0] != 0)
             {
                 Scan1D(job, "SGM", "rsg", "qsg", "tsg", new[] { "TraitID", "TraitName", "Chromosome", "Position", "Marker", "LOD", "FreqDiff" },
-                    designs, population.TraitNames, markers, par[4, 1], par, 10, par[10, 0] != 0,
+                    designs, population.TraitNames, markers, par[4, 1], par, 10, pt && par[10, 0] != 0,
                     d => markers.Select(p => d.Sgm(p.Left, par[4, 2], par[4, 3])).ToArray(),
                     (p, e) => new object[] { p.Chr + 1, p.Pos, map.Names[p.Left], e.Lod, e[0] });
             }
@@ -76,7 +87,7 @@ namespace ICIMKernelLib
                 if (par.On(line))
                 {
                     bool icim = line == 6;
-                    Epistasis(job, icim ? "ICIM-EPI" : "IM-EPI", icim ? "rice" : "rime", icim ? "qice" : "qime", map, Step(par[line, 2], h[3]), par[line, 1],
+                    Epistasis(job, icim ? "ICIM-EPI" : "IM-EPI", icim ? "rice" : "rime", icim ? "qice" : "qime", map, Step(par[line, 2], unit), par[line, 1],
                         designs.Select((d, k) => new Trait(population.TraitNames[k], d, icim ? d.Select(par[line, 3]) : null)).ToList());
                 }
             }

@@ -21,8 +21,8 @@ namespace ICIM.Src.Module.BIP
         public const string Input_mapping_headMarkeType = "! Marker types of the individuals";
         public const string Input_mapping_headPhenotypic = "! Phenotypic values of the individuals";
         public const string Input_simulation_data2_head1 = "! QTL information of trait ";
-        public const string Input_simulation_data2_head2 = "! QTL per chromosome, then one effect line per QTL";
-        public const string Input_simulation_data2_head3 = "! Indicator, heritability and phenotypic value";
+        public const string Input_simulation_data2_head2 = "! QTL per chromosome (number of QTL, then positions), then one effect line per QTL (additive, dominance)";
+        public const string Input_simulation_data2_head3 = "! Error indicator (1 heritability, 2 phenotypic variance), heritability, phenotypic variance";
         public const string Par_mapping_head1 = "! Mapping methods: indicator, LOD threshold and method values";
         public const string Par_mapping_data1_1 = "Missing phenotype";
         public const string Par_mapping_data1_2 = "SMA: indicator, LOD";

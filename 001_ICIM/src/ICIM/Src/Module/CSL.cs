@@ -16,7 +16,7 @@ namespace ICIM.Src.Module.CSL
         public const string Input_numRep = "Number of replications";
         public const string Input_headMarkerType = "! Segment genotypes of the lines";
         public const string Input_mapping_headPhenotypic = "! Phenotypic values of the lines";
-        public const string Input_simulation_headQTLInformation = "! QTL information";
+        public const string Input_simulation_headQTLInformation = "! QTL information: number of QTL, of simulations, heritability; their segments; their effects";
         public const string Par_mapping_head1 = "! Mapping methods";
         public const string Par_mapping_data1_1 = "Threshold of the number of segments";
         public const string Par_mapping_data1_2 = "SMA: indicator, LOD";
