@@ -197,5 +197,40 @@ namespace ICIM.Tests
                 Call(main, "EndTimer");
             }
         }
+
+        /// <summary>
+        /// A new BIP mapping input's parameter file is written by the project pane with the mapping
+        /// layout, so its view reads the mapping defaults back.
+        /// </summary>
+        [Fact]
+        public void NewBipMappingInputGetsTheMappingParameterFile()
+        {
+            FormProjectView view = new FormProjectView();
+            view.ICIM_Project1 = new Project(root, "P1");
+            FileBase fileBase = FileTests.Import(root, "bip", FileTests.Example("bip"));
+            view.setParameters(fileBase.inputFilePath, "bip");
+            Assert.Equal(1, ((BIPParMapping)fileBase.GetParClass()).MissingPhenoType);
+        }
+
+        /// <summary>
+        /// An input whose name holds a second dot: the engine finds the parameter file the input
+        /// wrote, and its results carry the name the figure readers look for.
+        /// </summary>
+        [Fact]
+        public void RunningUsesTheInputsParameterFileWhenItsNameHasTwoDots()
+        {
+            Directory.CreateDirectory(root);
+            string source = Path.Combine(root, "sdl.v2.sdl");
+            File.Copy(FileTests.Example("sdl"), source);
+            FileBase input = FileTests.Import(root, "sdl", source);
+            input.GetParClass().Save();
+            Running running = new Running(TypeSoftware.SoftwareICIM, new Project(root, "P1"), input.inputFilePath);
+            ManualResetEvent exited = new ManualResetEvent(false);
+            running.eventRunningExite += (r, e) => exited.Set();
+            running.Start_running();
+            Assert.True(exited.WaitOne(60000));
+            Assert.Equal(0, running.DosBox.ExitCode);
+            Assert.True(File.Exists(Path.Combine(input.folderFile, Path.GetFileName(input.GetResultPath("rsm")))));
+        }
     }
 }

@@ -248,14 +248,15 @@ namespace ICIM
         }
 
         /// <summary>
-        /// Writes the default parameter file of a newly imported input.
+        /// Writes the default parameter file of a newly imported input, read as its view reads it
+        /// (a BIP or CSL input's layout depends on what it holds).
         /// </summary>
         public void setParameters(string inputFilePathRel, string type)
         {
             string nameSpaceClass = this.GetType().Namespace + "." + type.ToUpper() + "File";
             FileBase fileBase = (FileBase)Assembly.GetAssembly(Type.GetType(nameSpaceClass)).CreateInstance(nameSpaceClass);
             fileBase.Initialization(1, ICIM_Project1.Project_path, type);
-            fileBase.GetPath(ICIM_Project1.GetPathAbs(inputFilePathRel));
+            fileBase.LoadData(ICIM_Project1.GetPathAbs(inputFilePathRel));
             fileBase.GetParClass().Save();
         }
 

@@ -49,7 +49,8 @@ namespace ICIM
 
         /// <summary>
         /// inputPathRel is relative to the project, e.g. "BIP\pop1\pop1.bip". The parameter and log
-        /// files carry the input's stem, as the input's FileBase names them.
+        /// files and the results carry the input's name up to its first '.', as the input's FileBase
+        /// names them.
         /// </summary>
         public Running(int numApp, Project project, string inputPathRel)
         {
@@ -58,7 +59,7 @@ namespace ICIM
             this.filePath = project.GetPathAbs(inputPathRel);
             this.folderFile = Path.GetDirectoryName(filePath);
             this.fileName = Path.GetFileName(filePath);
-            string stem = Path.GetFileNameWithoutExtension(filePath);
+            string stem = fileName.Remove(fileName.IndexOf('.'));
             this.fileNamePar = stem + ".par";
             this.fileNameLog = stem + ".log";
         }
@@ -75,7 +76,7 @@ namespace ICIM
                 "input=" + fileName + "\n" +
                 "par=" + fileNamePar + "\n" +
                 "log=" + fileNameLog + "\n" +
-                "resultsStem=" + Path.GetFileNameWithoutExtension(fileName) + "\n", Encoding.ASCII);
+                "resultsStem=" + Path.GetFileNameWithoutExtension(fileNamePar) + "\n", Encoding.ASCII);
 
             DosBox = new Process();
             DosBox.StartInfo.FileName = Path.Combine(folderFile, fileNameEXE);
