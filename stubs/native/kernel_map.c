@@ -170,9 +170,7 @@ void MAPGrouping(int software, int method, int by, float th, int n, int *anchor,
     if (software == 105 && method == 1) {
         for (int i = 0; i < n; i++) group[i] = 1;
     } else if (method == 3) {
-        for (int i = 0; i < n; i++) for (int j = 0; j < i; j++) if (anchor[i] > 0 && anchor[i] == anchor[j]) p[find(p, i)] = find(p, j);
-        number_sets(n, p, 1, group);
-        for (int i = 0; i < n; i++) if (anchor[i] <= 0) group[i] = 0;
+        for (int i = 0; i < n; i++) group[i] = anchor[i] > 0 ? anchor[i] : 0;
     } else if (method == 2 && software == 104) {
         pairs_fill(d);
         int sets = n, want = (int)(th + 0.5);

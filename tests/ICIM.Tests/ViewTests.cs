@@ -237,5 +237,23 @@ namespace ICIM.Tests
             Menu(view, "tryToolStripMenuItem_DropDownItemClicked", null, new ToolStripItemClickedEventArgs(tryMenu.DropDownItems[0]));
             Assert.Equal(order, string.Join(",", view.linkageMap.chromosomes[0].MarkerId));
         }
+
+        /// <summary>
+        /// Grouping by Anchor Only: anchors 1 and 2 become groups 1 and 2, whatever unanchored
+        /// markers lie between them.
+        /// </summary>
+        [Fact]
+        public void AnchorOnlyGroupingGivesOneGroupPerAnchor()
+        {
+            Directory.CreateDirectory(root);
+            string source = Path.Combine(root, "anchors.map");
+            File.WriteAllText(source, File.ReadAllText(FileTests.Example("map")).Replace("mk8 0", "mk8 2"));
+            FileBase reading = FileTests.Import(root, "map", source);
+            MAPControlFile view = (MAPControlFile)Tab(reading);
+            MAPControlPar pane = (MAPControlPar)Pane(view);
+            ((ComboBox)Field(pane, "comboBoxGroup1")).SelectedIndex = 2;
+            pane.buttonGroup.PerformClick();
+            Assert.Equal(new[] { "1", "8" }, view.linkageMap.chromosomes.Select(c => string.Join(",", c.MarkerId)));
+        }
     }
 }
