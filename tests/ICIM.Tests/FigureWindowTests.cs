@@ -363,5 +363,32 @@ namespace ICIM.Tests
                     .Invoke(chart, new object[] { Path.Combine(root, "chart.emf") });
             }
         }
+
+        /// <summary>
+        /// Tools > MapShow on a MAP input before Outputting: the user is told it has no map.
+        /// </summary>
+        [Fact]
+        public void LinkageMapOfTheProjectSaysWhenTheInputHasNoMap()
+        {
+            FileBase file = Load("map");
+            Project project = new Project(root, "p");
+            project.Project_file_paths.Add(project.GetPathRel(file.inputFilePathAbs));
+            List<string> shown = new List<string>();
+            using (Timer close = new Timer { Interval = 100 })
+            using (FormPlotLinkageMap form = new FormPlotLinkageMap(project))
+            {
+                close.Tick += (s, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Text == "Linkage Map").ToList())
+                    {
+                        shown.Add(box.Text);
+                        box.Close();
+                    }
+                };
+                close.Start();
+                form.Controls.OfType<ToolStrip>().Single().Items.OfType<ToolStripComboBox>().Single().SelectedIndex = 0;
+            }
+            Assert.Equal(new[] { "Linkage Map" }, shown);
+        }
     }
 }

@@ -1,11 +1,12 @@
 using System;
+using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
 
 namespace ICIM
 {
     /// <summary>
-    /// Base of the chart documents FormMain docks beside the file views. CloseFile and CloseAll
-    /// let a chart ask the main window to close it or every document.
+    /// Base of the chart documents FormMain docks beside the file views. CloseFile and CloseAll,
+    /// raised from the tab menu, let a chart ask the main window to close it or every document.
     /// </summary>
     public class FormBasePlot : DockContent
     {
@@ -15,6 +16,9 @@ namespace ICIM
 
         public FormBasePlot()
         {
+            this.TabPageContextMenuStrip = new ContextMenuStrip();
+            this.TabPageContextMenuStrip.Items.Add("&Close", null, (sender, e) => CloseFile(this, e));
+            this.TabPageContextMenuStrip.Items.Add("Close &All", null, (sender, e) => CloseAll(this, e));
         }
 
         /// <summary>

@@ -146,7 +146,7 @@ namespace ICIM
                 reading.LoadData(path);
                 map = reading.GetChromosomes();
             }
-            if (map == null)
+            if (map == null || map.Count == 0)
             {
                 MessageBox.Show(relative + " has no linkage map.", "Linkage Map");
                 map = new List<ChrData>();
