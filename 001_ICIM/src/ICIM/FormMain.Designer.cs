@@ -1075,9 +1075,13 @@ namespace ICIM
             // imageList1
             // 
             this.imageList1.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList1.ImageStream")));
+            // Four blank 16x16 images stand for the ones the stream held, which are not part of the source.
+            this.imageList1.Images.AddStrip(new System.Drawing.Bitmap(64, 16));
             this.imageList1.TransparentColor = System.Drawing.Color.Transparent;
-            // The list's four images (add_exc, occ_match, occ_read, occ_write) are not part of the
-            // source, so it holds none to name; nothing uses the list.
+            this.imageList1.Images.SetKeyName(0, "add_exc.gif");
+            this.imageList1.Images.SetKeyName(1, "occ_match.gif");
+            this.imageList1.Images.SetKeyName(2, "occ_read.gif");
+            this.imageList1.Images.SetKeyName(3, "occ_write.gif");
             // 
             // FormMain
             // 
