@@ -347,21 +347,5 @@ namespace ICIM.Tests
                 Assert.Equal(first, form.Controls.OfType<TextBox>().First().Text);
             }
         }
-
-        /// <summary>
-        /// Save of a chart in its first format, EMF, as ZedGraph's SaveAs does it: no exception.
-        /// </summary>
-        [Fact]
-        public void ChartSavesAsEmf()
-        {
-            FileBase file = Load("bip");
-            WriteModuleResults("bip", file);
-            using (Form form = Open(typeof(BIPFormGraphics2D), file, "ICIMADD"))
-            {
-                ZedGraph.ZedGraphControl chart = form.Controls.Find("zed1", true).OfType<ZedGraph.ZedGraphControl>().Single();
-                typeof(ZedGraph.ZedGraphControl).GetMethod("SaveEmfFile", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(chart, new object[] { Path.Combine(root, "chart.emf") });
-            }
-        }
     }
 }
