@@ -16,11 +16,13 @@ using Xunit;
 namespace ICIM.Tests
 {
     /// <summary>
-    /// A fresh folder per test for the projects it imports into, deleted afterwards.
+    /// A fresh folder per test for the projects it imports into, deleted afterwards, and the
+    /// recent-projects list the main window adds them to, put back.
     /// </summary>
     public abstract class TempFolder : IDisposable
     {
         protected readonly string root = Path.Combine(Path.GetTempPath(), "icim-" + Guid.NewGuid().ToString("N"));
+        private readonly string recentProjects = Properties.Settings.Default.User_recentProjects;
 
         public void Dispose()
         {
@@ -28,6 +30,11 @@ namespace ICIM.Tests
             if (Directory.Exists(root))
             {
                 Directory.Delete(root, true);
+            }
+            if (Properties.Settings.Default.User_recentProjects != recentProjects)
+            {
+                Properties.Settings.Default.User_recentProjects = recentProjects;
+                Properties.Settings.Default.Save();
             }
         }
     }

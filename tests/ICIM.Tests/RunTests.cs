@@ -9,8 +9,9 @@ using Xunit;
 namespace ICIM.Tests
 {
     /// <summary>
-    /// Task > Start as the user runs it: the main window opens a project, the input's view is the
-    /// active document, and the stand-in engine in Kernel/ runs through Running.
+    /// The Task menu as the user runs it: the main window opens a project, the input's view is the
+    /// active document or queued in the task list, and the stand-in engine in Kernel/ runs through
+    /// Running until it ends or is stopped.
     /// </summary>
     public class RunTests : TempFolder
     {
@@ -34,21 +35,43 @@ namespace ICIM.Tests
             }
         }
 
-        [Fact]
-        public void StartRunsTheEngineGathersResultsAndOpensTheirFigure()
+        /// <summary>
+        /// The project P1 in root holding the examples of the given modules, saved, as File > New
+        /// Project and File > Open File leave it.
+        /// </summary>
+        internal static FileBase[] NewProject(string root, params string[] types)
         {
             Project project = new Project(root, "P1");
             project.project_event("new_project");
-            FileBase input = FileTests.Import(root, "bip", FileTests.Example("bip"));
-            Assert.True(input.errorNum < 100, input.message);
-            project.Project_folder_paths.Add("BIP");
-            project.Project_file_paths.Add(input.inputFilePath);
-            project.project_event("save_project");
-
-            using (FormMain main = new FormMain(TypeSoftware.SoftwareICIM, Path.Combine(root, "P1.icim")))
+            FileBase[] inputs = types.Select(t => FileTests.Import(root, t, FileTests.Example(t))).ToArray();
+            foreach (FileBase input in inputs)
             {
-                main.Show();
-                Application.DoEvents();
+                Assert.True(input.errorNum < 100, input.message);
+                project.Project_folder_paths.Add(input.fileType.ToUpper());
+                project.Project_file_paths.Add(input.inputFilePath);
+            }
+            project.project_event("save_project");
+            return inputs;
+        }
+
+        /// <summary>
+        /// The main window started on the project P1 in root, as the program is with a project
+        /// file on its command line.
+        /// </summary>
+        internal static FormMain Start(string root)
+        {
+            FormMain main = new FormMain(TypeSoftware.SoftwareICIM, Path.Combine(root, "P1.icim"));
+            main.Show();
+            Application.DoEvents();
+            return main;
+        }
+
+        [Fact]
+        public void StartRunsTheEngineGathersResultsAndOpensTheirFigure()
+        {
+            FileBase input = NewProject(root, "bip")[0];
+            using (FormMain main = Start(root))
+            {
                 Call(main, "open_file", 1, "bip", input.filePath);
                 PumpUntil(() => false, 1);
 
@@ -70,6 +93,74 @@ namespace ICIM.Tests
                 Assert.Contains(Application.OpenForms.Cast<Form>(), f => f is BIPFormGraphics2D);
                 foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f is BIPFormGraphics2D).ToList())
                     f.Close();
+            }
+        }
+
+        /// <summary>
+        /// Task > Add to Task List on each input's view, opened from the project.
+        /// </summary>
+        private static void Queue(FormMain main, FileBase[] inputs)
+        {
+            foreach (FileBase input in inputs)
+            {
+                Call(main, "open_file", 1, input.fileType, input.filePath);
+                PumpUntil(() => false, 1);
+                Call(main, "addToTaskListToolStripMenuItem_Click", null, EventArgs.Empty);
+            }
+        }
+
+        /// <summary>
+        /// Empty Task List empties the queue; filled again, Start runs its inputs one after the
+        /// other, each gathering its results.
+        /// </summary>
+        [Fact]
+        public void StartRunsTheTaskListOneInputAfterAnother()
+        {
+            FileBase[] inputs = NewProject(root, "bip", "sdl");
+            using (FormMain main = Start(root))
+            {
+                FormRunTaskList list = (FormRunTaskList)Field(main, "runTaskList");
+                Queue(main, inputs);
+                Call(main, "setTaskToolStripMenuItem_Click", null, EventArgs.Empty);
+                Assert.Empty(list.PathList);
+                Queue(main, inputs);
+                Assert.Equal(inputs.Select(i => i.inputFilePath), list.PathList);
+
+                Call(main, "qTLMappingToolStripMenuItem_Click", null, EventArgs.Empty);
+                ToolStripStatusLabel state = (ToolStripStatusLabel)Field(main, "toolStripStatusLabel_state");
+                PumpUntil(() => list.PathList.Count == 0 && state.Text == "Run complete!", 120);
+
+                Assert.Equal("Run complete!", state.Text);
+                foreach (FileBase input in inputs)
+                {
+                    string stem = Path.GetFileNameWithoutExtension(input.fileName);
+                    Assert.NotEmpty(Directory.GetFiles(input.inputFileResultsPathAbs, stem + ".*"));
+                }
+            }
+        }
+
+        /// <summary>
+        /// Task > Stop while the engine runs: the run ends as stopped, nothing is gathered and the
+        /// next queued input is not started.
+        /// </summary>
+        [Fact]
+        public void StopEndsTheRunWithoutGatheringOrGoingOnWithTheQueue()
+        {
+            FileBase[] inputs = NewProject(root, "bip", "sdl");
+            using (FormMain main = Start(root))
+            {
+                FormRunTaskList list = (FormRunTaskList)Field(main, "runTaskList");
+                Queue(main, inputs);
+                Call(main, "qTLMappingToolStripMenuItem_Click", null, EventArgs.Empty);
+                Call(main, "stopMappingToolStripMenuItem_Click", null, EventArgs.Empty);
+                string engine = Path.Combine(inputs[0].folderFile, "ICIMEngine.exe");
+                PumpUntil(() => !File.Exists(engine), 30);
+
+                Assert.False(File.Exists(engine));
+                Assert.Equal("Stop running!", ((ToolStripStatusLabel)Field(main, "toolStripStatusLabel_state")).Text);
+                Assert.False(Directory.Exists(inputs[0].inputFileResultsPathAbs));
+                Assert.Equal(new[] { inputs[1].inputFilePath }, list.PathList);
+                Assert.False(File.Exists(Path.Combine(inputs[1].folderFile, "ICIMEngine.exe")));
             }
         }
 

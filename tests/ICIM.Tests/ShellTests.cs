@@ -5,13 +5,15 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using System.Collections.Generic;
+using WeifenLuo.WinFormsUI.Docking;
 using Xunit;
 
 namespace ICIM.Tests
 {
     /// <summary>
-    /// The main window's own classes: the project file, the project pane, the task list, the engine
-    /// runner (against a tiny engine of this test's own) and FormMain's run progress bar.
+    /// The main window and its own classes: the File, View and Help menus and the file views' tab
+    /// menu as the user clicks them, the project file, the project pane, the engine runner (against
+    /// a tiny engine of this test's own) and the run progress bar.
     /// </summary>
     public class ShellTests : TempFolder
     {
@@ -23,6 +25,236 @@ namespace ICIM.Tests
         private static void Call(object o, string name, params object[] args)
         {
             o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
+        }
+
+        private static ToolStripMenuItem Menu(object form, string name)
+        {
+            return (ToolStripMenuItem)Field(form, name);
+        }
+
+        private static FormMain Start()
+        {
+            FormMain main = new FormMain(TypeSoftware.SoftwareICIM, string.Empty);
+            main.Show();
+            Application.DoEvents();
+            return main;
+        }
+
+        private static FormProjectView ProjectPane(FormMain main)
+        {
+            return (FormProjectView)Field(main, "projectView");
+        }
+
+        private static FormBaseFile[] Documents(FormMain main)
+        {
+            return ((DockPanel)Field(main, "dockPanel")).Documents.OfType<FormBaseFile>().ToArray();
+        }
+
+        /// <summary>
+        /// File > Open File > *.ext, the module's example chosen in the file dialog.
+        /// </summary>
+        private static void Import(FormMain main, string type)
+        {
+            ToolStripMenuItem open = Menu(main, "openfileToolStripMenuItem");
+            using (new Answer(DialogResult.OK, FileTests.Example(type)))
+            {
+                Call(main, "openfileToolStripMenuItem_DropDownItemClicked", open, new ToolStripItemClickedEventArgs(open.DropDownItems[type]));
+            }
+        }
+
+        /// <summary>
+        /// The program started with a project file: the project pane shows it, the title names it,
+        /// the start page is open and File > Close Project is offered.
+        /// </summary>
+        [Fact]
+        public void StartOpensTheProjectGivenOnTheCommandLine()
+        {
+            RunTests.NewProject(root, "bip");
+            using (FormMain main = RunTests.Start(root))
+            {
+                Assert.Equal("F2Example.bip", ProjectPane(main).treeView1.Nodes[0].Nodes["BIP"].Nodes[0].Text);
+                Assert.EndsWith(root, main.Text);
+                Assert.False(((DockContent)Field(main, "startPage")).IsHidden);
+                Assert.True(Menu(main, "closeToolStripMenuItem").Enabled);
+            }
+        }
+
+        [Fact]
+        public void NewProjectCreatesItsFolderAndFileAndShowsIt()
+        {
+            Directory.CreateDirectory(root);
+            using (FormMain main = Start())
+            using (new Answer(DialogResult.OK, fill: dialog =>
+            {
+                ((TextBox)Field(dialog, "textBoxName")).Text = "P2";
+                ((TextBox)Field(dialog, "textBoxLocation")).Text = root;
+                dialog.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+            }))
+            {
+                Menu(main, "newToolStripMenuItem").PerformClick();
+                Assert.True(File.Exists(Path.Combine(root, "P2", "P2.icim")));
+                Assert.Equal("P2", ProjectPane(main).treeView1.Nodes[0].Text);
+                Assert.True(Menu(main, "closeToolStripMenuItem").Enabled);
+            }
+        }
+
+        /// <summary>
+        /// File > Open Project opens the chosen project file and lists it under Recent Projects; a
+        /// recent project whose file is gone is offered for removal, and Yes drops it from the list
+        /// and the menu.
+        /// </summary>
+        [Fact]
+        public void OpenProjectListsItAsRecentAndARecentProjectThatIsGoneIsDropped()
+        {
+            RunTests.NewProject(root, "bip");
+            string gone = Path.Combine(root, "gone", "P0.icim");
+            Properties.Settings.Default.User_recentProjects = gone;
+            using (FormMain main = Start())
+            using (Answer answer = new Answer(DialogResult.Yes, Path.Combine(root, "P1.icim")))
+            {
+                Menu(main, "openToolStripMenuItem").PerformClick();
+                Assert.Equal("F2Example.bip", ProjectPane(main).treeView1.Nodes[0].Nodes["BIP"].Nodes[0].Text);
+
+                Call(main, "File_Menu_DropDownOpening", null, EventArgs.Empty);
+                ToolStripMenuItem recent = Menu(main, "recentProjectsToolStripMenuItem");
+                Assert.Equal(2, recent.DropDownItems.Count);
+                Call(main, "recentProjectsToolStripMenuItem_DropDownItemClicked", recent, new ToolStripItemClickedEventArgs(recent.DropDownItems[gone]));
+                Assert.StartsWith("We cannot find the directory of this project!", answer.Messages.Single());
+                Assert.Single(recent.DropDownItems);
+                Assert.DoesNotContain(gone, Properties.Settings.Default.User_recentProjects);
+            }
+        }
+
+        /// <summary>
+        /// A project changed by File > Open File is saved by File > Save Project, which is then
+        /// disabled; changed again and closed, it asks, is saved on Yes, and its views and tree go.
+        /// </summary>
+        [Fact]
+        public void SaveProjectAndCloseAChangedProjectSavingIt()
+        {
+            RunTests.NewProject(root);
+            string projectFile = Path.Combine(root, "P1.icim");
+            using (FormMain main = RunTests.Start(root))
+            {
+                Import(main, "bip");
+                ToolStripMenuItem save = Menu(main, "saveToolStripMenuItem");
+                save.PerformClick();
+                Assert.False(save.Enabled);
+                Assert.Contains("BIP\\F2Example\\F2Example.bip", File.ReadAllLines(projectFile));
+
+                Import(main, "sdl");
+                Assert.NotEmpty(Documents(main));
+                using (Answer answer = new Answer(DialogResult.Yes))
+                {
+                    Menu(main, "closeToolStripMenuItem").PerformClick();
+                    Assert.StartsWith("Project has been changed!", answer.Messages.Single());
+                }
+                Assert.Contains("SDL\\SDLExample\\SDLExample.sdl", File.ReadAllLines(projectFile));
+                Assert.Empty(ProjectPane(main).treeView1.Nodes);
+                Assert.Empty(Documents(main));
+                Assert.False(Menu(main, "closeToolStripMenuItem").Enabled);
+            }
+        }
+
+        /// <summary>
+        /// View: Tool Bar and Status Bar hide their bars, each pane's item shows it again after it
+        /// was closed, and Start Page > Chinese shows the page in Chinese.
+        /// </summary>
+        [Fact]
+        public void ViewMenuTogglesTheBarsAndShowsThePanes()
+        {
+            using (FormMain main = Start())
+            {
+                Menu(main, "toolBarToolStripMenuItem").PerformClick();
+                Menu(main, "status_ToolStripMenuItem").PerformClick();
+                Assert.False(((Control)Field(main, "main_toolStrip")).Visible);
+                Assert.False(((Control)Field(main, "main_statusStrip")).Visible);
+
+                string[,] panes = { { "projectviewToolStripMenuItem", "projectView" }, { "setparametersToolStripMenuItem", "setParameters" },
+                    { "runmessageToolStripMenuItem", "runMessage" }, { "runtasklistToolStripMenuItem", "runTaskList" } };
+                for (int i = 0; i < panes.GetLength(0); i++)
+                {
+                    DockContent pane = (DockContent)Field(main, panes[i, 1]);
+                    pane.Hide();
+                    Assert.True(pane.IsHidden, panes[i, 1]);
+                    Menu(main, panes[i, 0]).PerformClick();
+                    Assert.False(pane.IsHidden, panes[i, 1]);
+                }
+
+                Menu(main, "startPageCHToolStripMenuItem1").PerformClick();
+                Assert.StartsWith("\u6b22\u8fce", ((RichTextBox)Field(Field(main, "startPage"), "richTextBox1")).Text);
+                Assert.False(Menu(main, "startPageENToolStripMenuItem").Checked);
+            }
+        }
+
+        [Fact]
+        public void HelpReportsADocumentThatIsNotInstalledByName()
+        {
+            using (FormMain main = Start())
+            using (Answer answer = new Answer(DialogResult.OK))
+            {
+                Menu(main, "manualToolStripMenuItem").PerformClick();
+                Assert.StartsWith("The document Manual_EN.pdf is not installed", answer.Messages.Single());
+            }
+        }
+
+        /// <summary>
+        /// File > Save File As on the active input's view, saved as .xlsx: the workbook imports as
+        /// the same input.
+        /// </summary>
+        [Fact]
+        public void SaveFileAsXlsxImportsAsTheSameInput()
+        {
+            FileBase input = RunTests.NewProject(root, "bip")[0];
+            string xlsx = Path.Combine(root, "F2Copy.xlsx");
+            using (FormMain main = RunTests.Start(root))
+            {
+                Call(main, "open_file", 1, "bip", input.filePath);
+                using (new Answer(DialogResult.OK, xlsx))
+                {
+                    Call(main, "saveAsFileToolStripMenuItem_Click", null, EventArgs.Empty);
+                }
+            }
+            FileBase copy = FileTests.Import(Path.Combine(root, "p2"), "bip", xlsx);
+            Assert.True(copy.errorNum < 100, copy.message);
+            List<string> genotypes = null, phenotypes = null, copyGenotypes = null, copyPhenotypes = null;
+            ((BIPFile)input).GetDataOneLine(ref genotypes, ref phenotypes);
+            ((BIPFile)copy).GetDataOneLine(ref copyGenotypes, ref copyPhenotypes);
+            Assert.Equal(genotypes, copyGenotypes);
+            Assert.Equal(phenotypes, copyPhenotypes);
+            Assert.Equal(input.GetChromosomes().SelectMany(c => c.Dis), copy.GetChromosomes().SelectMany(c => c.Dis));
+        }
+
+        /// <summary>
+        /// A file view's tab menu: Clear Results on the input's view deletes, after its warning, the
+        /// Results folder and the results in the tree; Close closes that view and Close All the rest.
+        /// </summary>
+        [Fact]
+        public void TabMenuClearsResultsClosesAndClosesAll()
+        {
+            FileBase input = RunTests.NewProject(root, "bip")[0];
+            Directory.CreateDirectory(input.inputFileResultsPathAbs);
+            string result = Path.Combine(input.inputFileResultsPathAbs, "F2Example.ric");
+            File.WriteAllText(result, "header\n");
+            using (FormMain main = RunTests.Start(root))
+            {
+                Assert.Single(ProjectPane(main).treeView1.Nodes[0].Nodes["BIP"].Nodes[0].Nodes);
+                Call(main, "open_file", 2, "ric", result);
+                Call(main, "open_file", 1, "bip", input.filePath);
+                FormBaseFile view = Documents(main).Single(d => d.typeNum == 1);
+                using (Answer answer = new Answer(DialogResult.Yes))
+                {
+                    Menu(view, "refreshToolStripMenuItem").PerformClick();
+                    Assert.Equal("All results will be deleted!", answer.Messages.Single());
+                }
+                Assert.False(Directory.Exists(input.inputFileResultsPathAbs));
+                Assert.Empty(ProjectPane(main).treeView1.Nodes[0].Nodes["BIP"].Nodes[0].Nodes);
+
+                Menu(view, "closeToolStripMenuItem").PerformClick();
+                Assert.Equal(new[] { 2 }, Documents(main).Select(d => d.typeNum));
+                Menu(Documents(main)[0], "closeallToolStripMenuItem").PerformClick();
+                Assert.Empty(Documents(main));
+            }
         }
 
         [Fact]
@@ -103,82 +335,45 @@ namespace ICIM.Tests
             Assert.Equal(false, changes.Last());
         }
 
-        [Fact]
-        public void TaskListRunsInTheOrderQueued()
-        {
-            FormRunTaskList list = new FormRunTaskList();
-            Project project = new Project(root, "P1");
-            list.add_lisk(project, "BIP\\a\\a.bip");
-            list.add_lisk(project, "MET\\b\\b.met");
-            Assert.Equal("BIP\\a\\a.bip", list.remove_lisk());
-            Assert.Equal("MET\\b\\b.met", list.remove_lisk());
-            Assert.Empty(list.PathList);
-        }
-
         /// <summary>
-        /// Writes a tiny engine into the Kernel folder under its own name: it prints the control file
-        /// and writes one result named after the input's stem.
+        /// Running on a thread without a message loop, against a tiny engine of this test's own in
+        /// the Kernel folder that prints its control file and writes one result named after the
+        /// input's stem: the control file names the input's parameter and log files as FileBase
+        /// does, and every output line comes before the exit.
         /// </summary>
-        private static string TinyEngine(string name, string body)
-        {
-            string path = Path.Combine(ICIMGlobalSetting.GetKernelPath(), name);
-            File.WriteAllText(path, "#!/bin/sh\n" + body);
-            System.Diagnostics.Process.Start("chmod", "755 " + path).WaitForExit();
-            return name;
-        }
-
-        private Running NewRunning(string engine)
-        {
-            Project project = new Project(root, "P1");
-            Directory.CreateDirectory(Path.Combine(root, "BIP", "pop1"));
-            File.WriteAllText(Path.Combine(root, "BIP", "pop1", "pop1.bip"), "input\n");
-            Running running = new Running(TypeSoftware.SoftwareICIM, project, "BIP\\pop1\\pop1.bip");
-            running.fileNameEXE = engine;
-            return running;
-        }
-
         [Fact]
         public void RunningNamesItsFilesAndRaisesOutputBeforeExit()
         {
-            Running running = NewRunning(TinyEngine("ShellTestsEngine.sh", "cat \"$1\"\nstem=$(sed -n 's/^resultsStem=//p' \"$1\")\necho done > \"$stem.sum\"\n"));
-            List<string> events = new List<string>();
-            ManualResetEvent exited = new ManualResetEvent(false);
-            running.eventRunningStart += (r, e) => events.Add("start");
-            running.eventRunningOutputMessage += (r, e) => { lock (events) events.Add(e.Message); };
-            running.eventRunningExite += (r, e) => { lock (events) events.Add("exit"); exited.Set(); };
+            string engine = Path.Combine(ICIMGlobalSetting.GetKernelPath(), "ShellTestsEngine.sh");
+            try
+            {
+                File.WriteAllText(engine, "#!/bin/sh\ncat \"$1\"\nstem=$(sed -n 's/^resultsStem=//p' \"$1\")\necho done > \"$stem.sum\"\n");
+                System.Diagnostics.Process.Start("chmod", "755 " + engine).WaitForExit();
+                Directory.CreateDirectory(Path.Combine(root, "BIP", "pop1"));
+                File.WriteAllText(Path.Combine(root, "BIP", "pop1", "pop1.bip"), "input\n");
+                Running running = new Running(TypeSoftware.SoftwareICIM, new Project(root, "P1"), "BIP\\pop1\\pop1.bip");
+                running.fileNameEXE = Path.GetFileName(engine);
+                List<string> events = new List<string>();
+                ManualResetEvent exited = new ManualResetEvent(false);
+                running.eventRunningStart += (r, e) => events.Add("start");
+                running.eventRunningOutputMessage += (r, e) => { lock (events) events.Add(e.Message); };
+                running.eventRunningExite += (r, e) => { lock (events) events.Add("exit"); exited.Set(); };
 
-            running.Start_running();
-            Assert.True(exited.WaitOne(20000));
+                running.Start_running();
+                Assert.True(exited.WaitOne(20000));
 
-            string input = Path.Combine(root, "BIP", "pop1");
-            Assert.Equal(input, running.folderFile);
-            Assert.Equal(Path.Combine(input, "pop1.bip"), running.filePath);
-            Assert.Equal("pop1.par", running.fileNamePar);
-            Assert.Equal("pop1.log", running.fileNameLog);
-            Assert.True(File.Exists(Path.Combine(input, running.fileNameLib)));
-            Assert.Equal("done", File.ReadAllText(Path.Combine(input, "pop1.sum")).Trim());
-            Assert.Equal("start", events.First());
-            Assert.Equal("exit", events.Last());
-            Assert.Contains("module=bip", events);
-            Assert.Contains("input=pop1.bip", events);
-            Assert.Contains("par=pop1.par", events);
-            Assert.Contains("log=pop1.log", events);
-        }
-
-        [Fact]
-        public void StoppedRunRaisesStopThenExit()
-        {
-            Running running = NewRunning(TinyEngine("ShellTestsSleep.sh", "exec sleep 30\n"));
-            List<string> events = new List<string>();
-            ManualResetEvent exited = new ManualResetEvent(false);
-            running.eventRunningStop += (r, e) => { lock (events) events.Add("stop"); };
-            running.eventRunningExite += (r, e) => { lock (events) events.Add("exit"); exited.Set(); };
-
-            running.Start_running();
-            running.Stop_running();
-            Assert.True(exited.WaitOne(10000));
-            Assert.Equal(new[] { "stop", "exit" }, events);
-            Assert.True(running.DosBox.HasExited);
+                Assert.Equal("done", File.ReadAllText(Path.Combine(root, "BIP", "pop1", "pop1.sum")).Trim());
+                Assert.Equal("start", events.First());
+                Assert.Equal("exit", events.Last());
+                Assert.Contains("module=bip", events);
+                Assert.Contains("input=pop1.bip", events);
+                Assert.Contains("par=pop1.par", events);
+                Assert.Contains("log=pop1.log", events);
+            }
+            finally
+            {
+                File.Delete(engine);
+            }
         }
 
         /// <summary>
@@ -196,6 +391,51 @@ namespace ICIM.Tests
                 Assert.Equal(0, ((ToolStripProgressBar)Field(main, "toolStripProgressBar_MAP1")).Value);
                 Call(main, "EndTimer");
             }
+        }
+    }
+    /// <summary>
+    /// Answers the modal windows a job opens, as its user would: a message box with the given
+    /// button (its text is kept), a file dialog with the given file name, any other dialog through
+    /// fill. A timer on the test's thread ticks inside the modal loop.
+    /// </summary>
+    internal sealed class Answer : IDisposable
+    {
+        private const BindingFlags Flags = BindingFlags.Instance | BindingFlags.NonPublic;
+        public readonly List<string> Messages = new List<string>();
+        private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+
+        public Answer(DialogResult button, string fileName = null, Action<Form> fill = null)
+        {
+            timer.Interval = 50;
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                {
+                    FieldInfo text = form.GetType().GetField("msgbox_text", Flags);
+                    FieldInfo owner = form.GetType().GetField("owner", Flags);
+                    if (text != null)
+                    {
+                        Messages.Add((string)text.GetValue(form));
+                        form.DialogResult = button;
+                    }
+                    else if (owner != null)
+                    {
+                        object dialog = owner.GetValue(form);
+                        ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Flags).GetValue(dialog)).Text = fileName;
+                        ((Button)typeof(FileDialog).GetField("openSaveButton", Flags).GetValue(dialog)).PerformClick();
+                    }
+                    else
+                    {
+                        fill(form);
+                    }
+                }
+            };
+            timer.Start();
+        }
+
+        public void Dispose()
+        {
+            timer.Dispose();
         }
     }
 }

@@ -209,6 +209,52 @@ namespace ICIM.Tests
             Assert.Equal(Enumerable.Range(1, map.mapFile.numberOfMarkers), all);
         }
 
+        /// <summary>
+        /// The tree menus of an ordered map: a marker moved to the end of another chromosome, a
+        /// chromosome reversed, renamed and split in two, a marker deleted; each edit is in the map
+        /// the view holds.
+        /// </summary>
+        [Fact]
+        public void TreeEditsOfAnOrderedMapReachTheMap()
+        {
+            FileBase reading = Import("map");
+            MAPControlFile view = (MAPControlFile)Tab(reading);
+            MAPControlPar pane = (MAPControlPar)Pane(view);
+            pane.buttonGroup.PerformClick();
+            pane.buttonOrder.PerformClick();
+            System.Collections.Generic.List<ChrData> map = view.linkageMap.chromosomes;
+            TreeView tree = (TreeView)Field(view, "treeView1");
+
+            int moved = map[0].MarkerId[1];
+            tree.SelectedNode = tree.Nodes[0].Nodes[1];
+            Menu(view, "moveToToolStripMenuItem2_MouseEnter", null, EventArgs.Empty);
+            ToolStripMenuItem moveTo = (ToolStripMenuItem)Field(view, "moveToToolStripMenuItem2");
+            Menu(view, "moveToToolStripMenuItem2_DropDownItemClicked", null, new ToolStripItemClickedEventArgs(moveTo.DropDownItems[1]));
+            Assert.DoesNotContain(moved, map[0].MarkerId);
+            Assert.Equal(moved, map[1].MarkerId.Last());
+
+            int[] before = map[1].MarkerId.ToArray();
+            tree.SelectedNode = tree.Nodes[1];
+            Menu(view, "invertMarkersToolStripMenuItem1_Click", null, EventArgs.Empty);
+            Assert.Equal(before.Reverse(), map[1].MarkerId);
+
+            Menu(view, "renameToolStripMenuItem1_Click", null, EventArgs.Empty);
+            tree.Controls.OfType<TextBox>().Single().Text = " ChrX ";
+            tree.Nodes[1].EndEdit(false);
+            Assert.Equal("ChrX", map[1].ChrName);
+
+            tree.SelectedNode = tree.Nodes[1];
+            Menu(view, "toolStripMenuItem1_Click", null, EventArgs.Empty);
+            Assert.Equal(new[] { "ChrXa", "ChrXb" }, map.Skip(1).Take(2).Select(c => c.ChrName));
+            Assert.Equal(before.Reverse(), map[1].MarkerId.Concat(map[2].MarkerId));
+
+            int deleted = map[0].MarkerId[0];
+            tree.SelectedNode = tree.Nodes[0].Nodes[0];
+            Menu(view, "deleteToolStripMenuItem2_Click", null, EventArgs.Empty);
+            Assert.Equal(new[] { deleted }, view.linkageMap.delMarkers);
+            Assert.DoesNotContain(deleted, map[0].MarkerId);
+        }
+
         private static void Menu(object view, string handler, params object[] args)
         {
             view.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, args);
