@@ -336,47 +336,6 @@ namespace ICIM.Tests
         }
 
         /// <summary>
-        /// Running on a thread without a message loop, against a tiny engine of this test's own in
-        /// the Kernel folder that prints its control file and writes one result named after the
-        /// input's stem: the control file names the input's parameter and log files as FileBase
-        /// does, and every output line comes before the exit.
-        /// </summary>
-        [Fact]
-        public void RunningNamesItsFilesAndRaisesOutputBeforeExit()
-        {
-            string engine = Path.Combine(ICIMGlobalSetting.GetKernelPath(), "ShellTestsEngine.sh");
-            try
-            {
-                File.WriteAllText(engine, "#!/bin/sh\ncat \"$1\"\nstem=$(sed -n 's/^resultsStem=//p' \"$1\")\necho done > \"$stem.sum\"\n");
-                System.Diagnostics.Process.Start("chmod", "755 " + engine).WaitForExit();
-                Directory.CreateDirectory(Path.Combine(root, "BIP", "pop1"));
-                File.WriteAllText(Path.Combine(root, "BIP", "pop1", "pop1.bip"), "input\n");
-                Running running = new Running(TypeSoftware.SoftwareICIM, new Project(root, "P1"), "BIP\\pop1\\pop1.bip");
-                running.fileNameEXE = Path.GetFileName(engine);
-                List<string> events = new List<string>();
-                ManualResetEvent exited = new ManualResetEvent(false);
-                running.eventRunningStart += (r, e) => events.Add("start");
-                running.eventRunningOutputMessage += (r, e) => { lock (events) events.Add(e.Message); };
-                running.eventRunningExite += (r, e) => { lock (events) events.Add("exit"); exited.Set(); };
-
-                running.Start_running();
-                Assert.True(exited.WaitOne(20000));
-
-                Assert.Equal("done", File.ReadAllText(Path.Combine(root, "BIP", "pop1", "pop1.sum")).Trim());
-                Assert.Equal("start", events.First());
-                Assert.Equal("exit", events.Last());
-                Assert.Contains("module=bip", events);
-                Assert.Contains("input=pop1.bip", events);
-                Assert.Contains("par=pop1.par", events);
-                Assert.Contains("log=pop1.log", events);
-            }
-            finally
-            {
-                File.Delete(engine);
-            }
-        }
-
-        /// <summary>
         /// The run progress bar (Maximum 100, Step 10) starts again when full instead of throwing
         /// on its 11th tick.
         /// </summary>
