@@ -304,7 +304,8 @@ namespace ICIM
                     for (int z = 0; z < selectionsPCAtrait.Count; z++) //paint graphic 
                     {
                         GraphPane pane = CreateGraphPane();
-                        List<AOVPoint> list = figures.GetPointPCA(setting.selectionsPCA[z], setting);
+                        string selection = setting.selectionsPCA.Find(s => s.Split(' ')[0] == selectionsPCAtrait[z]);
+                        List<AOVPoint> list = figures.GetPointPCA(selection, setting);
                         AOVSize size = figures.GetSize(list);
 
                         // Only points whose id starts with the given prefix and whose type matches
@@ -384,7 +385,7 @@ namespace ICIM
 
                         pane.XAxis.Title.Text = GetXAxisTitle();
                         pane.YAxis.Title.Text = GetYAxisTitle();
-                        pane.Title.Text = setting.selectionsPCA[z];
+                        pane.Title.Text = selection;
                         pane.Chart.Fill = GetFill();
                         mp.Add(pane);
                     }
