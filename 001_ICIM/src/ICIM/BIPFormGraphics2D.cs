@@ -4971,12 +4971,17 @@ namespace ICIM
                 toolStripButton_EstD.Checked = false;
                 isEstD = false;
             }
-            // Rebuilt from figures2D.traitName, not from the default names Form_figures_Load may
-            // have used.
+            // Rebuilt with the same names Form_figures_Load used: figures2D.traitName when it
+            // holds exactly traitNum names, otherwise the defaults.
             toolStripSplitButton_T.DropDownItems.Clear();
             for (int i = 0; i < TS_traitNames.Count; i++)//设置性状菜单
             {
-                ToolStripMenuItem item = new ToolStripMenuItem(figures2D.traitName[i]);
+                string TraitName = "trait" + (i + 1).ToString();
+                if (figures2D.traitName.Count == figures2D.traitNum)
+                {
+                    TraitName = figures2D.traitName[i];
+                }
+                ToolStripMenuItem item = new ToolStripMenuItem(TraitName);
                 item.CheckOnClick = true;
                 if (TS_traitNames[i])
                 {
