@@ -93,6 +93,9 @@ namespace ICIM
         // Is show Y grid line?
         private bool isShowYGrid;
 
+        // Print document shared by page setup and printing
+        private PrintDocument printDocument;
+
 		private System.ComponentModel.IContainer components;
         private System.Windows.Forms.ToolStrip toolStrip1;
         private System.Windows.Forms.ToolStripButton toolStripButton_EPI_LOD;
@@ -1141,10 +1144,13 @@ namespace ICIM
         /// </summary>
         private PrintDocument GetPrintImage()
         {
-            PrintDocument pd = new PrintDocument();
-            // Each page is rendered from the current surface at the moment printing runs.
-            pd.PrintPage += new PrintPageEventHandler(this.pd_PrintPage);
-            return pd;
+            if (this.printDocument == null)
+            {
+                this.printDocument = new PrintDocument();
+                // Each page is rendered from the current surface at the moment printing runs.
+                this.printDocument.PrintPage += new PrintPageEventHandler(this.pd_PrintPage);
+            }
+            return this.printDocument;
         }
 
         /// <summary>
