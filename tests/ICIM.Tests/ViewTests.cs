@@ -260,6 +260,31 @@ namespace ICIM.Tests
             view.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, args);
         }
 
+        /// <summary>
+        /// The marker menus and a drag to a new group on a grouped-only map keep each marker's
+        /// name with its id, in the map and in the tree.
+        /// </summary>
+        [Fact]
+        public void GroupedMarkerEditsKeepEachNameWithItsMarker()
+        {
+            CMPControlFile view = (CMPControlFile)Tab(Import("cmp"));
+            view.RunningData("Group");
+            CMPLinkage map = view.linkageMap;
+            TreeView tree = (TreeView)Field(view, "treeView1");
+            foreach (string handler in new[] { "upToolStripMenuItem2_Click", "downToolStripMenuItem1_Click", "unlinkToolStripMenuItem2_Click", "deleteToolStripMenuItem_Click" })
+            {
+                tree.SelectedNode = tree.Nodes[0].Nodes[1];
+                Menu(view, handler, null, EventArgs.Empty);
+            }
+            Menu(view, "addNewGroup");
+            Menu(view, "MoveGroupMarker", 0, map.chromosomes.Count - 1, 1, -1);
+            foreach (ChrData c in map.chromosomes)
+            {
+                Assert.Equal(map.GetNames(c.MarkerId), c.MarkerNames);
+            }
+            Assert.Equal(map.chromosomes[0].MarkerNames, tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+        }
+
         [Fact]
         public void TryPutsAnUnlinkedMarkerBackInItsPlace()
         {

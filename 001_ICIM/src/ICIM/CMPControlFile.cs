@@ -423,7 +423,7 @@ namespace ICIM
         }
         void SaveGroup()
         {
-            // Any write error is swallowed here, so a failed save raises no message.
+            // Any write error is reported in a message box.
             try
             {
                 if (isChangeGroup)
@@ -509,7 +509,9 @@ namespace ICIM
                 }
             }
             catch
-            { }
+            {
+                MessageBox.Show("Save group file fail!", this.appName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            }
         }
 
         //数据文件类
@@ -522,6 +524,10 @@ namespace ICIM
             bool flag = false;
             if (File.Exists(linkageMap.mapFile.targetFileGroupPathAbs))
             {
+                List<ChrData> oldChromosomes = new List<ChrData>(linkageMap.chromosomes);
+                List<int> oldUnlinked = new List<int>(linkageMap.unlinkedMarkers);
+                List<int> oldDel = new List<int>(linkageMap.delMarkers);
+                int oldStatus = this.genomeStatus;
                 try
                 {
                     linkageMap.chromosomes.Clear();
@@ -662,6 +668,13 @@ namespace ICIM
                 }
                 catch
                 {
+                    linkageMap.chromosomes.Clear();
+                    linkageMap.chromosomes.AddRange(oldChromosomes);
+                    linkageMap.unlinkedMarkers.Clear();
+                    linkageMap.unlinkedMarkers.AddRange(oldUnlinked);
+                    linkageMap.delMarkers.Clear();
+                    linkageMap.delMarkers.AddRange(oldDel);
+                    this.genomeStatus = oldStatus;
                     flag = false;
                 }
             }
@@ -1176,6 +1189,9 @@ namespace ICIM
                 int markerid = linkageMap.chromosomes[id1].MarkerId[id2];
                 linkageMap.chromosomes[id1].MarkerId.RemoveAt(id2);
                 linkageMap.chromosomes[id1].MarkerId.Insert(id2 - 1, markerid);
+                string markername = linkageMap.chromosomes[id1].MarkerNames[id2];
+                linkageMap.chromosomes[id1].MarkerNames.RemoveAt(id2);
+                linkageMap.chromosomes[id1].MarkerNames.Insert(id2 - 1, markername);
                 isChangeGroup = true;
                 outEventType = 2;
                 this.outEventMessage = string.Empty;
@@ -1196,6 +1212,9 @@ namespace ICIM
                 int markerid = linkageMap.chromosomes[id1].MarkerId[id2];
                 linkageMap.chromosomes[id1].MarkerId.RemoveAt(id2);
                 linkageMap.chromosomes[id1].MarkerId.Insert(id2 + 1, markerid);
+                string markername = linkageMap.chromosomes[id1].MarkerNames[id2];
+                linkageMap.chromosomes[id1].MarkerNames.RemoveAt(id2);
+                linkageMap.chromosomes[id1].MarkerNames.Insert(id2 + 1, markername);
                 isChangeGroup = true;
                 outEventType = 2;
                 this.outEventMessage = string.Empty;
@@ -1265,6 +1284,7 @@ namespace ICIM
 
             int markerid = linkageMap.chromosomes[id1].MarkerId[id2];
             linkageMap.chromosomes[id1].MarkerId.RemoveAt(id2);
+            linkageMap.chromosomes[id1].MarkerNames.RemoveAt(id2);
             linkageMap.unlinkedMarkers.Add(markerid);
 
             treeView1.Nodes[id1].Nodes.RemoveAt(id2);
@@ -1285,6 +1305,7 @@ namespace ICIM
 
             int markerid = linkageMap.chromosomes[id1].MarkerId[id2];
             linkageMap.chromosomes[id1].MarkerId.RemoveAt(id2);
+            linkageMap.chromosomes[id1].MarkerNames.RemoveAt(id2);
             linkageMap.delMarkers.Add(markerid);
 
             treeView1.Nodes[id1].Nodes.RemoveAt(id2);
@@ -2107,15 +2128,19 @@ namespace ICIM
                         treeView1.Nodes[targegroupID].Nodes.Add(temptreenode);
                         treeView1.SelectedNode = treeView1.Nodes[targegroupID].Nodes[treeView1.Nodes[targegroupID].Nodes.Count - 1];
                     }
+                    linkageMap.chromosomes[movegroupID].MarkerNames = linkageMap.GetNames(linkageMap.chromosomes[movegroupID].MarkerId);
                 }
                 else//不同分组
                 {
+                    string markername = linkageMap.chromosomes[movegroupID].MarkerNames[moveID];
+                    linkageMap.chromosomes[movegroupID].MarkerNames.RemoveAt(moveID);
                     if (targeID != -1)
                     {
                         linkageMap.chromosomes[movegroupID].MarkerId.RemoveAt(moveID);
                         treeView1.Nodes[movegroupID].Nodes.RemoveAt(moveID);
 
                         linkageMap.chromosomes[targegroupID].MarkerId.Insert(targeID, markerid);
+                        linkageMap.chromosomes[targegroupID].MarkerNames.Insert(targeID, markername);
                         treeView1.Nodes[targegroupID].Nodes.Insert(targeID, temptreenode);
                         treeView1.SelectedNode = treeView1.Nodes[targegroupID].Nodes[targeID];
                     }
@@ -2123,6 +2148,7 @@ namespace ICIM
                     {
                         linkageMap.chromosomes[movegroupID].MarkerId.RemoveAt(moveID);
                         treeView1.Nodes[movegroupID].Nodes.RemoveAt(moveID);
+                        linkageMap.chromosomes[targegroupID].MarkerNames.Add(markername);
 
                         linkageMap.chromosomes[targegroupID].MarkerId.Add(markerid);
                         treeView1.Nodes[targegroupID].Nodes.Add(temptreenode);
