@@ -405,7 +405,7 @@ namespace ICIM
             int[] chrNameInt = new int[groupNum * mapFile.dataChromosomeNameLen]; // CHAR
             for (int i = 0; i < chromNameCharList.Count; i++)
             {
-                for (int j = 0; j < chromNameCharList[i].Length; j++)
+                for (int j = 0; j < chromNameCharList[i].Length && j < mapFile.dataChromosomeNameLen; j++)
                 {
                     int b = new System.Text.ASCIIEncoding().GetBytes(chromNameCharList[i][j].ToString())[0];
                     chrNameInt[i * mapFile.dataChromosomeNameLen + j] = b;
