@@ -212,7 +212,8 @@ namespace ICIM.Tests
 
         /// <summary>
         /// Every value field is changed and saved; the file read back into a new object and
-        /// saved again must be the same file, so each value is written and read in its place.
+        /// saved again must be the same file, so each value is written and read in its place; a
+        /// line of spaces in the file changes nothing.
         /// </summary>
         [Theory]
         [InlineData("AOVPar")]
@@ -236,13 +237,13 @@ namespace ICIM.Tests
                 else if (v is int) f.SetValue(par, (int)v + 1);
                 else if (v is double) f.SetValue(par, (double)v + 0.25);
             }
-            par.Save();
+            string saved = Saved(par);
+            File.WriteAllText(par.inputFilePARPathAbs, "   \n" + saved);
             ParBase read = NewPar(className, "a.par");
             read.Read();
             read.inputFilePARPathAbs = Path.Combine(root, "b.par");
-            read.Save();
-            Assert.Equal(File.ReadAllText(Path.Combine(root, "a.par")), File.ReadAllText(Path.Combine(root, "b.par")));
-            Assert.NotEqual(File.ReadAllText(Path.Combine(root, "a.par")), Saved(NewPar(className, "c.par")));
+            Assert.Equal(saved, Saved(read));
+            Assert.NotEqual(saved, Saved(NewPar(className, "c.par")));
         }
 
         private ParBase NewPar(string className, string name)

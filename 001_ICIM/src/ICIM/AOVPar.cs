@@ -47,7 +47,7 @@ namespace ICIM
 					string [] PARContentsepa = PARContent [j].Split (separator, StringSplitOptions.RemoveEmptyEntries);
 					// Lines are tested untrimmed, so only a '!' in the first column marks a
 					// comment.
-					if (PARContent [j].IndexOf ("!") != 0 && PARContent [j] != string.Empty) {
+					if (PARContent [j].IndexOf ("!") != 0 && PARContentsepa.Length != 0) {
 						if (count == 0) {
 							numMCT = Convert.ToInt32 (PARContentsepa [0]);
 						}

@@ -116,7 +116,7 @@ namespace ICIM
                         string[] strArr = parArr[i].Split(splitValueChar, StringSplitOptions.RemoveEmptyEntries);
                         // Only a "!" in the very first column marks a comment; a line with spaces
                         // before the "!" is treated as data.
-                        if (parArr[i].IndexOf("!") == 0 || parArr[i] == String.Empty)
+                        if (parArr[i].IndexOf("!") == 0 || strArr.Length == 0)
                             continue;
 
                         if (line == 0)

@@ -79,7 +79,7 @@ namespace ICIM
                     for (int i = 0; i < parArr.Length; i++)
                     {
                         string[] strArr = parArr[i].Split(splitValueChar, StringSplitOptions.RemoveEmptyEntries);
-                        if (parArr[i].IndexOf("!") == 0 || parArr[i] == String.Empty)
+                        if (parArr[i].IndexOf("!") == 0 || strArr.Length == 0)
                             continue;
 
                         // Token order is seed, number of simulations, output flag, CI length; Save

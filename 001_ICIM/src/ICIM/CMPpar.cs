@@ -41,7 +41,7 @@ namespace ICIM
                     // i counts data lines: 0 is grouping method and threshold, 1 is ordering, 2 is
                     // ripple criterion, 3 is window size, and 4 and 5 are 0/1 output flags. Later
                     // lines are ignored.
-                    if (str[j].IndexOf("!") != 0 && str[j] != string.Empty)
+                    if (str[j].IndexOf("!") != 0 && temp.Length != 0)
                     {
                         if (i == 0)
                         {

@@ -58,7 +58,7 @@ namespace ICIM
                     for (int i = 0; i < lines.Length; i++)
                     {
                         string[] s = lines[i].Split(separator, StringSplitOptions.RemoveEmptyEntries); 
-                        if (lines[i].IndexOf("!") != 0 && lines[i] != string.Empty)
+                        if (lines[i].IndexOf("!") != 0 && s.Length != 0)
                         {
                             if (num == 0) { ThCN = Convert.ToInt32(s[0]); }
                             if (num == 1) { SMAIndicator = intBool(Convert.ToInt32(s[0])); ThLODSMA = Convert.ToDouble(s[1]); }

@@ -52,7 +52,7 @@ namespace ICIM
                 for (int j = 0; j < str.Length; j++)
                 {
                     // Only a '!' in the first column marks a comment.
-                    if (str[j].IndexOf("!") != 0 && str[j] != string.Empty)
+                    if (str[j].IndexOf("!") != 0 && str[j].Trim() != string.Empty)
                     {
                         v.Add(str[j].Split(sep, StringSplitOptions.RemoveEmptyEntries));
                     }

@@ -193,7 +193,7 @@ namespace ICIM
                         string[] strArray2 = str.Split(new char[] { ' ', '\t', '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
                         // A "!" after leading spaces does not count, so such a line is read as
                         // data.
-                        if ((str.IndexOf("!") != 0) && (str != string.Empty))
+                        if ((str.IndexOf("!") != 0) && (strArray2.Length != 0))
                         {
                             if (num == 0)
                             {

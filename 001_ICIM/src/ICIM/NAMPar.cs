@@ -119,10 +119,10 @@ namespace ICIM
                     for (int i = 0; i < data.Length; ++i)
                     {
                         string[] temp = data[i].Split(separator, StringSplitOptions.RemoveEmptyEntries);
-                        // Only non-empty lines whose first character is "!" count as comments.
+                        // Lines whose first character is "!" are comments and blank lines are skipped.
                         // Every other line advances j, so values are matched by line order, not by
                         // label.
-                        if (data[i].IndexOf("!") != 0 && data[i] != string.Empty)
+                        if (data[i].IndexOf("!") != 0 && temp.Length != 0)
                         {
                             if (j == 0)
                             {

@@ -45,7 +45,7 @@ namespace ICIM
 
                         // The line is not trimmed, so '!' must be in the first column to mark a
                         // comment.
-                        if (lines[i].IndexOf("!") == 0 || lines[i] == string.Empty)
+                        if (lines[i].IndexOf("!") == 0 || items.Length == 0)
                             continue;
 
                         if (lineCount == 0)

@@ -25,7 +25,7 @@ namespace ICIMKernelLib
             char[] separator = { ' ', '\t', '\r', '\n' };
             foreach (string line in File.ReadAllLines(path))
             {
-                if (line.IndexOf("!") == 0 || line == string.Empty || rows.Count == layout.Length)
+                if (line.IndexOf("!") == 0 || line.Trim() == string.Empty || rows.Count == layout.Length)
                 {
                     continue;
                 }
