@@ -31,6 +31,8 @@ namespace ICIM
         public void Close()
         {
             FreeLibrary(hLib);
+            hLib = IntPtr.Zero;
+            GC.SuppressFinalize(this);
         }
         /// <summary>
         /// A missing name yields IntPtr.Zero, and GetDelegateForFunctionPointer throws on it.
