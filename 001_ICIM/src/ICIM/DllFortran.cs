@@ -59,7 +59,7 @@ namespace ICIM
         public doDllTOOL1 TOOLTWOPOINTREC;
         public DllFortran()
         {
-            folderPathEXE = ICIMGlobalSetting.GetKernelPath();
+            folderPathEXE = ICIMGlobalSetting.GetKernelPath(true);
             fileDll = Path.Combine(folderPathEXE, Settings.Default.App_fortranDllName);
             fileLib = Path.Combine(folderPathEXE, Settings.Default.App_fortranLibName);
         }
