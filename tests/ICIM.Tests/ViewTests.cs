@@ -285,6 +285,29 @@ namespace ICIM.Tests
             Assert.Equal(map.chromosomes[0].MarkerNames, tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
         }
 
+        /// <summary>
+        /// The same on the mapping view: a marker moved up, unlinked and dragged keeps its name.
+        /// </summary>
+        [Fact]
+        public void GroupedMarkerEditsOfTheMappingViewKeepEachNameWithItsMarker()
+        {
+            MAPControlFile view = (MAPControlFile)Tab(Import("map"));
+            view.RunningData("Group");
+            MAPLinkage map = view.linkageMap;
+            TreeView tree = (TreeView)Field(view, "treeView1");
+            foreach (string handler in new[] { "upToolStripMenuItem1_Click", "unlinkToolStripMenuItem4_Click" })
+            {
+                tree.SelectedNode = tree.Nodes[0].Nodes[1];
+                Menu(view, handler, null, EventArgs.Empty);
+            }
+            Menu(view, "addNewGroup");
+            Menu(view, "MoveGroupMarker", 0, map.chromosomes.Count - 1, 1, -1);
+            foreach (ChrData c in map.chromosomes)
+            {
+                Assert.Equal(map.GetNames(c.MarkerId), c.MarkerNames);
+            }
+        }
+
         [Fact]
         public void TryPutsAnUnlinkedMarkerBackInItsPlace()
         {

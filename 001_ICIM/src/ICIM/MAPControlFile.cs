@@ -930,6 +930,10 @@ namespace ICIM
                 }
                 catch
                 {
+                    linkageMap.chromosomes.Clear();
+                    linkageMap.unlinkedMarkers.Clear();
+                    linkageMap.delMarkers.Clear();
+                    genomeStatus = 0;
                     return false;
                 }
             }
@@ -1598,6 +1602,7 @@ namespace ICIM
                 int tempint = (int)linkageMap.chromosomes[ichrstart].MarkerId[istart];
                 linkageMap.chromosomes[ichrstart].MarkerId.RemoveAt(istart);
                 linkageMap.chromosomes[ichrstart].MarkerId.Insert(istart - 1, tempint);
+                linkageMap.chromosomes[ichrstart].MarkerNames = linkageMap.GetNames(linkageMap.chromosomes[ichrstart].MarkerId);
                 isChangeGroup = true;
                 outEventType = 2;
                 outEventMessage = string.Empty;
@@ -1618,6 +1623,7 @@ namespace ICIM
                 int tempint = (int)linkageMap.chromosomes[ichrstart].MarkerId[istart];
                 linkageMap.chromosomes[ichrstart].MarkerId.RemoveAt(istart);
                 linkageMap.chromosomes[ichrstart].MarkerId.Insert(istart + 1, tempint);
+                linkageMap.chromosomes[ichrstart].MarkerNames = linkageMap.GetNames(linkageMap.chromosomes[ichrstart].MarkerId);
                 isChangeGroup = true;
                 outEventType = 2;
                 outEventMessage = string.Empty;
@@ -1671,6 +1677,7 @@ namespace ICIM
             int markID = treeView1.Nodes[startID].Nodes.IndexOf(treeView1.SelectedNode);
             int moveID = (int)linkageMap.chromosomes[startID].MarkerId[markID];
             linkageMap.chromosomes[startID].MarkerId.RemoveAt(markID);
+            linkageMap.chromosomes[startID].MarkerNames.RemoveAt(markID);
             linkageMap.unlinkedMarkers.Add(moveID);
             treeView1.Nodes[startID].Nodes.RemoveAt(markID);
             showChromosomeOne(startID, ref linkageMap.chromosomes, ref treeView1, true);
@@ -1688,6 +1695,7 @@ namespace ICIM
             int markID = treeView1.Nodes[startID].Nodes.IndexOf(treeView1.SelectedNode);
             int moveID = (int)linkageMap.chromosomes[startID].MarkerId[markID];
             linkageMap.chromosomes[startID].MarkerId.RemoveAt(markID);
+            linkageMap.chromosomes[startID].MarkerNames.RemoveAt(markID);
             linkageMap.delMarkers.Add(moveID);
             treeView1.Nodes[startID].Nodes.RemoveAt(markID);
             showChromosomeOne(startID, ref linkageMap.chromosomes, ref treeView1, true);
@@ -2601,6 +2609,8 @@ namespace ICIM
                         treeView1.SelectedNode = (TreeNode)(treeView1.Nodes[targegroupID].Nodes[treeView1.Nodes[targegroupID].Nodes.Count - 1]); ;
                     }
                 }
+                linkageMap.chromosomes[movegroupID].MarkerNames = linkageMap.GetNames(linkageMap.chromosomes[movegroupID].MarkerId);
+                linkageMap.chromosomes[targegroupID].MarkerNames = linkageMap.GetNames(linkageMap.chromosomes[targegroupID].MarkerId);
                 treeView1.Nodes[movegroupID].Text = treeView1.Nodes[movegroupID].Name + "[" + treeView1.Nodes[movegroupID].Nodes.Count + "]";
                 treeView1.Nodes[targegroupID].Text = treeView1.Nodes[targegroupID].Name + "[" + treeView1.Nodes[targegroupID].Nodes.Count + "]";
                 treeView1.Nodes[movegroupID].Expand();

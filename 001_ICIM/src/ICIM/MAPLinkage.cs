@@ -382,7 +382,7 @@ namespace ICIM
             return groups;
         }
 
-        private List<string> GetNames(List<int> ids)
+        public List<string> GetNames(List<int> ids)
         {
             return ids.Select(id => mapFile.markerNames[id - 1]).ToList();
         }
