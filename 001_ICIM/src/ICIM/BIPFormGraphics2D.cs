@@ -2326,7 +2326,7 @@ namespace ICIM
                 pnlfs.YAxis.Scale.Min = YAxisMin3;
                 pnlfs.YAxis.Scale.Max = YAxisMax3;
                 //标记名称
-                MyPaneAddMarkers(ref pnlfs);
+                MyPaneAddMarkers(ref pnlfs, chromosomeID);
                 //染色体边框
                 if (chromosomeID == 0)
                 {
@@ -2432,7 +2432,7 @@ namespace ICIM
                 pnlfs.YAxis.Scale.Min = YAxisMin3;
                 pnlfs.YAxis.Scale.Max = YAxisMax3;
                 //标记名称
-                MyPaneAddMarkers(ref pnlfs);
+                MyPaneAddMarkers(ref pnlfs, chromosomeID);
                 //染色体边框
                 if (chromosomeID == 0)
                 {
@@ -2561,7 +2561,7 @@ namespace ICIM
                 pnlfs.YAxis.Scale.Min = YAxisMin3;
                 pnlfs.YAxis.Scale.Max = YAxisMax3;
                 //标记名称
-                MyPaneAddMarkers(ref pnlfs);
+                MyPaneAddMarkers(ref pnlfs, chromosomeID);
                 //染色体边框
                 if (chromosomeID == 0)
                 {
@@ -3071,10 +3071,9 @@ namespace ICIM
         /// 主图形形添加标记名称
         /// </summary>
         /// <param name="myPane">主图形</param>
-        private void MyPaneAddMarkers(ref GraphPane myPane)
+        private void MyPaneAddMarkers(ref GraphPane myPane, int chromosomeID)
         {
-            // Reads the field chromosomeID, not a parameter, so the whole-genome layout is chosen
-            // by the window's mode.
+            // chromosomeID is the pane's: 0 gives the whole-genome layout.
             if (chromosomeID == 0)
             {
                 //全部染色体

@@ -1047,7 +1047,7 @@ namespace ICIM
                 }
                 myPane.YAxis.Scale.Min = YAxisMin0;
                 myPane.YAxis.Scale.Max = YAxisMax0;
-                MyPaneAddMarkers(ref myPane);
+                MyPaneAddMarkers(ref myPane, chromosomeID);
                 if (chromosomeID == 0)
                 {
                     MyPaneAddChromosome(ref myPane);
@@ -1200,7 +1200,7 @@ namespace ICIM
                     myPane.XAxis.Scale.Max = XAxisMax;
                     myPane.YAxis.Scale.Min = YAxisMin0;
                     myPane.YAxis.Scale.Max = YAxisMax0;
-                    MyPaneAddMarkers(ref myPane);
+                    MyPaneAddMarkers(ref myPane, chromosomeID);
                     if (chromosomeID == 0)
                     {
                         MyPaneAddChromosome(ref myPane);
@@ -1317,7 +1317,7 @@ namespace ICIM
                     }
                     myPane.YAxis.Scale.Min = YAxisMin0;
                     myPane.YAxis.Scale.Max = YAxisMax0;
-                    MyPaneAddMarkers(ref myPane);
+                    MyPaneAddMarkers(ref myPane, chromosomeID);
                     if (chromosomeID == 0)
                     {
                         MyPaneAddChromosome(ref myPane);
@@ -1330,7 +1330,7 @@ namespace ICIM
         /// Call this after the Y scale is set. In single-chromosome mode the labels are placed from
         /// the Y span, and the minimum is then lowered to make room for them.
         /// </summary>
-        private void MyPaneAddMarkers(ref GraphPane myPane)
+        private void MyPaneAddMarkers(ref GraphPane myPane, int chromosomeID)
         {
             if (chromosomeID == 0)
             {

@@ -2562,7 +2562,7 @@ namespace ICIM
 				myPane.YAxis.Scale.Max = YAxisMaxV;
 
 				//Add marker lines
-				MyPaneAddMarkers(ref myPane);
+				MyPaneAddMarkers(ref myPane, chromosomeID);
 				//Add chromosome lines
 				if (chromosomeID == 0)
 				{
@@ -2710,7 +2710,7 @@ namespace ICIM
 				myPane.YAxis.Scale.Max = YAxisMaxV;
 
 				//Add marker lines
-				MyPaneAddMarkers(ref myPane);
+				MyPaneAddMarkers(ref myPane, chromosomeID);
 				//Add chromosome lines
 				if (chromosomeID == 0)
 				{
@@ -2805,7 +2805,7 @@ namespace ICIM
 				myPane.YAxis.Scale.Max = YAxisMaxV;
 
 				//Add marker lines
-				MyPaneAddMarkers(ref myPane);
+				MyPaneAddMarkers(ref myPane, chromosomeID);
 				//Add chromosome lines
 				if (chromosomeID == 0)
 				{
@@ -3298,7 +3298,7 @@ namespace ICIM
 		/// <summary>
 		/// Add markers position
 		/// </summary>
-		private void MyPaneAddMarkers(ref GraphPane myPane)
+		private void MyPaneAddMarkers(ref GraphPane myPane, int chromosomeID)
 		{
 			// This must run after the Y scale is set, because the marker-name offset and the extra
 			// room below are fractions of the current Y range.

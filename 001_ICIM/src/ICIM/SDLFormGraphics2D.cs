@@ -2482,7 +2482,7 @@ namespace ICIM
 
                 // These must come after the axis scales are set. Marker labels and chromosome
                 // dividers are sized from YAxis.Scale, and the threshold line spans XAxis.Scale.
-                MyPaneAddMarkers(ref paneSGM);
+                MyPaneAddMarkers(ref paneSGM, chromosomeID);
                 if (chromosomeID == 0)
                 {
                     MyPaneAddChromosome(ref paneSGM);
@@ -2608,7 +2608,7 @@ namespace ICIM
                 paneSGM.YAxis.Scale.Min = YNumMin0;
                 paneSGM.YAxis.Scale.Max = YNumMax0;
 
-                MyPaneAddMarkers(ref paneSGM);
+                MyPaneAddMarkers(ref paneSGM, chromosomeID);
                 if (chromosomeID == 0)
                 {
                     MyPaneAddChromosome(ref paneSGM);
@@ -2687,7 +2687,7 @@ namespace ICIM
                 paneSGM.YAxis.Scale.Min = YNumMin0;
                 paneSGM.YAxis.Scale.Max = YNumMax0;
 
-                MyPaneAddMarkers(ref paneSGM);
+                MyPaneAddMarkers(ref paneSGM, chromosomeID);
                 if (chromosomeID == 0)
                 {
                     MyPaneAddChromosome(ref paneSGM);
@@ -3187,7 +3187,7 @@ namespace ICIM
         /// 给作图框添加标记位置坐标
         /// </summary>
         /// <param name="myPane"></param>
-        private void MyPaneAddMarkers(ref GraphPane myPane)
+        private void MyPaneAddMarkers(ref GraphPane myPane, int chromosomeID)
         {
             if (chromosomeID == 0)
             {
