@@ -34,6 +34,7 @@ namespace ICIM
         private float endx=1.0f;
         private float endy=1.0f;
         private Color penColor = Color.Black;
+        private PrintDocument printDocument;
 
         /// <summary>
         /// Hue 120 matches the default of the colour slider.
@@ -1083,9 +1084,12 @@ namespace ICIM
 
         private PrintDocument GetPrintImage()
         {
-            PrintDocument pdoc = new PrintDocument();
-            pdoc.PrintPage += new PrintPageEventHandler(pd_PrintPage);
-            return pdoc;
+            if (printDocument == null)
+            {
+                printDocument = new PrintDocument();
+                printDocument.PrintPage += new PrintPageEventHandler(pd_PrintPage);
+            }
+            return printDocument;
         }
 
         private void pd_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
