@@ -137,13 +137,14 @@ namespace ICIM
 				TS_traitNames.Add(false);
 			}
 
-			// This sets the method code that every drawing routine branches on. Step,
-			// chromosomeNum and traitNum are filled only for the two interval-mapping methods;
-			// RefreshButton disables the toolbar for the others.
+			// This sets the method code that every drawing routine branches on. Step and
+			// traitNum are filled only for the two interval-mapping methods, chromosomeNum for all
+			// four; RefreshButton disables the toolbar for the others.
 			if (figures2D.methodName == "SMA") 
 			{
 				this.Text = "[Graph] Single Marker Analysis - " + figures2D.inputfilePathAbs;
 				this.method = 1;
+				chromosomeNum = figures2D.linkage.Count;
 			}
 			else if (figures2D.methodName == "IMADD") 
 			{
@@ -165,12 +166,14 @@ namespace ICIM
 			{
 				this.Text = "[Graph] Selective Genotyping - " + figures2D.inputfilePathAbs;
 				this.method = 5;
+				chromosomeNum = figures2D.linkage.Count;
 			}
 			// The view starts on chromosome 1, trait 1, LOD only. These must be set first, because
 			// RefreshButton reads them when it ticks the drop-downs.
 			chromosomeID = 1;
 			traitID = 1;
 			isLod = true;
+			isLodSGM = true;
 
 			RefreshButton(this.method, figures2D.isDominance, true);
 			CreateGraph(zed1);
@@ -4980,7 +4983,7 @@ namespace ICIM
 			toolStripSplitButton_T.DropDownItems.Clear();
 			for (int i = 0; i < TS_traitNames.Count; i ++)
 			{
-				ToolStripMenuItem subItem = new ToolStripMenuItem(figures2D.traitName[i]);
+				ToolStripMenuItem subItem = new ToolStripMenuItem(figures2D.traitName.Count == figures2D.traitNum ? figures2D.traitName[i] : "trait" + (i + 1).ToString());
 				subItem.CheckOnClick = true;
 				if (TS_traitNames[i] == true)
 				{
