@@ -251,6 +251,30 @@ namespace ICIM.Tests
         }
 
         /// <summary>
+        /// The QTL map of a chromosome with every trait: a trait with no QTL there is passed over,
+        /// and the next trait's QTL are drawn.
+        /// </summary>
+        [Fact]
+        public void BipQtlMapDrawsTheQtlOfTraitsAfterOneWithout()
+        {
+            FileBase file = Load("bip");
+            WriteModuleResults("bip", file);
+            string q = file.GetResultPath("qic");
+            File.WriteAllLines(q, File.ReadAllLines(q).Where(l => !l.StartsWith("1 ")));
+            using (Form form = Open(typeof(BIPFormGraphics2D), file, "ICIMADD"))
+            {
+                BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
+                typeof(BIPFormGraphics2D).GetField("traitID", flags).SetValue(form, 0);
+                List<bool> ticked = (List<bool>)typeof(BIPFormGraphics2D).GetField("TS_traitNames", flags).GetValue(form);
+                for (int i = 0; i < ticked.Count; i++)
+                    ticked[i] = true;
+                object[] args = { 3, 1, null };
+                var pane = (ZedGraph.GraphPane)typeof(BIPFormGraphics2D).GetMethod("GetMyPane_LinkageMap_QTL", flags).Invoke(form, args);
+                Assert.Contains("trait2", pane.CurveList.Select(c => c.Label.Text));
+            }
+        }
+
+        /// <summary>
         /// The frequency chart of one trait, then Setting with a second trait checked and Apply:
         /// the chart shows a pane per trait.
         /// </summary>

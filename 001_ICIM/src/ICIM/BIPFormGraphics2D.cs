@@ -2851,13 +2851,12 @@ namespace ICIM
                         if (TS_traitNames[i])
                         {//表示绘该性状曲线
                             string TraitName = string.Empty;
-                            // Each trait's QTL list comes from GetData_Q. An empty or missing list
-                            // ends the method and returns the pane as built so far, with no scale
-                            // set.
+                            // Each trait's QTL list comes from GetData_Q. A trait with an empty or
+                            // missing list is skipped.
                             PointPairList temp = GetData_Q(methodData, i + 1, chromosomeID, "LOD", ref TraitName);
                             if (temp == null || temp.Count == 0)
                             {
-                                return myPane;
+                                continue;
                             }
                             if (temp.Count > 0)
                             {
@@ -2941,7 +2940,7 @@ namespace ICIM
                         PointPairList temp = GetData_Q(methodData, i + 1, chromosomeID, "LOD", ref TraitName);
                         if (temp == null || temp.Count == 0)
                         {
-                            return myPane;
+                            continue;
                         }
                         if (temp.Count > 0)
                         {

@@ -3093,11 +3093,10 @@ namespace ICIM
 						{
 							string dataName = string.Empty;
 							PointPairList List = GetData_Q(methodData, i + 1, chromosomeID, "LOD", ref dataName);
-							// A trait with no QTL on this chromosome ends the drawing; columns
-							// already added stay.
+							// A trait with no QTL on this chromosome is skipped.
 							if (List == null || List.Count == 0)
 							{
-								return myPane;
+								continue;
 							}
 							if (List.Count > 0)
 							{
@@ -3170,7 +3169,7 @@ namespace ICIM
 						PointPairList List = GetData_Q(methodData, i + 1, chromosomeID, "LOD", ref dataName);
 						if (List == null || List.Count == 0)
 						{
-							return myPane;
+							continue;
 						}
 						if (List.Count > 0)
 						{

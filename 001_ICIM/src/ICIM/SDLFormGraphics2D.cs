@@ -2743,7 +2743,7 @@ namespace ICIM
                             PointPairList list = GetData_R(methodData, i, chromosomeID, "LOD", ref tName, ref mNames, ref X_NumMin, ref X_NumMax, ref Y_NumMin, ref Y_NumMax);
                             if (list == null || list.Count == 0)
                             {
-                                return paneLinkageMap_LOD;
+                                continue;
                             }
                             if (XNumMin > X_NumMin)
                             {
@@ -2773,6 +2773,10 @@ namespace ICIM
                         double Y_NumMin = 0;
                         double Y_NumMax = 0;
                         PointPairList list = GetData_R(methodData, i, chromosomeID, "LOD", ref tName, ref mNames, ref X_NumMin, ref X_NumMax, ref Y_NumMin, ref Y_NumMax);
+                        if (list == null || list.Count == 0)
+                        {
+                            continue;
+                        }
                         if (XNumMin > X_NumMin)
                         {
                             XNumMin = X_NumMin;
@@ -2969,7 +2973,7 @@ namespace ICIM
                             PointPairList listQ = GetData_Q(methodData, i + 1, chromosomeID, "LOD", ref tName);
                             if (listQ == null || listQ.Count == 0)
                             {
-                                return paneLinkageMap_Q;
+                                continue;
                             }
                             if (listQ.Count > 0)
                             {
@@ -3047,7 +3051,7 @@ namespace ICIM
                         PointPairList listQ = GetData_Q(methodData, i + 1, chromosomeID, "LOD", ref tName);
                         if (listQ == null || listQ.Count == 0)
                         {
-                            return paneLinkageMap_Q;
+                            continue;
                         }
                         if (listQ.Count > 0)
                         {
