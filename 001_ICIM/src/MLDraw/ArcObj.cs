@@ -116,8 +116,8 @@ namespace MLDraw
             innerY = (float)(m_Start.Y + (high - innerHigh) / 2f);
             GraphicsPath objPath = new GraphicsPath();  //设置绘图文件的路径
             objPath.ClearMarkers();
-            float sAngle = m_StartAngle + m_SAngle;
-            float eAngle = m_StartAngle + m_EAngle;
+            float sAngle = m_SAngle;
+            float eAngle = m_EAngle;
 
             objPath.AddArc(x, y, wide, high,(float)sAngle  , (float)(eAngle-sAngle));
             // Reversing the outer arc puts its start next to the start of the inner arc, so
@@ -220,8 +220,8 @@ namespace MLDraw
                     {
                         angle = 360 - angle;
                     }
-                    // There is no wrap at 360, so only ranges with m_SAngle <= m_EAngle can match.
-                    if (angle >= m_SAngle && angle <= m_EAngle)
+                    // There is no wrap at 360.
+                    if (angle >= Math.Min(m_SAngle, m_EAngle) && angle <= Math.Max(m_SAngle, m_EAngle))
                         return true;                    
                 }
             }
@@ -256,8 +256,8 @@ namespace MLDraw
                     innerY = (float)(m_Start.Y + (high - innerHigh) / 2f);
                     GraphicsPath objPath = new GraphicsPath();  //设置绘图文件的路径
                     objPath.ClearMarkers();
-                    float sAngle = m_StartAngle + m_SAngle;
-                    float eAngle = m_StartAngle + m_EAngle;
+                    float sAngle = m_SAngle;
+                    float eAngle = m_EAngle;
 
                     // The selection outline is offset by one pixel from the drawn ring.
                     objPath.AddArc(x - 1, y - 1, wide + 1, high + 1, (float)sAngle, (float)(eAngle - sAngle));
