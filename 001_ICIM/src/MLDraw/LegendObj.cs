@@ -168,7 +168,7 @@ namespace MLDraw{
                 // 4 items and pitch 146 give 4 * 146 / 4 = 146. With num = m_LengthNum + 1 the
                 // shift is negative and moves it up.
                 int extraAnglePadding=(int)((num-m_LengthNum-2)*(m_LegendWidth+m_LegendHeigth*m_SizeColumnSpacing)/4.0f);
-                int allLength=(int)(m_LengthNum*(m_LegendWidth+m_LegendHeigth*m_SizeColumnSpacing));
+                int allLength=(int)(m_LengthNum*(m_LegendHeigth+m_LegendHeigth*m_SizeLineSpacing));
                 if(m_Width>m_Heigth){//落绘制区域为横向
                     int start_x=m_EndPointCanvs.X+(int)(m_sizeLeftW*m_Width);
                     int start_y=(int)(m_sizeTopH*m_Heigth);
