@@ -36,13 +36,13 @@ namespace QTLPlot
         public abstract void WriteData();
         public abstract FormPlot GetFormPlot(PlotFormType type);
         /// <summary>
-        /// Joins the full executable path, file name included, with "//QTLPlot//", the name and
+        /// Joins the folder that holds the executable with "//QTLPlot//", the name and
         /// ".config". Unless overridden, ToString gives the full type name, such as
         /// QTLPlot.LinkagePlotPar.
         /// </summary>
         public string GetParPath(string name)
         {
-            return Application.ExecutablePath + "//QTLPlot//" + name + ".config";
+            return Application.StartupPath + "//QTLPlot//" + name + ".config";
         }
         /// <summary>
         /// Base defaults. A derived SetDefaultData may replace formPlots and isTrait again.
