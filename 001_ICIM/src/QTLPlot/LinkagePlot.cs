@@ -303,7 +303,7 @@ namespace QTLPlot
                 // optional LOD and QTL lines with a comma after every entry.
                 tooltip = tooltip + ":" + yk.ToString("F2");
 
-                if (this.parLinkage.isLOD)
+                if (this.parLinkage.isLOD && this.dataLinkage.dataLOD != null)
                 {
                     tooltip = tooltip + "\r\n" + "LOD:";
 
@@ -318,7 +318,7 @@ namespace QTLPlot
                     }
                 }
 
-                if (this.parLinkage.isQTL)
+                if (this.parLinkage.isQTL && this.dataLinkage.dataQTL != null)
                 {
                     tooltip = tooltip + "\r\n" + "QTL:";
 
@@ -1149,8 +1149,8 @@ namespace QTLPlot
 
                 if (pos == this.dataPos[this.dataPos.Length - 1])
                 {
-                    start = end - this.parLinkage.GetFormPlot(PlotFormType.MarkerPositionLine).lineWidth - 2;
                     end = this.dataPos[this.dataPos.Length - 1];
+                    start = end - this.parLinkage.GetFormPlot(PlotFormType.MarkerPositionLine).lineWidth - 2;
                 }
 
                 if (start < this.dataPos[0])
