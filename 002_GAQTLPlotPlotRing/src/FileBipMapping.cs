@@ -240,10 +240,9 @@ namespace GAQTLPlot.PlotRing
                             countNum++;
                         }
 
-                        // The check runs on every line, so lastLine could be overwritten by later
-                        // lines that do not bump countNum. It keeps the last line seen while the
-                        // count equals markerNum + 1.
-                        if (countNum == markerNum + 1)
+                        // The check runs on every line, but lastLine is set only once. It keeps the
+                        // first line at which the count reaches markerNum + 1.
+                        if (countNum == markerNum + 1 && lastLine == 0)
                         {
                             lastLine = m1;
                         }
@@ -487,12 +486,16 @@ namespace GAQTLPlot.PlotRing
         /// <returns></returns>
         private bool isMarkType(string text)
         {
-            // Convert.ToInt16 throws OverflowException for digit strings beyond the short range,
-            // such as "99999". Only -1 through 2 count as genotype codes.
+            // Digit strings beyond the int range, such as "99999999999", are not genotype codes.
+            // Only -1 through 2 count as genotype codes.
             Regex reg = new Regex("^-?\\d+$");
             if (reg.IsMatch(text))
             {
-                int s = Convert.ToInt16(text);
+                int s;
+                if (!int.TryParse(text, out s))
+                {
+                    return false;
+                }
 
                 if (s >= -1 && s <= 2)
                 {
