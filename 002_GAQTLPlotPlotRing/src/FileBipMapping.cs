@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using System.IO;
+using System.Globalization;
 
 namespace GAQTLPlot.PlotRing
 {
@@ -177,7 +178,7 @@ namespace GAQTLPlot.PlotRing
                             }
                             if (isDouble(items[2]))
                             {
-                                mar.positionOrInterval = Convert.ToDouble(items[2]);
+                                mar.positionOrInterval = Convert.ToDouble(items[2], CultureInfo.InvariantCulture);
                             }
                             else
                             {
@@ -324,7 +325,7 @@ namespace GAQTLPlot.PlotRing
                                 {
                                     // Negative values fail isDouble and are reported rather than
                                     // stored, so phen.data can be shorter than Population_size.
-                                    phen.data.Add(Convert.ToDouble(rowPhenData[m4 * (Population_size + 1) + m5]));
+                                    phen.data.Add(Convert.ToDouble(rowPhenData[m4 * (Population_size + 1) + m5], CultureInfo.InvariantCulture));
                                 }
                                 else
                                 {
@@ -444,7 +445,7 @@ namespace GAQTLPlot.PlotRing
             Regex reg = new Regex(@"^(-?\d+)(\.\d+)?$");
             if (reg.IsMatch(text))
             {
-                if (Convert.ToDouble(text) >= 0)
+                if (Convert.ToDouble(text, CultureInfo.InvariantCulture) >= 0)
                 {
                     return true;
                 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using System.IO;
+using System.Globalization;
 
 namespace GAQTLPlot.PlotRing
 {
@@ -166,7 +167,7 @@ namespace GAQTLPlot.PlotRing
                             }
                             if (isDouble(items[2]))
                             {
-                                mar.positionOrInterval = Convert.ToDouble(items[2]);
+                                mar.positionOrInterval = Convert.ToDouble(items[2], CultureInfo.InvariantCulture);
                             }
                             else
                             {
@@ -300,7 +301,7 @@ namespace GAQTLPlot.PlotRing
             Regex reg = new Regex(@"^(-?\d+)(\.\d+)?$");
             if (reg.IsMatch(text))
             {
-                if (Convert.ToDouble(text) >= 0)
+                if (Convert.ToDouble(text, CultureInfo.InvariantCulture) >= 0)
                 {
                     return true;
                 }
