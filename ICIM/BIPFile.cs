@@ -62,10 +62,10 @@ namespace ICIM
         {
             GetPath(path);
 
-            int bip = GetL(filePath);
+            int pathLength = GetL(filePath);
 
             errorNum = 0;
-            CHECKERRORBIP(bip, filePath, ref errorNum);
+            CHECKERRORBIP(pathLength, filePath, ref errorNum);
 
             ReadLOGFile();
             // The log is read even when errorNum reaches 100; only parsing is skipped.

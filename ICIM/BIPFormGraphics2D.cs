@@ -2864,7 +2864,7 @@ namespace ICIM
                                 for (int j = 0; j < temp.Count; j++)
                                 {
                                     double data = temp[j].X;
-                                    string markerName = Convert.ToString(temp[j].Tag);
+                                    string tag = Convert.ToString(temp[j].Tag);
                                     int idx = 1;
                                     // Finds the interval the QTL lies in: idx ends as one more
                                     // than the last marker at or before the position. The search
@@ -2919,7 +2919,7 @@ namespace ICIM
                                     }
                                     // Each point keeps the tag GetData_Q attached, so hovering
                                     // shows the trait name and QTL position.
-                                    PointPair YZX = new PointPair(ya1, yb1, markerName);
+                                    PointPair YZX = new PointPair(ya1, yb1, tag);
                                     YZ.Add(YZX);
 
                                 }
@@ -2948,7 +2948,7 @@ namespace ICIM
                             for (int j = 0; j < temp.Count; j++)
                             {
                                 double data = temp[j].X;
-                                string markerName = Convert.ToString(temp[j].Tag);
+                                string tag = Convert.ToString(temp[j].Tag);
                                 int idx = 1;
                                 for (int k = 0; k < markerCount; k++)
                                 {
@@ -2983,7 +2983,7 @@ namespace ICIM
                                         yb1 = b1 - (YAxisMin2 * (a2 - a1) / (a2 - a3));
                                     }
                                 }
-                                PointPair YZX = new PointPair(ya1, yb1, markerName);
+                                PointPair YZX = new PointPair(ya1, yb1, tag);
                                 YZ.Add(YZX);
 
                             }
@@ -3010,7 +3010,7 @@ namespace ICIM
                     for (int j = 0; j < temp.Count; j++)
                     {
                         double data = temp[j].X;
-                        string markerName = Convert.ToString(temp[j].Tag);
+                        string tag = Convert.ToString(temp[j].Tag);
                         int idx = 1;
                         for (int k = 0; k < markerCount; k++)
                         {
@@ -3045,7 +3045,7 @@ namespace ICIM
                                 yb1 = b1 - (YAxisMin2 * (a2 - a1) / (a2 - a3));
                             }
                         }
-                        PointPair YZX = new PointPair(ya1, yb1, markerName);
+                        PointPair YZX = new PointPair(ya1, yb1, tag);
                         YZ.Add(YZX);
 
                     }

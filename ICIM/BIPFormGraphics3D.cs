@@ -1070,12 +1070,12 @@ namespace ICIM
                 if (pd != null)
                 {
                     // The dialog edits the document's settings, which are copied back only on OK.
-                    PageSetupDialog openFileDialog = new PageSetupDialog();
-                    openFileDialog.Document = pd;
-                    if (openFileDialog.ShowDialog() == DialogResult.OK)
+                    PageSetupDialog pageSetupDialog = new PageSetupDialog();
+                    pageSetupDialog.Document = pd;
+                    if (pageSetupDialog.ShowDialog() == DialogResult.OK)
                     {
-                        pd.PrinterSettings = openFileDialog.PrinterSettings;
-                        pd.DefaultPageSettings = openFileDialog.PageSettings;
+                        pd.PrinterSettings = pageSetupDialog.PrinterSettings;
+                        pd.DefaultPageSettings = pageSetupDialog.PageSettings;
                     }
                 }
             }

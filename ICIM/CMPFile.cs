@@ -56,12 +56,12 @@ namespace ICIM
             string fileNameNoEx = Path.GetFileNameWithoutExtension(path) + Properties.Settings.Default.Project_LRDName;
             targetFileLRDPathAbs = Path.Combine(folderFile, fileNameNoEx);
 
-            int lFile = GetL(filePath);
+            int pathLength = GetL(filePath);
             errorNum = 0;
             // The first pass only counts groups and markers so the arrays below can be sized. An
             // errorNum of 100 or more ends loading; lower values do not. ReadLOGFile runs before
             // the check so its messages are read even on failure.
-            CMPFINDNUMMARKERS(lFile, filePath, ref markerSpaceType, ref markerSpaceUnit, ref numberOflinkage, ref numberOfMarkers, ref errorNum);
+            CMPFINDNUMMARKERS(pathLength, filePath, ref markerSpaceType, ref markerSpaceUnit, ref numberOflinkage, ref numberOfMarkers, ref errorNum);
             ReadLOGFile();
             if (errorNum >= 100)
             {
@@ -72,7 +72,7 @@ namespace ICIM
             anchorInfo = new int[numberOfMarkers];
             markerOrder = new int[numberOfMarkers, numberOflinkage];
             errorNum = 0;
-            CHECKERRORCMP(lFile, filePath, numberOflinkage, numberOfMarkers, markerName_g, anchorInfo, markerOrder, ref errorNum);
+            CHECKERRORCMP(pathLength, filePath, numberOflinkage, numberOfMarkers, markerName_g, anchorInfo, markerOrder, ref errorNum);
             ReadLOGFile();
             if (errorNum >= 100)
             {
@@ -92,8 +92,8 @@ namespace ICIM
                 {
                     // Each code is cut to its low byte; ASCII decoding turns bytes above 127 into
                     // '?', and Trim drops the padding.
-                    int seed = markerName_g[j, i];
-                    tmpStr += Encoding.ASCII.GetString(new byte[] { (byte)seed });
+                    int charCode = markerName_g[j, i];
+                    tmpStr += Encoding.ASCII.GetString(new byte[] { (byte)charCode });
                 }
                 this.markerNames.Add(tmpStr.Trim());
             }
@@ -181,10 +181,10 @@ namespace ICIM
             {
                 string curentFilePath = fileDialog.FileName;
                 // Text after the last dot, lowercased; a name without a dot yields the whole name.
-                string empty1 = curentFilePath.Remove(0, curentFilePath.LastIndexOf(".") + 1).ToLower();
+                string saveExt = curentFilePath.Remove(0, curentFilePath.LastIndexOf(".") + 1).ToLower();
                 // The input's own extension copies the file as is; only xlsx and xls are
                 // converted, and any other extension saves nothing.
-                if (empty1 == fileType)
+                if (saveExt == fileType)
                 {
                     FileInfo sourceFile = new FileInfo(filePath);
                     FileInfo targetFile = new FileInfo(curentFilePath);
@@ -198,11 +198,11 @@ namespace ICIM
                 else
                 {
                     IWorkbook currentExcel;
-                    if (empty1 == "xlsx")
+                    if (saveExt == "xlsx")
                     {
                         currentExcel = new XSSFWorkbook();
                     }
-                    else if (empty1 == "xls")
+                    else if (saveExt == "xls")
                     {
                         currentExcel = new HSSFWorkbook();
                     }

@@ -46,10 +46,10 @@ namespace ICIM
         {
             /************************* Set variables *************************/
             GetPath(path);
-            int fileType = GetL(filePath);
+            int pathLength = GetL(filePath);
             /******************************* load data *********************************/
             errorNum = 0;
-            CHECKERRORCSL(fileType, filePath, ref errorNum);
+            CHECKERRORCSL(pathLength, filePath, ref errorNum);
             /******************************* read error file *******************************/
             ReadLOGFile();
             // An errorNum of 100 or more stops loading. ReadLOGFile has already run by this point,

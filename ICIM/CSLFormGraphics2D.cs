@@ -1412,13 +1412,13 @@ namespace ICIM
             this.toolStripSplitButton_T.DropDownItems.Clear();
             for (int i = 0; i < TS_traitNames.Count; i++)
             {
-                ToolStripMenuItem toolStrip = new ToolStripMenuItem("Trait" + (i + 1).ToString());
-                toolStrip.CheckOnClick = true;
+                ToolStripMenuItem item = new ToolStripMenuItem("Trait" + (i + 1).ToString());
+                item.CheckOnClick = true;
                 if (TS_traitNames[i] == true)
                 {
-                    toolStrip.Checked = true;
+                    item.Checked = true;
                 }
-                this.toolStripSplitButton_T.DropDownItems.Add(toolStrip);
+                this.toolStripSplitButton_T.DropDownItems.Add(item);
             }
         }
 

@@ -84,13 +84,13 @@ namespace ICIM
             string targetName_LRD = Path.GetFileNameWithoutExtension(path) + ICIM.Properties.Settings.Default.Project_LRDName;
             targetFileLRDPathAbs = Path.Combine(folderFile, targetName_LRD);
 
-            int ioTicket = GetL(filePath);
+            int pathLength = GetL(filePath);
 
             errorNum = 0;
             // The native call supplies numberOfMarkers, which sizes every array below, so it must
             // run before allocation. ReadLOGFile runs after each native call, and an errorNum of
             // 100 or more stops before the results are used.
-            MAPFINDNUMMARKERS(ioTicket, filePath, ref numberOfMarkers, ref errorNum);
+            MAPFINDNUMMARKERS(pathLength, filePath, ref numberOfMarkers, ref errorNum);
             ReadLOGFile();
             if (errorNum >= 100) return;
 
@@ -106,7 +106,7 @@ namespace ICIM
             codomID = new int[numberOfMarkers];
             chiValue = new float[numberOfMarkers];
             pValue = new float[numberOfMarkers];
-            CHECKERRORMAP(ioTicket, filePath, numberOfMarkers, markerNameV, anchor, in1, in2, in3, in4, codomID, chiValue, pValue, ref errorNum);
+            CHECKERRORMAP(pathLength, filePath, numberOfMarkers, markerNameV, anchor, in1, in2, in3, in4, codomID, chiValue, pValue, ref errorNum);
             ReadLOGFile();
             if (errorNum >= 100) return;
 
@@ -115,10 +115,10 @@ namespace ICIM
                 string nameStr = string.Empty;
                 for (int a = 0; a < dataMarkerNameLen; a++)
                 {
-                    int baseType = markerNameV[a, n];
+                    int charCode = markerNameV[a, n];
                     // Each code is cast to byte, so only its low 8 bits are kept. ASCII decoding
                     // turns bytes above 127 into '?'.
-                    nameStr += Encoding.ASCII.GetString(new byte[] { (byte)baseType });
+                    nameStr += Encoding.ASCII.GetString(new byte[] { (byte)charCode });
                 }
                 // Trim strips the padding of the fixed-width name. For example, the codes for "M1"
                 // followed by six spaces give "M1".

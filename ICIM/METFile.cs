@@ -47,8 +47,8 @@ namespace ICIM
             GetPath(path);
             errorNum = 0;
             //读取文件检查是否出错
-            int fileLength = GetL(filePath);
-            CHECKERRORMET(fileLength, filePath, ref errorNum);
+            int pathLength = GetL(filePath);
+            CHECKERRORMET(pathLength, filePath, ref errorNum);
             //LOG 文件检查
             ReadLOGFile();
             // Error codes of 100 or more stop loading before any data is parsed.

@@ -62,8 +62,8 @@ namespace ICIM
 
             //Check file Error
             errorNum = 0;
-            int n = GetL(this.filePath); //行号
-            CHECKERRORNAM(n, filePath, ref errorNum);
+            int pathLength = GetL(this.filePath);
+            CHECKERRORNAM(pathLength, filePath, ref errorNum);
 
             //Error
             ReadLOGFile();

@@ -4524,12 +4524,12 @@ namespace ICIM
 		{
 			if (type == "Bar")
 			{
-				Fill myCurve = new Fill(new Color[] {
+				Fill fill = new Fill(new Color[] {
 					Color.Red, Color.Yellow, Color.Green, Color.Blue, Color.Purple });
-				myCurve.Type = FillType.Brush;
-				myCurve.RangeMin = 0;
-				myCurve.RangeMax = 4;
-				return myCurve;
+				fill.Type = FillType.Brush;
+				fill.RangeMin = 0;
+				fill.RangeMax = 4;
+				return fill;
 			}
 			else if (type == "Curve")
 			{

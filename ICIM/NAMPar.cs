@@ -176,22 +176,22 @@ namespace ICIM
             if (IsExists(inputFilePARPathAbs))
             {
                 StreamWriter sw = new StreamWriter(inputFilePARPathAbs, false, System.Text.Encoding.Default);
-                string tab = "            ";
+                string blank12 = "            ";
                 // Read counts every line that is not empty and does not start with "!". These
                 // header strings must start with "!" so the five value lines keep their order.
                 sw.WriteLine(NAM.Par_mapping_headMapping);
-                sw.WriteLine(MissingPhenoType.ToString().Trim() + tab + tab + tab + tab + NAM.Par_mapping_data1_1);
+                sw.WriteLine(MissingPhenoType.ToString().Trim() + blank12 + blank12 + blank12 + blank12 + NAM.Par_mapping_data1_1);
                 // Values are written in the order Read expects them: indicator, then LOD
                 // threshold, step and p-in. Each value is right-aligned to 12 characters.
                 sw.WriteLine(boolInt(ICIMADDIndicator).ToString().Trim() + " " + ThLODICIMADD.ToString().PadLeft(12, ' ') + " "
-                    + StepICIMADD.ToString().PadLeft(12, ' ') + " " + PINICIMADD.ToString().PadLeft(12, ' ') + tab + NAM.Par_mapping_data1_2);
+                    + StepICIMADD.ToString().PadLeft(12, ' ') + " " + PINICIMADD.ToString().PadLeft(12, ' ') + blank12 + NAM.Par_mapping_data1_2);
                 sw.WriteLine(boolInt(IMADDIndicator).ToString().Trim() + " " + ThLODIMADD.ToString().PadLeft(12, ' ') + " "
-                    + StepIMADD.ToString().PadLeft(12, ' ') + " " + tab + tab + NAM.Par_mapping_data1_3);
+                    + StepIMADD.ToString().PadLeft(12, ' ') + " " + blank12 + blank12 + NAM.Par_mapping_data1_3);
                 sw.WriteLine(NAM.Par_mapping_headPermutation);
                 sw.WriteLine(boolInt(PTICIMADD).ToString() + " " + NumPTICIMADD.ToString().PadLeft(12, ' ') + " "
-                    + AlphaICIMADD.ToString().PadLeft(12, ' ') + tab + tab + NAM.Par_mapping_data2_1);
+                    + AlphaICIMADD.ToString().PadLeft(12, ' ') + blank12 + blank12 + NAM.Par_mapping_data2_1);
                 sw.WriteLine(boolInt(PTIMADD).ToString() + " " + NumPTIMADD.ToString().PadLeft(12, ' ') + " "
-                    + AlphaIMADD.ToString().PadLeft(12, ' ') + tab + tab + NAM.Par_mapping_data2_2);
+                    + AlphaIMADD.ToString().PadLeft(12, ' ') + blank12 + blank12 + NAM.Par_mapping_data2_2);
 
                 sw.Close();
                 sw.Dispose();

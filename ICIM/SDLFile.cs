@@ -80,8 +80,8 @@ namespace ICIM
             // errorNum is cleared before the check so counts from an earlier load do not carry
             // over.
             errorNum = 0;
-            int length = GetL(filePath);
-            CHECKERRORSDL(length, filePath, ref errorNum);
+            int pathLength = GetL(filePath);
+            CHECKERRORSDL(pathLength, filePath, ref errorNum);
             ReadLOGFile();
             // At 100 or more the load stops before parsing and the lists stay as they were. The
             // log has still been read.

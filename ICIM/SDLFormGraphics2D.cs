@@ -5068,28 +5068,28 @@ namespace ICIM
             // Splits length into a power of ten and a leading factor, then picks a step from the
             // factor. Examples: 7.3 gives factor 7.3 and step 2, 0.12 gives factor 1.2 and step
             // 0.02, and 250 gives factor 2.5 and step 50.
-            double temp = Math.Floor(Math.Log10(length));
-            double excursion = length / (Math.Pow(10, temp));
+            double exponent = Math.Floor(Math.Log10(length));
+            double factor = length / (Math.Pow(10, exponent));
             double scale = 0;
-            if (excursion >= 1 && excursion < 1.5)
+            if (factor >= 1 && factor < 1.5)
             {
-                scale = 0.2 * (Math.Pow(10, temp));
+                scale = 0.2 * (Math.Pow(10, exponent));
             }
-            else if (excursion >= 1.5 && excursion < 3)
+            else if (factor >= 1.5 && factor < 3)
             {
-                scale = 0.5 * (Math.Pow(10, temp));
+                scale = 0.5 * (Math.Pow(10, exponent));
             }
-            else if (excursion >= 3 && excursion < 6)
+            else if (factor >= 3 && factor < 6)
             {
-                scale = 1 * (Math.Pow(10, temp));
+                scale = 1 * (Math.Pow(10, exponent));
             }
-            else if (excursion >= 6 && excursion < 10)
+            else if (factor >= 6 && factor < 10)
             {
-                scale = 2 * (Math.Pow(10, temp));
+                scale = 2 * (Math.Pow(10, exponent));
             }
             else
             {
-                scale = 1 * (Math.Pow(10, temp));
+                scale = 1 * (Math.Pow(10, exponent));
             }
             return scale;
         }

@@ -37,11 +37,11 @@ namespace ICIM
                     string[] lines = File.ReadAllLines(inputFilePARPathAbs);
 
                     int lineCount = 0;
-                    char[] powder = { ' ', '\t', '\r', '\n' };
+                    char[] separator = { ' ', '\t', '\r', '\n' };
 
                     for (int i = 0; i < lines.Length; i++)
                     {
-                        string[] items = lines[i].Split(powder, System.StringSplitOptions.RemoveEmptyEntries);
+                        string[] items = lines[i].Split(separator, System.StringSplitOptions.RemoveEmptyEntries);
 
                         // The line is not trimmed, so '!' must be in the first column to mark a
                         // comment.

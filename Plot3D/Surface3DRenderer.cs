@@ -560,13 +560,13 @@ namespace Plot3D
         {
             double m1 = a;
             double m2 = b;
-            double apply;
+            double mean;
             short n = 0;
             do
             {
-                apply = (m1 + m2) / 2;
+                mean = (m1 + m2) / 2;
                 m2 = System.Math.Sqrt(m1 * m2);
-                m1 = apply;
+                m1 = mean;
                 if (n++ > 1000) return m1;
             }
             while (Math.Abs(m1 - m2) < 0.1);
