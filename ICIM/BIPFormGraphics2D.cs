@@ -362,7 +362,7 @@ namespace ICIM
             {
                 // The picked-chromosome row carries one data type. With LOD on, the effects are
                 // dropped so drawing reaches a one-type branch.
-                if (chromosomeID == 0 && IsfalseAll(TS_chromosomeNames) && isLod)
+                if (chromosomeID == 0 && IsAnyChecked(TS_chromosomeNames) && isLod)
                 {
                     this.toolStripButton_EstA.Checked = false;
                     this.toolStripButton_EstD.Checked = false;
@@ -377,7 +377,7 @@ namespace ICIM
                 this.toolStripButton_MName.Enabled = true;
                 this.toolStripButton_CName.Enabled = true;
                 this.toolStripButton_LOD_Line.Enabled = true;
-                if (chromosomeID == 0 && IsfalseAll(TS_chromosomeNames))
+                if (chromosomeID == 0 && IsAnyChecked(TS_chromosomeNames))
                 {
                     // Both name buttons are off for the picked-chromosome row. Without LOD the
                     // threshold button is off too, since threshold lines are added only to LOD
@@ -396,7 +396,7 @@ namespace ICIM
                         this.toolStripButton_LOD_Line.Enabled = false;
                     }
                 }
-                else if (chromosomeID == 0 && !IsfalseAll(TS_chromosomeNames))
+                else if (chromosomeID == 0 && !IsAnyChecked(TS_chromosomeNames))
                 {
                     this.toolStripButton_MName.Enabled = false;
                     if (!isLod)
@@ -418,7 +418,7 @@ namespace ICIM
             else if (method == 5)
             {
                 // The SGM picked-chromosome row shows LOD alone when LOD is on.
-                if (chromosomeID == 0 && IsfalseAll(TS_chromosomeNames) && isLodSGM)
+                if (chromosomeID == 0 && IsAnyChecked(TS_chromosomeNames) && isLodSGM)
                 {
                     this.toolStripButton_FreqDiff.Checked = false;
                     this.isFreqDiff = false;
@@ -468,7 +468,7 @@ namespace ICIM
                 this.isLod = true;
                 // The picked-chromosome row takes one type, so turning LOD on there clears both
                 // effects.
-                if (chromosomeID == 0 && IsfalseAll(TS_chromosomeNames) == true)
+                if (chromosomeID == 0 && IsAnyChecked(TS_chromosomeNames) == true)
                 {
                     this.toolStripButton_EstA.Checked = false;
                     this.isEstA = false;
@@ -502,7 +502,7 @@ namespace ICIM
                 this.isEstA = true;
 
                 // In the picked-chromosome row additive replaces LOD.
-                if (chromosomeID == 0 && IsfalseAll(TS_chromosomeNames) == true)
+                if (chromosomeID == 0 && IsAnyChecked(TS_chromosomeNames) == true)
                 {
                     this.toolStripButton_LOD.Checked = false;
                     this.isLod = false;
@@ -540,7 +540,7 @@ namespace ICIM
                 this.isEstD = true;
                 // Same rules as the additive button: in the picked-chromosome row dominance
                 // replaces LOD.
-                if (chromosomeID == 0 && IsfalseAll(TS_chromosomeNames) == true)
+                if (chromosomeID == 0 && IsAnyChecked(TS_chromosomeNames) == true)
                 {
                     this.toolStripButton_LOD.Checked = false;
                     this.isLod = false;
@@ -576,7 +576,7 @@ namespace ICIM
             {
                 this.isLodSGM = true;
                 // The picked-chromosome row takes one type, so LOD clears FreqDiff there.
-                if (chromosomeID == 0 && IsfalseAll(TS_chromosomeNames) == true)
+                if (chromosomeID == 0 && IsAnyChecked(TS_chromosomeNames) == true)
                 {
                     this.toolStripButton_FreqDiff.Checked = false;
                     this.isFreqDiff = false;
@@ -606,7 +606,7 @@ namespace ICIM
             {
                 this.isFreqDiff = true;
                 // In the picked-chromosome row FreqDiff replaces LOD.
-                if (chromosomeID == 0 && IsfalseAll(TS_chromosomeNames) == true)
+                if (chromosomeID == 0 && IsAnyChecked(TS_chromosomeNames) == true)
                 {
                     this.toolStripButton_SGM_LOD.Checked = false;
                     this.isLodSGM = false;
@@ -970,7 +970,7 @@ namespace ICIM
                 // Genome mode with at least one chromosome picked: one pane per picked chromosome,
                 // laid out in a single row. Genome mode without picks falls to the else branch and
                 // draws the whole genome in one pane.
-                if (chromosomeID == 0 && IsfalseAll(TS_chromosomeNames))//所有染色体
+                if (chromosomeID == 0 && IsAnyChecked(TS_chromosomeNames))//所有染色体
                 {
                     MasterPane myMaster = new MasterPane();//总图层
                     string firstTraitName = string.Empty;//记录第一个性状的名称
@@ -1325,7 +1325,7 @@ namespace ICIM
             if (isM == false)//只需要画一张图或者全部控件为空
             {
                 // As in CreateGraph_SMA: genome mode with at least one chromosome picked.
-                if (chromosomeID == 0 && IsfalseAll(TS_chromosomeNames))//所有染色体
+                if (chromosomeID == 0 && IsAnyChecked(TS_chromosomeNames))//所有染色体
                 {
                     MasterPane myMaster = new MasterPane();//总图层
                     string firstTraitName = string.Empty;//记录第一个性状的名称
@@ -1658,7 +1658,7 @@ namespace ICIM
             if (isM == false)//只需要画一张图或者全部控件为空
             {
                 // As in CreateGraph_SMA: genome mode with at least one chromosome picked.
-                if (chromosomeID == 0 && IsfalseAll(TS_chromosomeNames))//所有染色体
+                if (chromosomeID == 0 && IsAnyChecked(TS_chromosomeNames))//所有染色体
                 {
                     MasterPane myMaster = new MasterPane();//总图层
                     string firstTraitName = string.Empty;//记录第一个性状的名称
@@ -1958,7 +1958,7 @@ namespace ICIM
             if (isM == false)//只需要画一张图或者全部控件为空
             {
                 // As in CreateGraph_SMA: genome mode with at least one chromosome picked.
-                if (chromosomeID == 0 && IsfalseAll(TS_chromosomeNames))//所有染色体
+                if (chromosomeID == 0 && IsAnyChecked(TS_chromosomeNames))//所有染色体
                 {
                     MasterPane myMaster = new MasterPane();//总图层
                     string firstTraitName = string.Empty;//记录第一个性状的名称
@@ -2143,9 +2143,9 @@ namespace ICIM
             double YAxisMax = 0;
             for (int i = 1; i <= traitNum; i++)
             {
-                // IsfalseAll is true when at least one trait is picked. Then only picked traits
+                // IsAnyChecked is true when at least one trait is picked. Then only picked traits
                 // are drawn; otherwise all traits are. Trait i pairs with flag i - 1.
-                if (IsfalseAll(TS_traitNames))
+                if (IsAnyChecked(TS_traitNames))
                 {
                     if (TS_traitNames[i - 1])
                     {
@@ -2608,7 +2608,7 @@ namespace ICIM
             {
                 for (int i = 1; i <= traitNum; i++)
                 {
-                    if (IsfalseAll(TS_traitNames))
+                    if (IsAnyChecked(TS_traitNames))
                     {
                         if (TS_traitNames[i - 1])
                         {//表示绘该性状曲线
@@ -2846,7 +2846,7 @@ namespace ICIM
             {
                 for (int i = 0; i < figures2D.traitNum; i++)
                 {
-                    if (IsfalseAll(TS_traitNames))
+                    if (IsAnyChecked(TS_traitNames))
                     {
                         if (TS_traitNames[i])
                         {//表示绘该性状曲线
@@ -4168,14 +4168,14 @@ namespace ICIM
         /// <param name="myMaster">图形</param>
         private void CreateMasterPane(ref MasterPane myMaster)
         {
-            // Uses IsfalseAll's meaning of "something picked". The master title is hidden for the
+            // Uses IsAnyChecked's meaning of "something picked". The master title is hidden for the
             // picked-chromosome row and for all traits with picks. The legend stays off here; each
             // pane's legend is set in CreatePane.
-            if (chromosomeID == 0 && IsfalseAll(TS_chromosomeNames))
+            if (chromosomeID == 0 && IsAnyChecked(TS_chromosomeNames))
             {
                 myMaster.Title.IsVisible = false;
             }
-            else if (traitID == 0 && IsfalseAll(TS_traitNames))
+            else if (traitID == 0 && IsAnyChecked(TS_traitNames))
             {
                 myMaster.Title.IsVisible = false;
             }
@@ -4203,7 +4203,7 @@ namespace ICIM
             // because the master shows the title.
             if (num == 0)
             {
-                if (traitID == 0 && IsfalseAll(TS_traitNames))
+                if (traitID == 0 && IsAnyChecked(TS_traitNames))
                 {
                     myPane.Title.IsVisible = false;
                 }
@@ -4739,7 +4739,7 @@ namespace ICIM
         /// </summary>
         /// <param name="names">是否被选中</param>
         /// <returns>是否有选中</returns>
-        bool IsfalseAll(List<bool> names)
+        bool IsAnyChecked(List<bool> names)
         {
             // Returns true when at least one flag is set, and false when all are false or the list
             // is empty. Callers use it as "something is picked".

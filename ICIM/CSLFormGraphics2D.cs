@@ -602,10 +602,10 @@ namespace ICIM
             double YAxisMin = 0, YAxisMax = 0;
             for (int i = 1; i <= traitNum; i++)
             {
-                // IsfalseAll returns true when at least one flag is set. So only checked traits
+                // IsAnyChecked returns true when at least one flag is set. So only checked traits
                 // are overlaid when some are checked, and with none checked every trait from 1 to
                 // traitNum is drawn.
-                if (IsfalseAll(TS_traitNames) == true)
+                if (IsAnyChecked(TS_traitNames) == true)
                 {
                     if (TS_traitNames[i - 1])
                     {
@@ -1426,7 +1426,7 @@ namespace ICIM
         /// Returns true as soon as any entry is true. Returns false for an empty list or when every
         /// entry is false.
         /// </summary>
-        private bool IsfalseAll(List<bool> names)
+        private bool IsAnyChecked(List<bool> names)
         {
             bool bo = false;
             for (int i = 0; i < names.Count; i++)

@@ -241,7 +241,7 @@ namespace ICIM
             //StepBar
                 if (method == 1)
                 {
-                    if (chromosomeID == 0 && IsfalseAll(TS_chromosomeNames) && isLod)
+                    if (chromosomeID == 0 && IsAnyChecked(TS_chromosomeNames) && isLod)
                     {
                         toolStripButton_EstA.Checked = false;
                         toolStripButton_EstD.Checked = false;
@@ -256,7 +256,7 @@ namespace ICIM
                     toolStripButton_LOD_Line.Enabled = true;
                     // Whole-genome mode with chromosomes picked: both name toggles are off.
                     // Showing LOD clears the effect flags; otherwise the threshold button is off.
-                    if (chromosomeID == 0 && IsfalseAll(TS_chromosomeNames))
+                    if (chromosomeID == 0 && IsAnyChecked(TS_chromosomeNames))
                     {
                         toolStripButton_CName.Enabled = false;
                         toolStripButton_MName.Enabled = false;
@@ -270,7 +270,7 @@ namespace ICIM
                         else
                         {this.toolStripButton_LOD_Line.Enabled = false; }
                     }
-                    else if (chromosomeID == 0 && !IsfalseAll(TS_chromosomeNames))
+                    else if (chromosomeID == 0 && !IsAnyChecked(TS_chromosomeNames))
                     {
                         toolStripButton_MName.Enabled = false;
                         if (!isLod)
@@ -366,7 +366,7 @@ namespace ICIM
                 isEstA = true;
                 // In whole-genome mode with chromosomes picked, LOD and effects are not drawn
                 // together, so checking an effect clears every LOD kind.
-                if (chromosomeID == 0 && IsfalseAll(TS_chromosomeNames))
+                if (chromosomeID == 0 && IsAnyChecked(TS_chromosomeNames))
                 {
                     toolStripButton_LOD.Checked = false;
                     isLod = false;
@@ -399,7 +399,7 @@ namespace ICIM
             if (toolStripButton_EstD.Checked)
             {
                 isEstD = true;
-                if (chromosomeID == 0 && IsfalseAll(TS_chromosomeNames))
+                if (chromosomeID == 0 && IsAnyChecked(TS_chromosomeNames))
                 {
                     toolStripButton_LOD.Checked = false;
                     isLod = false;
@@ -664,7 +664,7 @@ namespace ICIM
             {
                 // In whole-genome mode with chromosomes picked in the drop-down, one pane is drawn
                 // per picked chromosome, side by side in a single row.
-                if (chromosomeID == 0 && IsfalseAll(TS_chromosomeNames))
+                if (chromosomeID == 0 && IsAnyChecked(TS_chromosomeNames))
                 {
                     MasterPane myMaster = new MasterPane();
                     string tName = string.Empty;
@@ -891,7 +891,7 @@ namespace ICIM
             {
                 // When any trait is picked in the drop-down, only the picked traits are drawn;
                 // otherwise every trait gets a curve.
-                if (IsfalseAll(TS_traitNames))
+                if (IsAnyChecked(TS_traitNames))
                 {
                     if (TS_traitNames[TraitID - 1])
                     {
@@ -1914,13 +1914,13 @@ namespace ICIM
         /// </summary>
         private void CreateMasterPane(ref MasterPane myMaster)
         {
-            if (chromosomeID == 0 && IsfalseAll(TS_chromosomeNames))
+            if (chromosomeID == 0 && IsAnyChecked(TS_chromosomeNames))
             {
                 myMaster.Title.IsVisible = false;
             }
             else
             {
-                if (traitID == 0 && IsfalseAll(TS_traitNames))
+                if (traitID == 0 && IsAnyChecked(TS_traitNames))
                 {
                     myMaster.Title.IsVisible = false;
                 }
@@ -1940,7 +1940,7 @@ namespace ICIM
             {
                 // A stand-alone pane hides its title in all-traits mode when traits are picked,
                 // and shows it otherwise.
-                if (traitID == 0 && IsfalseAll(TS_traitNames))
+                if (traitID == 0 && IsAnyChecked(TS_traitNames))
                 {
                     myPane.Title.IsVisible = false;
                 }
@@ -2366,7 +2366,7 @@ namespace ICIM
         /// Returns true when at least one entry is true, and false for an empty or all-false list.
         /// Callers read true as "some items are picked".
         /// </summary>
-        private bool IsfalseAll(List<bool> names)
+        private bool IsAnyChecked(List<bool> names)
         {
             bool isAll = false;
             for (int i = 0; i < names.Count; i++)
@@ -2492,7 +2492,7 @@ namespace ICIM
             // This runs after the flags change. With chromosomes picked in whole-genome mode, LOD
             // and effects stay exclusive: LOD or LOD(AbyE) wins over the effects, and otherwise
             // the effects win.
-            if (chromosomeID == 0 && IsfalseAll(TS_chromosomeNames))
+            if (chromosomeID == 0 && IsAnyChecked(TS_chromosomeNames))
             {
                 if (isLod || isLodae)
                 {

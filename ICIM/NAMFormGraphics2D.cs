@@ -277,7 +277,7 @@ namespace ICIM
 			{
 				// With a chromosome subset in genome mode, each pane carries one series, so LOD
 				// clears Add and Dom.
-				if (chromosomeID == 0 && IsfalseAll(TS_chromosomeNames))
+				if (chromosomeID == 0 && IsAnyChecked(TS_chromosomeNames))
 				{
 					if (isLod)
 					{
@@ -292,7 +292,7 @@ namespace ICIM
 			{
 				if (isLinkageLOD && !isLinkageQTL)
 				{
-					if (chromosomeID == 0 && IsfalseAll(TS_chromosomeNames))
+					if (chromosomeID == 0 && IsAnyChecked(TS_chromosomeNames))
 					{
 						if (isLod)
 						{
@@ -305,7 +305,7 @@ namespace ICIM
 				}
 				else if (!isLinkageLOD && isLinkageQTL)
 				{
-					if (chromosomeID == 0 && IsfalseAll(TS_chromosomeNames))
+					if (chromosomeID == 0 && IsAnyChecked(TS_chromosomeNames))
 					{
 						if (isLod)
 						{
@@ -325,7 +325,7 @@ namespace ICIM
 					toolStripButton_CName.Enabled = true;
 					toolStripButton_LOD_Line.Enabled = true;
 
-					if (chromosomeID == 0 && IsfalseAll(TS_chromosomeNames))
+					if (chromosomeID == 0 && IsAnyChecked(TS_chromosomeNames))
 					{
 						toolStripButton_CName.Enabled = false;
 						toolStripButton_MName.Enabled = false;
@@ -342,7 +342,7 @@ namespace ICIM
 							toolStripButton_LOD_Line.Enabled = false;
 						}
 					}
-					else if (chromosomeID == 0 && !IsfalseAll(TS_chromosomeNames))
+					else if (chromosomeID == 0 && !IsAnyChecked(TS_chromosomeNames))
 					{
 						toolStripButton_MName.Enabled = false;
 
@@ -364,7 +364,7 @@ namespace ICIM
 			}
 			else if (method == 5)
 			{
-				if (chromosomeID == 0 && IsfalseAll(TS_chromosomeNames))
+				if (chromosomeID == 0 && IsAnyChecked(TS_chromosomeNames))
 				{
 					if (isLodSGM)
 					{
@@ -474,7 +474,7 @@ namespace ICIM
 			if (toolStripButton_LOD.Checked)
 			{
 				isLod = true;
-				if (chromosomeID == 0 && IsfalseAll(TS_chromosomeNames))
+				if (chromosomeID == 0 && IsAnyChecked(TS_chromosomeNames))
 				{
 					toolStripButton_EstA.Checked = false;
 					isEstA = false;
@@ -501,7 +501,7 @@ namespace ICIM
 			if (toolStripButton_EstA.Checked)
 			{
 				isEstA = true;
-				if (chromosomeID == 0 && IsfalseAll(TS_chromosomeNames))
+				if (chromosomeID == 0 && IsAnyChecked(TS_chromosomeNames))
 				{
 					toolStripButton_LOD.Checked = false;
 					isLod = false;
@@ -531,7 +531,7 @@ namespace ICIM
 			if (toolStripButton_EstD.Checked)
 			{
 				isEstD = true;
-				if (chromosomeID == 0 && IsfalseAll(TS_chromosomeNames))
+				if (chromosomeID == 0 && IsAnyChecked(TS_chromosomeNames))
 				{
 					toolStripButton_LOD.Checked = false;
 					isLod = false;
@@ -561,7 +561,7 @@ namespace ICIM
 			if (toolStripButton_SGM_LOD.Checked)
 			{
 				isLodSGM = true;
-				if (chromosomeID == 0 && IsfalseAll(TS_chromosomeNames))
+				if (chromosomeID == 0 && IsAnyChecked(TS_chromosomeNames))
 				{
 					toolStripButton_FreqDiff.Checked = false;
 					isFreqDiff = false;
@@ -584,7 +584,7 @@ namespace ICIM
 			if (toolStripButton_FreqDiff.Checked)
 			{
 				isFreqDiff = true;
-				if (chromosomeID == 0 && IsfalseAll(TS_chromosomeNames))
+				if (chromosomeID == 0 && IsAnyChecked(TS_chromosomeNames))
 				{
 					toolStripButton_SGM_LOD.Checked = false;
 					isLodSGM = false;
@@ -861,7 +861,7 @@ namespace ICIM
 				//get pane
 				for (int cID = 1; cID <= chromosomeNum; cID++)
 				{
-					if (IsfalseAll(TS_chromosomeNames))
+					if (IsAnyChecked(TS_chromosomeNames))
 					{
 						if (TS_chromosomeNames[cID - 1])
 						{
@@ -991,7 +991,7 @@ namespace ICIM
 				// This is genome mode with a chromosome subset: one pane per ticked chromosome.
 				// Each pane gets a nonzero number so CreatePane hides its title, and the master
 				// pane carries the title instead.
-				if (chromosomeID == 0 && IsfalseAll(TS_chromosomeNames))
+				if (chromosomeID == 0 && IsAnyChecked(TS_chromosomeNames))
 				{
 					MasterPane masterPane = new MasterPane();
 					//"trait" of master pane's title.
@@ -1310,7 +1310,7 @@ namespace ICIM
 
 			if (!isMaster) 
 			{
-				if (chromosomeID == 0 && IsfalseAll(TS_chromosomeNames))
+				if (chromosomeID == 0 && IsAnyChecked(TS_chromosomeNames))
 				{
 					MasterPane masterPane = new MasterPane();
 					//"trait" of master pane's title.
@@ -1623,7 +1623,7 @@ namespace ICIM
 
 			if (!isMaster) 
 			{
-				if (chromosomeID == 0 && IsfalseAll(TS_chromosomeNames))
+				if (chromosomeID == 0 && IsAnyChecked(TS_chromosomeNames))
 				{
 					MasterPane masterPane = new MasterPane();
 					//"trait" of master pane's title.
@@ -1905,7 +1905,7 @@ namespace ICIM
 
 			if (!isMaster) 
 			{
-				if (chromosomeID == 0 && IsfalseAll(TS_chromosomeNames))
+				if (chromosomeID == 0 && IsAnyChecked(TS_chromosomeNames))
 				{
 					MasterPane masterPane = new MasterPane();
 					//"trait" of master pane's title.
@@ -2080,7 +2080,7 @@ namespace ICIM
 				//get pane
 				for (int cID = 1; cID <= chromosomeNum; cID++)
 				{
-					if (IsfalseAll(TS_chromosomeNames))
+					if (IsAnyChecked(TS_chromosomeNames))
 					{
 						if (TS_chromosomeNames[cID - 1])
 						{
@@ -2142,7 +2142,7 @@ namespace ICIM
 				//get pane
 				for (int cID = 1; cID <= chromosomeNum; cID++)
 				{
-					if (IsfalseAll(TS_chromosomeNames))
+					if (IsAnyChecked(TS_chromosomeNames))
 					{
 						if (TS_chromosomeNames[cID - 1])
 						{
@@ -2217,7 +2217,7 @@ namespace ICIM
 				//get pane
 				for (int cID = 1; cID <= chromosomeNum; cID++)
 				{
-					if (IsfalseAll(TS_chromosomeNames))
+					if (IsAnyChecked(TS_chromosomeNames))
 					{
 						if (TS_chromosomeNames[cID - 1])
 						{
@@ -2277,7 +2277,7 @@ namespace ICIM
 				//get pane
 				for (int cID = 1; cID <= chromosomeNum; cID++)
 				{
-					if (IsfalseAll(TS_chromosomeNames))
+					if (IsAnyChecked(TS_chromosomeNames))
 					{
 						if (TS_chromosomeNames[cID - 1])
 						{
@@ -2386,7 +2386,7 @@ namespace ICIM
 			// Single-marker and selective genotyping use bars; interval mapping uses lines.
 			for (int i = 1; i <= traitNum; i++)
 			{
-				if (IsfalseAll(TS_traitNames))
+				if (IsAnyChecked(TS_traitNames))
 				{
 					if (TS_traitNames[i - 1])
 					{
@@ -2853,7 +2853,7 @@ namespace ICIM
 			{
 				for (int traitID1 = 1; traitID1 <= this.traitNum; traitID1++)
 				{
-					if (IsfalseAll(TS_traitNames))
+					if (IsAnyChecked(TS_traitNames))
 					{
 						if (TS_traitNames[traitID1 - 1])
 						{
@@ -3087,7 +3087,7 @@ namespace ICIM
 			{
 				for (int i = 0; i < traitNum; i++)
 				{
-					if (IsfalseAll(TS_traitNames))
+					if (IsAnyChecked(TS_traitNames))
 					{
 						if (TS_traitNames[i])
 						{
@@ -4293,11 +4293,11 @@ namespace ICIM
 		{
 			// The master title is hidden in genome mode with a chromosome subset, and in
 			// all-traits mode with a trait subset. Otherwise it is shown.
-			if (chromosomeID == 0 && IsfalseAll(TS_chromosomeNames))
+			if (chromosomeID == 0 && IsAnyChecked(TS_chromosomeNames))
 			{
 				myMaster.Title.IsVisible = false;
 			}
-			else if (traitID == 0 && IsfalseAll(TS_traitNames))
+			else if (traitID == 0 && IsAnyChecked(TS_traitNames))
 			{
 				myMaster.Title.IsVisible = false;
 			}
@@ -4319,7 +4319,7 @@ namespace ICIM
 			// all-traits mode. Panes inside a master pane (num > 0) always hide their titles.
 			if (num == 0)
 			{
-				if (traitID == 0 && IsfalseAll(TS_traitNames))
+				if (traitID == 0 && IsAnyChecked(TS_traitNames))
 				{
 					myPane.Title.IsVisible = false;
 				}
@@ -4721,11 +4721,11 @@ namespace ICIM
 		/// <summary>
 		/// return true if any trait or chromosome is true
 		/// </summary>
-		private bool IsfalseAll(List<bool> names)
+		private bool IsAnyChecked(List<bool> names)
 		{
-			// Despite its name, this returns true as soon as any flag in the list is set. It
+			// This returns true as soon as any flag in the list is set. It
 			// returns false for an empty list or one that is all false. So the test chromosomeID
-			// == 0 && IsfalseAll(...), used throughout, means whole-genome mode with a subset of
+			// == 0 && IsAnyChecked(...), used throughout, means whole-genome mode with a subset of
 			// chromosomes ticked in the drop-down.
 			bool isIn = false;
 			for (int i = 0; i < names.Count; i ++)
@@ -4860,7 +4860,7 @@ namespace ICIM
 			// A genome-mode subset shows one pane per chromosome, each with a single series. LOD
 			// wins over the effects. For selective genotyping, FreqDiff is dropped when both are
 			// on.
-			if (chromosomeID == 0 && IsfalseAll(TS_chromosomeNames))
+			if (chromosomeID == 0 && IsAnyChecked(TS_chromosomeNames))
 			{
 				if (this.isLod)
 				{

@@ -269,7 +269,7 @@ namespace ICIM
             {
                 // Whole-genome mode with some chromosomes ticked draws a grid of panes with one
                 // data type each, so LOD clears the effect flags.
-                if (chromosomeID == 0 && IsfalseAll(TS_chromosomeNames))
+                if (chromosomeID == 0 && IsAnyChecked(TS_chromosomeNames))
                 {
                     if (isLod == true)
                     {
@@ -286,7 +286,7 @@ namespace ICIM
                 // grid.
                 if (isLinkageLOD == true && isLinkageQTL == false)
                 {
-                    if (chromosomeID == 0 && IsfalseAll(TS_chromosomeNames))
+                    if (chromosomeID == 0 && IsAnyChecked(TS_chromosomeNames))
                     {
                         if (isLod == true)
                         {
@@ -299,7 +299,7 @@ namespace ICIM
                 }
                 else if (isLinkageLOD == false && isLinkageQTL == true)
                 {
-                    if (chromosomeID == 0 && IsfalseAll(TS_chromosomeNames))
+                    if (chromosomeID == 0 && IsAnyChecked(TS_chromosomeNames))
                     {
                         if (isLod == true)
                         {
@@ -319,7 +319,7 @@ namespace ICIM
                     toolStripButton_CName.Enabled = true;
                     toolStripButton_LOD_Line.Enabled = true;
 
-                    if (chromosomeID == 0 && IsfalseAll(TS_chromosomeNames))
+                    if (chromosomeID == 0 && IsAnyChecked(TS_chromosomeNames))
                     {
                         toolStripButton_CName.Enabled = false;
                         toolStripButton_MName.Enabled = false;
@@ -336,7 +336,7 @@ namespace ICIM
                             toolStripButton_LOD_Line.Enabled = false;
                         }
                     }
-                    else if (chromosomeID == 0 && !IsfalseAll(TS_chromosomeNames))
+                    else if (chromosomeID == 0 && !IsAnyChecked(TS_chromosomeNames))
                     {
                         toolStripButton_MName.Enabled = false;
                         if (isLod == false)
@@ -357,7 +357,7 @@ namespace ICIM
             else if (method == 5)
             {
                 // For SGM, LOD and FreqDiff pair the same way as LOD and the effects.
-                if (chromosomeID == 0 && IsfalseAll(TS_chromosomeNames))
+                if (chromosomeID == 0 && IsAnyChecked(TS_chromosomeNames))
                 {
                     if (isLodSGM == true)
                     {
@@ -473,7 +473,7 @@ namespace ICIM
             if (toolStripButton_LOD.Checked == true)
             {
                 isLod = true;
-                if (chromosomeID == 0 && IsfalseAll(TS_chromosomeNames))
+                if (chromosomeID == 0 && IsAnyChecked(TS_chromosomeNames))
                 {
                     toolStripButton_EstA.Checked = false;
                     isEstA = false;
@@ -500,7 +500,7 @@ namespace ICIM
             if (toolStripButton_EstA.Checked == true)
             {
                 isEstA = true;
-                if (chromosomeID == 0 && IsfalseAll(TS_chromosomeNames))
+                if (chromosomeID == 0 && IsAnyChecked(TS_chromosomeNames))
                 {
                     toolStripButton_LOD.Checked = false;
                     isLod = false;
@@ -530,7 +530,7 @@ namespace ICIM
             if (toolStripButton_EstD.Checked == true)
             {
                 isEstD = true;
-                if (chromosomeID == 0 && IsfalseAll(TS_chromosomeNames))
+                if (chromosomeID == 0 && IsAnyChecked(TS_chromosomeNames))
                 {
                     toolStripButton_LOD.Checked = false;
                     isLod = false;
@@ -559,7 +559,7 @@ namespace ICIM
             if (toolStripButton_SGM_LOD.Checked == true)
             {
                 isLodSGM = true;
-                if (chromosomeID == 0 && IsfalseAll(TS_chromosomeNames))
+                if (chromosomeID == 0 && IsAnyChecked(TS_chromosomeNames))
                 {
                     toolStripButton_FreqDiff.Checked = false;
                     isFreqDiff = false;
@@ -583,7 +583,7 @@ namespace ICIM
             if (toolStripButton_FreqDiff.Checked == true)
             {
                 isFreqDiff = true;
-                if (chromosomeID == 0 && IsfalseAll(TS_chromosomeNames))
+                if (chromosomeID == 0 && IsAnyChecked(TS_chromosomeNames))
                 {
                     toolStripButton_SGM_LOD.Checked = false;
                     isLodSGM = false;
@@ -863,7 +863,7 @@ namespace ICIM
                 
                 for (int k = 1; k <= chromosomeNum; k++)
                 {
-                    if (IsfalseAll(TS_chromosomeNames))
+                    if (IsAnyChecked(TS_chromosomeNames))
                     {
                         if (TS_chromosomeNames[k - 1] == true)
                         {
@@ -989,7 +989,7 @@ namespace ICIM
                 // Whole-genome mode with ticked chromosomes gives one pane per ticked chromosome.
                 // Otherwise a single pane is drawn, which for chromosomeID 0 covers the
                 // concatenated genome.
-                if (chromosomeID == 0 && IsfalseAll(TS_chromosomeNames))
+                if (chromosomeID == 0 && IsAnyChecked(TS_chromosomeNames))
                 {
                     MasterPane myMaster = new MasterPane();
                     string tName = string.Empty;
@@ -1294,7 +1294,7 @@ namespace ICIM
 
             if (isSpanChart == false)
             {
-                if (chromosomeID == 0 && IsfalseAll(TS_chromosomeNames))
+                if (chromosomeID == 0 && IsAnyChecked(TS_chromosomeNames))
                 {
                     MasterPane myMaster = new MasterPane();
                     string tName = string.Empty;
@@ -1591,7 +1591,7 @@ namespace ICIM
 
             if (isSpanChart == false)
             {
-                if (chromosomeID == 0 && IsfalseAll(TS_chromosomeNames))
+                if (chromosomeID == 0 && IsAnyChecked(TS_chromosomeNames))
                 {
                     MasterPane myMaster = new MasterPane();
                     string tName = string.Empty;
@@ -1857,7 +1857,7 @@ namespace ICIM
 
             if (isSpanChart == false)
             {
-                if (chromosomeID == 0 && IsfalseAll(TS_chromosomeNames))
+                if (chromosomeID == 0 && IsAnyChecked(TS_chromosomeNames))
                 {
                     MasterPane myMaster = new MasterPane();
                     string tName = string.Empty;
@@ -2013,7 +2013,7 @@ namespace ICIM
 
                 for (int k = 1; k <= chromosomeNum; k++)
                 {
-                    if (IsfalseAll(TS_chromosomeNames))
+                    if (IsAnyChecked(TS_chromosomeNames))
                     {
                         if (TS_chromosomeNames[k - 1] == true)
                         {
@@ -2069,7 +2069,7 @@ namespace ICIM
 
                 for (int k = 1; k <= chromosomeNum; k++)
                 {
-                    if (IsfalseAll(TS_chromosomeNames))
+                    if (IsAnyChecked(TS_chromosomeNames))
                     {
                         if (TS_chromosomeNames[k - 1] == true)
                         {
@@ -2143,7 +2143,7 @@ namespace ICIM
 
                 for (int k = 1; k <= chromosomeNum; k++)
                 {
-                    if (IsfalseAll(TS_chromosomeNames))
+                    if (IsAnyChecked(TS_chromosomeNames))
                     {
                         if (TS_chromosomeNames[k - 1] == true)
                         {
@@ -2199,7 +2199,7 @@ namespace ICIM
 
                 for (int k = 1; k <= chromosomeNum; k++)
                 {
-                    if (IsfalseAll(TS_chromosomeNames))
+                    if (IsAnyChecked(TS_chromosomeNames))
                     {
                         if (TS_chromosomeNames[k - 1] == true)
                         {
@@ -2312,7 +2312,7 @@ namespace ICIM
 
             for (int i = 1; i <= traitNum; i++)
             {
-                if (IsfalseAll(TS_traitNames))
+                if (IsAnyChecked(TS_traitNames))
                 {
                     if (TS_traitNames[i - 1] == true)
                     {
@@ -2732,7 +2732,7 @@ namespace ICIM
                 {
                     // With traits ticked only those are drawn. With none ticked every trait is
                     // drawn.
-                    if (IsfalseAll(TS_traitNames))
+                    if (IsAnyChecked(TS_traitNames))
                     {
                         if (TS_traitNames[i - 1] == true)
                         {
@@ -2965,7 +2965,7 @@ namespace ICIM
             {
                 for (int i = 0; i < traitNum; i++)
                 {
-                    if (IsfalseAll(TS_traitNames))
+                    if (IsAnyChecked(TS_traitNames))
                     {
                         if (TS_traitNames[i] == true)
                         {
@@ -4182,11 +4182,11 @@ namespace ICIM
         private void CreateMasterPane(ref MasterPane myMaster)
         {
             // The master title is hidden for a grid of ticked chromosomes or ticked traits.
-            if (chromosomeID == 0 && IsfalseAll(TS_chromosomeNames))
+            if (chromosomeID == 0 && IsAnyChecked(TS_chromosomeNames))
             {
                 myMaster.Title.IsVisible = false;
             }
-            else if(traitID == 0 && IsfalseAll(TS_traitNames))    
+            else if(traitID == 0 && IsAnyChecked(TS_traitNames))    
             {
                 myMaster.Title.IsVisible = false;
             }
@@ -4211,7 +4211,7 @@ namespace ICIM
             // Stacked or grid panes always hide it and the master title carries it.
             if (num == 0)
             {
-                if (traitID == 0 && IsfalseAll(TS_traitNames))
+                if (traitID == 0 && IsAnyChecked(TS_traitNames))
                 {
                     myPane.Title.IsVisible = false;
                 }
@@ -4726,7 +4726,7 @@ namespace ICIM
         /// <summary>
         /// 判断true是否到达一个值
         /// </summary>
-        private bool IsfalseAll(List<Boolean> names)
+        private bool IsAnyChecked(List<Boolean> names)
         {
             bool isTrue = false;
             for (int i = 0; i < names.Count; i++)
@@ -4857,7 +4857,7 @@ namespace ICIM
 
             // A grid of ticked chromosomes shows one data type per pane. LOD therefore wins over
             // the effects, and SGM LOD wins over FreqDiff.
-            if (chromosomeID == 0 && IsfalseAll(TS_chromosomeNames))
+            if (chromosomeID == 0 && IsAnyChecked(TS_chromosomeNames))
             {
                 if (isLod == true)
                 {
