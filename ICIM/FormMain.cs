@@ -1628,7 +1628,7 @@ namespace ICIM
                             FileBase reading = (FileBase)Assembly.GetAssembly(Type.GetType(nameSpaceClass)).CreateInstance(nameSpaceClass);
                             reading.Initialization(1, projectView.ICIM_Project1.Project_path, type);
                             this.Refresh();
-                            if (FileSize(path))
+                            if (IsLargeFile(path))
                             {
                                 // The wait window is shown without a modal loop on the UI thread
                                 // while LoadData blocks it; a second thread's loop hangs Mono's.
@@ -1672,7 +1672,7 @@ namespace ICIM
             fwait.Refresh();
             return fwait;
         }
-        private bool FileSize(string path)
+        private bool IsLargeFile(string path)
         {
             FileInfo fi = new FileInfo(path);
             FileStream fs = fi.OpenRead();
