@@ -116,14 +116,12 @@ namespace MLDraw
             innerY = (float)(m_Start.Y + (high - innerHigh) / 2f);
             GraphicsPath objPath = new GraphicsPath();  //设置绘图文件的路径
             objPath.ClearMarkers();
-            float sAngle = m_SAngle;
-            float eAngle = m_EAngle;
 
-            objPath.AddArc(x, y, wide, high,(float)sAngle  , (float)(eAngle-sAngle));
+            objPath.AddArc(x, y, wide, high,m_SAngle  , m_EAngle-m_SAngle);
             // Reversing the outer arc puts its start next to the start of the inner arc, so
             // CloseFigure yields a ring segment without crossing edges.
             objPath.Reverse();
-            objPath.AddArc(innerX, innerY, innerWide, innerHigh, (float)sAngle , (float)(eAngle-sAngle) );
+            objPath.AddArc(innerX, innerY, innerWide, innerHigh, m_SAngle , m_EAngle-m_SAngle );
             objPath.CloseFigure();
 
             //填充文件的路径
@@ -160,7 +158,7 @@ namespace MLDraw
                 // taken from the canvas width, and middleAngle holds that radius. Its box scales
                 // with ring thickness: R 100 and m_RingSize 50 give thickness 50, so with default
                 // sizes 4 and 3 the box is 200 by 150.
-                double angle = (double)((sAngle + eAngle) / 2f) *3.141592653589793 / 180.0;
+                double angle = (double)((m_SAngle + m_EAngle) / 2f) *3.141592653589793 / 180.0;
                 double R = Math.Abs(m_EndPointCanvs.X - m_StartPointCanvs.X) / 2;
                 double Ri = R * m_RingSize / 100;
                 double middleAngle = (R + Ri) / 2;
@@ -256,18 +254,16 @@ namespace MLDraw
                     innerY = (float)(m_Start.Y + (high - innerHigh) / 2f);
                     GraphicsPath objPath = new GraphicsPath();  //设置绘图文件的路径
                     objPath.ClearMarkers();
-                    float sAngle = m_SAngle;
-                    float eAngle = m_EAngle;
 
                     // The selection outline is offset by one pixel from the drawn ring.
-                    objPath.AddArc(x - 1, y - 1, wide + 1, high + 1, (float)sAngle, (float)(eAngle - sAngle));
+                    objPath.AddArc(x - 1, y - 1, wide + 1, high + 1, m_SAngle, m_EAngle - m_SAngle);
                     objPath.Reverse();
-                    objPath.AddArc(innerX + 1, innerY + 1, innerWide - 1, innerHigh - 1, (float)sAngle, (float)(eAngle - sAngle));
+                    objPath.AddArc(innerX + 1, innerY + 1, innerWide - 1, innerHigh - 1, m_SAngle, m_EAngle - m_SAngle);
                     objPath.CloseFigure();
                     g.DrawPath(pen, objPath);
 
                     GraphicsPath arc1 = new GraphicsPath();
-                    arc1.AddArc(x - 1, y - 1, wide + 1, high + 1, (float)sAngle, (float)(eAngle - sAngle));
+                    arc1.AddArc(x - 1, y - 1, wide + 1, high + 1, m_SAngle, m_EAngle - m_SAngle);
                     // Grab handles sit at the first and last points of the outer and inner arcs,
                     // each inflated by m_HalfGrab.
                     Point p1 = new Point((int)arc1.PathPoints[0].X, (int)arc1.PathPoints[0].Y);
@@ -279,7 +275,7 @@ namespace MLDraw
                     recEnd.Inflate(m_HalfGrab, m_HalfGrab);
 
                     GraphicsPath arc2 = new GraphicsPath();
-                    arc2.AddArc(innerX + 1, innerY + 1, innerWide - 1, innerHigh - 1, (float)sAngle, (float)(eAngle - sAngle));
+                    arc2.AddArc(innerX + 1, innerY + 1, innerWide - 1, innerHigh - 1, m_SAngle, m_EAngle - m_SAngle);
                     Point p3 = new Point((int)arc2.PathPoints[0].X, (int)arc2.PathPoints[0].Y);
                     Point p4 = new Point((int)arc2.GetLastPoint().X, (int)arc2.GetLastPoint().Y);
 
