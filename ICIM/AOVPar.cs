@@ -118,8 +118,7 @@ namespace ICIM
 
 		public override bool IsThreshold (string method)
 		{
-			bool flag = false;
-			return flag;
+			return false;
 		}
 
 		public override double GetThreshold (string method)

@@ -2060,7 +2060,7 @@ namespace ICIM
         {
             // TreeView does not select a node on a right-click by itself. Selecting it here lets
             // the context-menu handlers read the clicked node from SelectedNode.
-            treeView1.SelectedNode = treeView1.GetNodeAt((int)e.X, (int)e.Y);
+            treeView1.SelectedNode = treeView1.GetNodeAt(e.X, e.Y);
         }
 
         private void treeView1_NodeMouseClick(object sender, TreeNodeMouseClickEventArgs e)
@@ -2245,7 +2245,7 @@ namespace ICIM
 
         private void treeView2_MouseDown(object sender, MouseEventArgs e)
         {
-            treeView2.SelectedNode = treeView2.GetNodeAt((int)e.X, (int)e.Y);
+            treeView2.SelectedNode = treeView2.GetNodeAt(e.X, e.Y);
         }
 
         private void deleteToolStripMenuItem1_Click(object sender, EventArgs e)

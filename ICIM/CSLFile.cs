@@ -311,8 +311,7 @@ namespace ICIM
         public override List<ChrData> GetChromosomes()
         {
             // No linkage map is built for segment data, so callers always get an empty list.
-            List<ChrData> ch = new List<ChrData>();
-            return ch;
+            return new List<ChrData>();
         }
         /// <summary>
         /// Any purpose other than 1 gets simulation parameters. The segment count is passed as

@@ -239,12 +239,12 @@ namespace ICIM
         /// </summary>
         public bool isOrderOne()
         {
-            if ((int)linkageMap.chromosomes.Count == 0)
+            if (linkageMap.chromosomes.Count == 0)
             {
                 return false;
             }
             bool isordered = false;
-            for (int i = 0; i < (int)linkageMap.chromosomes.Count; i++)
+            for (int i = 0; i < linkageMap.chromosomes.Count; i++)
             {
                 if (linkageMap.chromosomes[i].Stepnum > 1)
                 {
@@ -260,12 +260,12 @@ namespace ICIM
         /// </summary>
         public bool isOrdered()
         {
-            if ((int)linkageMap.chromosomes.Count == 0)
+            if (linkageMap.chromosomes.Count == 0)
             {
                 return false;
             }
             bool isordered = true;
-            for (int i = 0; i < (int)linkageMap.chromosomes.Count; i++)
+            for (int i = 0; i < linkageMap.chromosomes.Count; i++)
             {
                 if (linkageMap.chromosomes[i].Stepnum <= 1)
                 {
@@ -520,7 +520,7 @@ namespace ICIM
         /// </summary>
         private void CheckGroup()
         {
-            for (int i = 0; i < (int)linkageMap.chromosomes.Count; i++)
+            for (int i = 0; i < linkageMap.chromosomes.Count; i++)
             {
                 ChrData cr = linkageMap.chromosomes[i];
                 if (cr.MarkerId.Count == 0)
@@ -1599,7 +1599,7 @@ namespace ICIM
                 TreeNode tempnode = treeView1.SelectedNode;
                 treeView1.Nodes[ichrstart].Nodes.RemoveAt(istart);
                 treeView1.Nodes[ichrstart].Nodes.Insert(istart - 1, tempnode);
-                int tempint = (int)linkageMap.chromosomes[ichrstart].MarkerId[istart];
+                int tempint = linkageMap.chromosomes[ichrstart].MarkerId[istart];
                 linkageMap.chromosomes[ichrstart].MarkerId.RemoveAt(istart);
                 linkageMap.chromosomes[ichrstart].MarkerId.Insert(istart - 1, tempint);
                 linkageMap.chromosomes[ichrstart].MarkerNames = linkageMap.GetNames(linkageMap.chromosomes[ichrstart].MarkerId);
@@ -1620,7 +1620,7 @@ namespace ICIM
                 TreeNode tempnode = treeView1.SelectedNode;
                 treeView1.Nodes[ichrstart].Nodes.RemoveAt(istart);
                 treeView1.Nodes[ichrstart].Nodes.Insert(istart + 1, tempnode);
-                int tempint = (int)linkageMap.chromosomes[ichrstart].MarkerId[istart];
+                int tempint = linkageMap.chromosomes[ichrstart].MarkerId[istart];
                 linkageMap.chromosomes[ichrstart].MarkerId.RemoveAt(istart);
                 linkageMap.chromosomes[ichrstart].MarkerId.Insert(istart + 1, tempint);
                 linkageMap.chromosomes[ichrstart].MarkerNames = linkageMap.GetNames(linkageMap.chromosomes[ichrstart].MarkerId);
@@ -1675,7 +1675,7 @@ namespace ICIM
         {
             int startID = treeView1.Nodes.IndexOf(treeView1.SelectedNode.Parent);
             int markID = treeView1.Nodes[startID].Nodes.IndexOf(treeView1.SelectedNode);
-            int moveID = (int)linkageMap.chromosomes[startID].MarkerId[markID];
+            int moveID = linkageMap.chromosomes[startID].MarkerId[markID];
             linkageMap.chromosomes[startID].MarkerId.RemoveAt(markID);
             linkageMap.chromosomes[startID].MarkerNames.RemoveAt(markID);
             linkageMap.unlinkedMarkers.Add(moveID);
@@ -1693,7 +1693,7 @@ namespace ICIM
         {
             int startID = treeView1.Nodes.IndexOf(treeView1.SelectedNode.Parent);
             int markID = treeView1.Nodes[startID].Nodes.IndexOf(treeView1.SelectedNode);
-            int moveID = (int)linkageMap.chromosomes[startID].MarkerId[markID];
+            int moveID = linkageMap.chromosomes[startID].MarkerId[markID];
             linkageMap.chromosomes[startID].MarkerId.RemoveAt(markID);
             linkageMap.chromosomes[startID].MarkerNames.RemoveAt(markID);
             linkageMap.delMarkers.Add(moveID);
@@ -1956,7 +1956,7 @@ namespace ICIM
             // The first marker cannot move up; state 1 moves one step up.
             if (markersta > 0)
             {
-                int moveID = (int)linkageMap.chromosomes[chrsta].MarkerId[(int)markersta];
+                int moveID = linkageMap.chromosomes[chrsta].MarkerId[markersta];
                 int targeID = chrsta + 1;
                 int state = 1;
                 linkageMap.GroupMarkerMove(moveID, targeID, state);
@@ -1975,7 +1975,7 @@ namespace ICIM
             // The last marker cannot move down; state 2 moves one step down.
             if (markersta < linkageMap.chromosomes[chrsta].MarkerId.Count - 1)
             {
-                int moveID = (int)linkageMap.chromosomes[chrsta].MarkerId[(int)markersta];
+                int moveID = linkageMap.chromosomes[chrsta].MarkerId[markersta];
                 int targeID = chrsta + 1;
                 int state = 2;
                 linkageMap.GroupMarkerMove(moveID, targeID, state);
@@ -2063,7 +2063,7 @@ namespace ICIM
         {
             int startID = treeView1.Nodes.IndexOf(treeView1.SelectedNode.Parent);
             int markID = treeView1.Nodes[startID].Nodes.IndexOf(treeView1.SelectedNode);
-            int moveID = (int)linkageMap.chromosomes[startID].MarkerId[markID];
+            int moveID = linkageMap.chromosomes[startID].MarkerId[markID];
             // The target is one past the last group, and this handler then refreshes the unlinked
             // list. The delete handler below uses two past the last and refreshes the deleted
             // list.
@@ -2083,7 +2083,7 @@ namespace ICIM
         {
             int startID = treeView1.Nodes.IndexOf(treeView1.SelectedNode.Parent);
             int markID = treeView1.Nodes[startID].Nodes.IndexOf(treeView1.SelectedNode);
-            int moveID = (int)linkageMap.chromosomes[startID].MarkerId[markID];
+            int moveID = linkageMap.chromosomes[startID].MarkerId[markID];
             int targeID = linkageMap.chromosomes.Count + 2;
             int state = 3;
             linkageMap.GroupMarkerMove(moveID, targeID, state);
@@ -2490,7 +2490,7 @@ namespace ICIM
             // under the root.
             if (genomeStatus == 0)
             {
-                int movemarkerid = (int)linkageMap.anchorID[movegroupID][moveID];
+                int movemarkerid = linkageMap.anchorID[movegroupID][moveID];
                 // The node is cloned before the original is removed so that the copy can be
                 // inserted at the target.
                 TreeNode tempnode = (TreeNode)treeView1.Nodes[movegroupID].Nodes[moveID].Clone();
@@ -2556,7 +2556,7 @@ namespace ICIM
             }
             else if (genomeStatus == 1)
             {
-                int movemarkerid = (int)linkageMap.chromosomes[movegroupID].MarkerId[moveID];
+                int movemarkerid = linkageMap.chromosomes[movegroupID].MarkerId[moveID];
                 TreeNode tempnode = (TreeNode)treeView1.Nodes[movegroupID].Nodes[moveID].Clone();
                 if (movegroupID == targegroupID)
                 {
@@ -2624,7 +2624,7 @@ namespace ICIM
                 // the branches above. Every move goes through GroupMarkerMove, one step per call,
                 // where state 1 is one step up, state 2 one step down and state 3 appends to the
                 // end of a group.
-                int movemarkerid = (int)linkageMap.chromosomes[movegroupID].MarkerId[moveID];
+                int movemarkerid = linkageMap.chromosomes[movegroupID].MarkerId[moveID];
                 int starPos = 0;
                 int targetPos = 0;
                 if (movegroupID == targegroupID)

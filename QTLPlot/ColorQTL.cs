@@ -96,9 +96,9 @@ namespace QTLPlot
         {
             int r, g, b;
             int iGle = 0;
-            r = (int)color.R;
-            g = (int)color.G;
-            b = (int)color.B;
+            r = color.R;
+            g = color.G;
+            b = color.B;
             // The iType parameter, not the field, selects the formula. Any other value leaves iGle
             // at 0, which gives black. Each weighted term is truncated on its own, so white gives
             // 178 + 51 + 25 = 254. The result is always opaque; the input alpha is dropped.

@@ -430,11 +430,7 @@ namespace QTLPlot
 
         public PlotFormType GetPlotForm(double x, double y)
         {
-            PlotFormType type;
-
-            type = PlotFormType.ChromosomeName;
-
-            return type;
+            return PlotFormType.ChromosomeName;
         }
 
         // <Width_Height>

@@ -278,7 +278,7 @@ namespace GAQTLPlot.PlotRing
                                 {
                                     // An invalid code is reported and skipped, so gen.data can end
                                     // up shorter than Population_size.
-                                    gen.data.Add((int)Convert.ToInt16(rowData[m2 * (Population_size + 1) + m3]));
+                                    gen.data.Add(Convert.ToInt16(rowData[m2 * (Population_size + 1) + m3]));
                                 }
                                 else
                                 {
