@@ -268,7 +268,7 @@ namespace ICIM
             IWorkbook wb = GetWorkbook(sourcePath);
             if (wb == null)
             {
-                SetErrorCode(101);
+                SetErrorCode(ErrType.ReadingFile);
                 return;
             }
 
@@ -282,7 +282,7 @@ namespace ICIM
 
             if (sheetGeneralInfo == null || sheetChromosome == null || sheetLinkageMap == null)
             {
-                SetErrorCode(102);
+                SetErrorCode(ErrType.ReadingSheet);
                 return;
             }
 
@@ -298,7 +298,7 @@ namespace ICIM
                 try { temp = Convert.ToInt32(sheetGeneralInfo.GetRow(i).GetCell(0).ToString()); }
                 catch
                 {
-                    SetErrorCode(103);
+                    SetErrorCode(ErrType.ReadingData);
                     AddErrorMessage(sheetGeneralInfo.SheetName, i, 0);
                 }
                 if (i == 0) { data_mapping = temp; }
@@ -312,7 +312,7 @@ namespace ICIM
             {
                 if (sheetGenotype == null || sheetPhenotype == null)
                 {
-                    SetErrorCode(102);
+                    SetErrorCode(ErrType.ReadingSheet);
                     return;
                 }
             }
@@ -320,13 +320,13 @@ namespace ICIM
             {
                 if (sheetQTLInfo == null)
                 {
-                    SetErrorCode(102);
+                    SetErrorCode(ErrType.ReadingSheet);
                     return;
                 }
             }
             else
             {
-                SetErrorCode(103);
+                SetErrorCode(ErrType.ReadingData);
                 return;
             }
 

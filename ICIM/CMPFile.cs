@@ -271,7 +271,7 @@ namespace ICIM
             IWorkbook inputExcel = this.GetWorkbook(this.sourcePath);
             if (inputExcel == null)
             {
-                this.SetErrorCode(101);// Failed to open the source file.
+                this.SetErrorCode(ErrType.ReadingFile);// Failed to open the source file.
                 return;
             }
 
@@ -280,7 +280,7 @@ namespace ICIM
             ISheet linkageMapSheet = inputExcel.GetSheet(Properties.Settings.Default.Data_nameLinkageMap);
             if (generalInfoSheet == null || chromosomeSheet == null || linkageMapSheet == null)
             {
-                this.SetErrorCode(102);//Part of the data source is empty.
+                this.SetErrorCode(ErrType.ReadingSheet);//Part of the data source is empty.
                 return;
             }
             // Overwrites filePath in the system's default ANSI code page. Section order is head

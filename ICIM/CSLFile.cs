@@ -236,13 +236,13 @@ namespace ICIM
         {
             /***************** Get workbook *****************/
             IWorkbook workbook = GetWorkbook(sourcePath);
-            if (workbook == null) { SetErrorCode(101); return; }
+            if (workbook == null) { SetErrorCode(ErrType.ReadingFile); return; }
             /***************** Get sheet *****************/
             ISheet sheetGeneralInfo = workbook.GetSheet(ICIM.Properties.Settings.Default.Data_nameGeneralInfo);
             ISheet sheetGenotype = workbook.GetSheet(ICIM.Properties.Settings.Default.Data_nameGenotype);
             ISheet sheetPhenotype = workbook.GetSheet(ICIM.Properties.Settings.Default.Data_namePhenotype);
             ISheet sheetQTLInfo = workbook.GetSheet(ICIM.Properties.Settings.Default.Data_nameQTLInfo);
-            if (sheetGeneralInfo == null || sheetGenotype == null) { SetErrorCode(102); return; }
+            if (sheetGeneralInfo == null || sheetGenotype == null) { SetErrorCode(ErrType.ReadingSheet); return; }
             /***************** check purpose *****************/
             int num = 0;
             // Every row's first cell must parse as an integer. A failure, including an empty row,
@@ -258,7 +258,7 @@ namespace ICIM
                 }
                 catch 
                 {
-                    SetErrorCode(103);
+                    SetErrorCode(ErrType.ReadingData);
                     AddErrorMessage(sheetGeneralInfo.SheetName, i, 0);
                 }
             }
@@ -267,15 +267,15 @@ namespace ICIM
             // value is an error.
             if (num == 1)
             {
-                if (sheetPhenotype == null) { SetErrorCode(102); return; }
+                if (sheetPhenotype == null) { SetErrorCode(ErrType.ReadingSheet); return; }
             }
             else if (num == 2)
             {
-                if (sheetQTLInfo == null) { SetErrorCode(102); return; }
+                if (sheetQTLInfo == null) { SetErrorCode(ErrType.ReadingSheet); return; }
             }
             else
             {
-                SetErrorCode(103); return;
+                SetErrorCode(ErrType.ReadingData); return;
             }
             /***************** Write *****************/
             StreamWriter swOUT = new StreamWriter(filePath, false, System.Text.Encoding.Default);

@@ -258,7 +258,7 @@ namespace ICIM
             {
                 // Codes 101 and 102 return before filePath is opened, so the existing text file is
                 // left as it was.
-                this.SetErrorCode(101);
+                this.SetErrorCode(ErrType.ReadingFile);
                 return;
             }
             NPOI.SS.UserModel.ISheet sheetGeneralInfo = workbook.GetSheet(ICIM.Properties.Settings.Default.Data_nameGeneralInfo);
@@ -266,7 +266,7 @@ namespace ICIM
             NPOI.SS.UserModel.ISheet sheetAnchors = workbook.GetSheet(ICIM.Properties.Settings.Default.Data_nameAnchor);
             if (sheetGeneralInfo == null || sheetGenotype == null || sheetAnchors == null)
             {
-                this.SetErrorCode(102);
+                this.SetErrorCode(ErrType.ReadingSheet);
                 return;
             }
 

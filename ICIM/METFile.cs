@@ -223,7 +223,7 @@ namespace ICIM
             IWorkbook workbook = GetWorkbook(sourcePath);
             if (workbook == null)
             {
-                SetErrorCode(101);
+                SetErrorCode(ErrType.ReadingFile);
                 return;
             }
             ISheet sheet0 = workbook.GetSheet(Settings.Default.Data_nameGeneralInfo);
@@ -234,7 +234,7 @@ namespace ICIM
             // All five sheets must exist. Otherwise error 102 is set and no text file is created.
             if (sheet0 == null || sheet1 == null || sheet2 == null || sheet3 == null || sheet4 == null)
             {
-                SetErrorCode(102);
+                SetErrorCode(ErrType.ReadingSheet);
                 return;
             }
 

@@ -300,7 +300,7 @@ namespace ICIM
 
             if (workbook == null)
             {
-                SetErrorCode(101);
+                SetErrorCode(ErrType.ReadingFile);
                 return;
             }
 
@@ -313,7 +313,7 @@ namespace ICIM
 
             if (sheetGeneralInfo == null || sheetFamily == null || sheetChromosome == null || sheetLinkageMap == null || sheetGenotype == null || sheetPhenotype == null)
             {
-                SetErrorCode(102);
+                SetErrorCode(ErrType.ReadingSheet);
                 return;
             }
 

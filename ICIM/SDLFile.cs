@@ -296,7 +296,7 @@ namespace ICIM
             // is left untouched.
             if (workbook==null)
             {
-                SetErrorCode(101);
+                SetErrorCode(ErrType.ReadingFile);
                 return;
             }
             ISheet sheetInfo = workbook.GetSheet(Settings.Default.Data_nameGeneralInfo);
@@ -305,7 +305,7 @@ namespace ICIM
             ISheet sheetData = workbook.GetSheet(Settings.Default.Data_nameGenotype);
             if (sheetInfo == null || sheetChr == null || sheetLinkageMap == null || sheetData == null)
             {
-                SetErrorCode(102);
+                SetErrorCode(ErrType.ReadingSheet);
                 return;
             }
 
