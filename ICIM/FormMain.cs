@@ -1353,7 +1353,7 @@ namespace ICIM
             }
             else
             {
-                openFileDialog.InitialDirectory = Application.StartupPath + "\\Examples";
+                openFileDialog.InitialDirectory = Application.StartupPath + "\\" + ICIM.Properties.Settings.Default.App_folderExamples;
               
             }
             openFileDialog.Filter = "Project(*." + programsuffix + ")|*." + programsuffix;
@@ -1501,7 +1501,7 @@ namespace ICIM
                     SaveFileDialog saveFileDialog = new SaveFileDialog();
                     saveFileDialog.RestoreDirectory = true;
                     saveFileDialog.AddExtension = false;
-                    string path = Application.StartupPath + "\\Examples";
+                    string path = Application.StartupPath + "\\" + ICIM.Properties.Settings.Default.App_folderExamples;
                     if (!Directory.Exists(path))
                     {
                         path = Application.StartupPath;
@@ -1550,7 +1550,7 @@ namespace ICIM
                 SaveFileDialog saveFileDialog = new SaveFileDialog();
                 saveFileDialog.RestoreDirectory = true;
                 saveFileDialog.AddExtension = false;
-                string path2 = Application.StartupPath + "\\Examples";
+                string path2 = Application.StartupPath + "\\" + ICIM.Properties.Settings.Default.App_folderExamples;
                 if (!Directory.Exists(path2))
                 {
                     path2 = Application.StartupPath;
@@ -2304,10 +2304,10 @@ namespace ICIM
             ofd.Multiselect = true;
             // The dialog starts in Examples\<TYPE>, else Examples, else the program folder,
             // whichever exists first.
-            string path = Application.StartupPath + "\\Examples\\"+ type.ToUpper();
+            string path = Application.StartupPath + "\\" + ICIM.Properties.Settings.Default.App_folderExamples + "\\" + type.ToUpper();
             if (!Directory.Exists(path))
             {
-                path = Application.StartupPath + "\\Examples";
+                path = Application.StartupPath + "\\" + ICIM.Properties.Settings.Default.App_folderExamples;
             }
             if (!Directory.Exists(path))
             {
