@@ -1936,14 +1936,15 @@ namespace ICIM
                 return;
             }
 
-            // Both names are cut at their first '.'. For input "pop1.bip" the stem is "pop1", and
-            // result "pop1_qtl.txt" gives "pop1_qtl".
+            // Both names are cut at their first '.'; a name without one is kept whole. For input
+            // "pop1.bip" the stem is "pop1", and result "pop1_qtl.txt" gives "pop1_qtl".
             String fileNamePar = fileNameL1.Remove(fileNameL1.IndexOf('.')).ToLower();
-            String fileName = fileNameL2.Remove(fileNameL2.IndexOf('.')).ToLower();
+            String fileName = fileNameL2.Split('.')[0].ToLower();
             // This drops as many leading characters as the input stem has and tests for a '_'
             // next. With stem "pop1" (4 characters), "pop1_qtl" leaves "_qtl", so the file goes to
-            // the simulation-result folder under Results.
-            if (fileName.Remove(0, fileNamePar.Length).IndexOf('_') == 0)
+            // the simulation-result folder under Results. A stem no longer than the input's is not
+            // a simulation result.
+            if (fileName.Length > fileNamePar.Length && fileName.Remove(0, fileNamePar.Length).IndexOf('_') == 0)
             {
                 try
                 {

@@ -74,12 +74,17 @@ namespace ICIM.Tests
             {
                 Call(main, "open_file", 1, "bip", input.filePath);
                 PumpUntil(() => false, 1);
+                // Files of the user's in the working folder, one without a dot and one with a
+                // shorter stem, are not results: they stay where they are.
+                File.WriteAllText(Path.Combine(input.folderFile, "notes"), "");
+                File.WriteAllText(Path.Combine(input.folderFile, "F2.txt"), "");
 
                 Call(main, "qTLMappingToolStripMenuItem_Click", null, EventArgs.Empty);
                 ToolStripStatusLabel state = (ToolStripStatusLabel)Field(main, "toolStripStatusLabel_state");
                 PumpUntil(() => state.Text == "Run complete!", 120);
 
                 Assert.Equal("Run complete!", state.Text);
+                Assert.True(File.Exists(Path.Combine(input.folderFile, "notes")) && File.Exists(Path.Combine(input.folderFile, "F2.txt")));
                 string stem = Path.GetFileNameWithoutExtension(input.fileName);
                 Assert.True(File.Exists(Path.Combine(input.inputFileResultsPathAbs, stem + ".ric")));
                 // The engine and its files are taken away again; its lines reached the Message pane.
