@@ -477,7 +477,7 @@ namespace ICIM
                     {
                         this.close_ICIM_Project();
                     }
-                    if (drresult == DialogResult.No)
+                    if (drresult == DialogResult.No || projectView.ICIM_Project_bool1)
                     {
                         return;
                     }
@@ -1295,7 +1295,7 @@ namespace ICIM
                     close_ICIM_Project();
 
                 }
-                if (drresult == DialogResult.No)
+                if (drresult == DialogResult.No || projectView.ICIM_Project_bool1)
                 {
                     return;
                 }
@@ -1336,7 +1336,7 @@ namespace ICIM
                     close_ICIM_Project();
 
                 }
-                if (drresult == DialogResult.No)
+                if (drresult == DialogResult.No || projectView.ICIM_Project_bool1)
                 {
                     return;
                 }

@@ -127,7 +127,8 @@ namespace ICIM.Tests
 
         /// <summary>
         /// A project changed by File > Open File is saved by File > Save Project, which is then
-        /// disabled; changed again and closed, it asks, is saved on Yes, and its views and tree go.
+        /// disabled; changed again, it stays open when Cancel answers the save question of File >
+        /// Open Project; closed, it asks, is saved on Yes, and its views and tree go.
         /// </summary>
         [Fact]
         public void SaveProjectAndCloseAChangedProjectSavingIt()
@@ -143,6 +144,15 @@ namespace ICIM.Tests
                 Assert.Contains("BIP\\F2Example\\F2Example.bip", File.ReadAllLines(projectFile));
 
                 Import(main, "sdl");
+                Assert.NotEmpty(Documents(main));
+                // Opening another project, Cancel at the save question keeps this one as it is.
+                using (Answer answer = new Answer(DialogResult.Yes, projectFile))
+                {
+                    answer.Buttons.Add(DialogResult.Cancel);
+                    Menu(main, "openToolStripMenuItem").PerformClick();
+                    Assert.Equal(2, answer.Messages.Count);
+                }
+                Assert.True(ProjectPane(main).ICIM_Project1.Project_Change);
                 Assert.NotEmpty(Documents(main));
                 using (Answer answer = new Answer(DialogResult.Yes))
                 {
@@ -389,17 +399,20 @@ namespace ICIM.Tests
     }
     /// <summary>
     /// Answers the modal windows a job opens, as its user would: a message box with the given
-    /// button (its text is kept), a file dialog with the given file name, any other dialog through
-    /// fill. A timer on the test's thread ticks inside the modal loop.
+    /// button (its text is kept), or with the buttons in Buttons one message after another, the
+    /// last for the rest; a file dialog with the given file name, any other dialog through fill. A
+    /// timer on the test's thread ticks inside the modal loop.
     /// </summary>
     internal sealed class Answer : IDisposable
     {
         private const BindingFlags Flags = BindingFlags.Instance | BindingFlags.NonPublic;
         public readonly List<string> Messages = new List<string>();
+        public readonly List<DialogResult> Buttons = new List<DialogResult>();
         private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
 
         public Answer(DialogResult button, string fileName = null, Action<Form> fill = null)
         {
+            Buttons.Add(button);
             timer.Interval = 50;
             timer.Tick += (s, e) =>
             {
@@ -410,7 +423,7 @@ namespace ICIM.Tests
                     if (text != null)
                     {
                         Messages.Add((string)text.GetValue(form));
-                        form.DialogResult = button;
+                        form.DialogResult = Buttons[Math.Min(Messages.Count, Buttons.Count) - 1];
                     }
                     else if (owner != null)
                     {
