@@ -1012,9 +1012,9 @@ namespace ICIM
             Node.ToolTipText = chr.Attribute;
             treeView1.Nodes.Add(Node);
             isChangeGroup = true;
-            // Adding a group puts genomeStatus back to 1, so later drags take the direct-edit path
-            // of MoveGroupMarker.
-            this.genomeStatus = 1;
+            // Adding a group raises genomeStatus to 1 but never lowers it: once chromosomes are
+            // ordered, later drags keep going through GroupMarkerMove, which keeps their positions.
+            this.genomeStatus = Math.Max(this.genomeStatus, 1);
 
             outEventType = 2;
             this.outEventMessage = string.Empty;

@@ -1295,9 +1295,9 @@ namespace ICIM
                 father.ToolTipText = chr.Attribute;
                 treeView1.Nodes.Add(father);
                 isChangeGroup = true;
-                // Adding a group sets genomeStatus to 1 even after ordering, so later drops use
-                // the direct-splice branch of MoveGroupMarker.
-                genomeStatus = 1;
+                // Adding a group keeps a genomeStatus past 1, so that once chromosomes are ordered
+                // later drops keep going through GroupMarkerMove, which keeps their positions.
+                genomeStatus = Math.Max(genomeStatus, 1);
             }
             outEventType = 2;
             outEventMessage = string.Empty;

@@ -190,6 +190,13 @@ namespace ICIM.Tests
             pane.buttonRipple.PerformClick();
             pane.buttonOutput.PerformClick();
             Assert.True(File.Exists(reading.GetResultPath("sum")));
+
+            // A group added to the ordered map takes a dragged marker; each chromosome keeps its
+            // positions and its name.
+            Menu(view, "addNewGroup");
+            Menu(view, "MoveGroupMarker", 0, view.linkageMap.chromosomes.Count - 1, 0, -1);
+            Assert.Equal(view.linkageMap.chromosomes[0].MarkerId.Count, view.linkageMap.chromosomes[0].Dis.Count);
+            Assert.Equal(view.linkageMap.chromosomes[0].ChrName, ((TreeView)Field(view, "treeView1")).Nodes[0].Text);
         }
 
         [Fact]
@@ -211,8 +218,8 @@ namespace ICIM.Tests
 
         /// <summary>
         /// The tree menus of an ordered map: a marker moved to the end of another chromosome, a
-        /// chromosome reversed, renamed and split in two, a marker deleted; each edit is in the map
-        /// the view holds.
+        /// chromosome reversed, renamed and split in two, a marker deleted, a marker dragged into a
+        /// new group; each edit is in the map the view holds.
         /// </summary>
         [Fact]
         public void TreeEditsOfAnOrderedMapReachTheMap()
@@ -253,6 +260,11 @@ namespace ICIM.Tests
             Menu(view, "deleteToolStripMenuItem2_Click", null, EventArgs.Empty);
             Assert.Equal(new[] { deleted }, view.linkageMap.delMarkers);
             Assert.DoesNotContain(deleted, map[0].MarkerId);
+
+            Menu(view, "addNewGroup");
+            Menu(view, "MoveGroupMarker", 0, map.Count - 1, 0, -1);
+            Assert.Equal(map[0].MarkerId.Count, map[0].Dis.Count);
+            Assert.Equal(map[0].ChrName, tree.Nodes[0].Text);
         }
 
         private static void Menu(object view, string handler, params object[] args)
