@@ -144,10 +144,10 @@ namespace Plot3D
         {
             set
             {
-                // Empties the previously assigned list before taking the new reference, so a list
-                // handed in earlier is cleared for its owner too.
+                // Empties the renderer's own copy before taking a copy of the new list, so the
+                // caller's list is never cleared, even when the same list is assigned again.
                 cNames.Clear();
-                this.cNames = value;
+                this.cNames = new List<string>(value);
             }
         }
 
@@ -156,7 +156,7 @@ namespace Plot3D
             set
             {
                 cPos.Clear();
-                this.cPos = value;
+                this.cPos = new List<double>(value);
             }
         }
 
@@ -165,7 +165,7 @@ namespace Plot3D
             set
             {
                 cPos0.Clear();
-                this.cPos0 = value;
+                this.cPos0 = new List<double>(value);
             }
         }
 
